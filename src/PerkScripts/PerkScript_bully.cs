@@ -1,0 +1,34 @@
+using StreamGame.Items;
+using StreamGame.Streamers;
+using StreamGame.StreamerActions;
+using StreamGame.Backend;
+using StreamGame.Background;
+using BitStrings;
+using StreamGame.Base;
+using StreamGame.Util;
+using StreamGame.Perks;
+
+namespace PerkScripts {
+    /// <summary>
+    /// Starting trait that is offered only at level 1 and has no OnAdded effect here.
+    /// </summary>
+    public class PerkScript_bully : PerkScript
+    {
+
+        public PerkScript_bully()
+        {
+        }
+        /// <summary>
+        /// Only an exact level of 1 qualifies, so the trait cannot be taken later.
+        /// </summary>
+        public override bool CheckCondition()
+        {
+            if(Streamer.Level == 1)
+            {
+                return true;
+            }
+            return false;
+        }
+
+    }
+}

@@ -1,0 +1,31 @@
+using StreamGame.Items;
+using StreamGame.Streamers;
+using StreamGame.StreamerActions;
+using StreamGame.Backend;
+using StreamGame.Background;
+using BitStrings;
+using StreamGame.Base;
+using StreamGame.Util;
+using StreamGame.Perks;
+
+namespace PerkScripts {
+    /// <summary>
+    /// Perk that requires a level above 120 and has no OnAdded effect here.
+    /// </summary>
+    public class PerkScript_perk19 : PerkScript
+    {
+
+        public PerkScript_perk19()
+        {
+        }
+        public override bool CheckCondition()
+        {
+            if(Streamer.Level > 120)
+            {
+                return true;
+            }
+            return false;
+        }
+
+    }
+}

@@ -1,0 +1,33 @@
+using StreamGame.Items;
+using StreamGame.Streamers;
+using StreamGame.StreamerActions;
+using StreamGame.Backend;
+using StreamGame.Background;
+using BitStrings;
+using StreamGame.Base;
+using StreamGame.Util;
+using StreamGame.Perks;
+
+namespace PerkScripts {
+    /// <summary>
+    /// Level-3 trait that is offered only while the base Reflexes stat is not yet above 18.
+    /// </summary>
+    public class PerkScript_trait_3_2reflex : PerkScript
+    {
+
+        public PerkScript_trait_3_2reflex()
+        {
+        }
+        public override bool CheckCondition()
+        {
+            // Requires level 3 or higher and base Reflexes of at most 18. A base of 19 or more
+            // hides the trait.
+            if(Streamer.Level > 2 && (!(Streamer.GetStat(Stat.Reflexes).Base > 18)))
+            {
+                return true;
+            }
+            return false;
+        }
+
+    }
+}

@@ -1,0 +1,34 @@
+using StreamGame.Items;
+using StreamGame.Streamers;
+using StreamGame.StreamerActions;
+using StreamGame.Backend;
+using StreamGame.Background;
+using BitStrings;
+using StreamGame.Base;
+using StreamGame.Util;
+using StreamGame.Perks;
+
+namespace PerkScripts {
+    /// <summary>
+    /// Level-9 trait that is offered only while the base Luck stat is at most 18.
+    /// </summary>
+    public class PerkScript_trait_9_lucky : PerkScript
+    {
+
+        public PerkScript_trait_9_lucky()
+        {
+        }
+        /// <summary>
+        /// Strictly greater than 8, so level 9 is the first level that qualifies.
+        /// </summary>
+        public override bool CheckCondition()
+        {
+            if(Streamer.Level > 8 && (!(Streamer.GetStat(Stat.Luck).Base > 18)))
+            {
+                return true;
+            }
+            return false;
+        }
+
+    }
+}

@@ -1,0 +1,11 @@
+namespace StreamGame
+{
+    /// <summary>
+    /// Positive is zero, so an unset value reads as a positive ending.
+    /// </summary>
+    public enum GameOverReasonType
+    {
+        Positive,
+        Negative,
+    }
+}

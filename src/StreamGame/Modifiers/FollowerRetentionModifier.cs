@@ -1,0 +1,24 @@
+using Newtonsoft.Json;
+using StreamGame.Serialization;
+using StreamGame.Localization;
+using StreamGame.Base;
+
+namespace StreamGame.Modifiers
+{
+	public class FollowerRetentionModifier : ValueModifier<float>
+	{
+
+		public override string Text { get { return "modifier_follower_retention"; } }
+
+		public override void Modify(Game game, bool add)
+		{
+			// Adding and removing must use the same instance for the removal to match.
+			game.Channel.FollowerRetention.Modify(this, add);
+		}
+
+		private FollowerRetentionModifier()
+		{
+
+		}
+	}
+}

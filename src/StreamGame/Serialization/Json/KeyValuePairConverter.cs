@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace StreamGame.Serialization.Json {
+	public class KeyValuePairConverter : JsonConverter {
+		/// <summary>
+		/// The runtime type name is written next to the value, so a boxed int, string or class can
+		/// be rebuilt as the same type on read.
+		/// </summary>
+		public override void WriteJson( JsonWriter writer, object value, JsonSerializer serializer ) {
+			var kvp = (KeyValuePair<string, object>)value;
+
+			var json = new JObject();
+			json[ "key" ] = kvp.Key;
+
+			// A null value writes only the key, and reading it back gives a null value.
+			if( kvp.Value != null ) {
+				json[ "valueType" ] = kvp.Value.GetType().ToString();
+				json[ "value" ] = JToken.FromObject( kvp.Value );
+			}
+			
+			json.WriteTo( writer );
+		}
+
+		public override object ReadJson( JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer ) {
+			var json = JObject.Load( reader );
+
+			var key = json[ "key" ].ToString();
+
+			object value = null;
+
+			if( json[ "valueType" ] != null ) {
+				// Type.GetType resolves the name only for types it can find; an unresolved name
+				// leaves valueType null when passed to ToObject.
+				var valueType = Type.GetType( json[ "valueType" ].ToString() );
+				value = json[ "value" ].ToObject( valueType );
+			}
+
+			return new KeyValuePair<string, object>( key, value );
+		}
+
+		public override bool CanConvert( Type objectType ) {
+			return objectType == typeof( KeyValuePair<string,object> );
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace StreamGame.StreamerActions
+{
+    /// <summary>
+    /// Two-valued outcome of performing a streamer action.
+    /// </summary>
+    public enum StreamerActionResult
+    {
+        Success,
+        Failure
+    }
+}

@@ -1,0 +1,19 @@
+using StreamGame.Items;
+using StreamGame.Schedule;
+
+namespace StreamScoreTextScripts
+{
+    public class StreamScoreTextScript_noob_no_micro : StreamScoreTextScript
+    {
+        /// <summary>
+        /// Eligible only while the microphone slot is empty.
+        /// </summary>
+        public override bool CheckCondition()
+        {
+            return Inventory.GetItemInSlot(EquipmentSlotType.Microphone) == null;
+        }
+
+        public override void OnScored()
+        { }
+    }
+}

@@ -1,0 +1,15 @@
+using StreamGame.Schedule;
+
+namespace StreamScoreTextScripts
+{
+	public class StreamScoreTextScript_showlover_rage_1 : StreamScoreTextScript
+	{
+		public override bool CheckCondition () {
+			// Strictly positive: a duration of 0 does not count, unlike the checks that use >= 0.
+			return Buffs.GetDuration ("rage_check") > 0;
+		}
+
+		public override void OnScored () {
+		}
+	}
+}
