@@ -3,8 +3,6 @@ using StreamGame.Base;
 using StreamGame.Buffs;
 using StreamGame.GameEvents;
 using StreamGame.Items;
-using StreamGame.Values;
-using Date = StreamGame.Util.Date;
 
 // ReSharper disable once CheckNamespace
 namespace BuffScripts {

@@ -1,9 +1,7 @@
 using UnityEngine;
 using StreamGame.Base;
 using StreamGame.Buffs;
-using StreamGame.Values;
 using StreamGame.Items;
-using Date = StreamGame.Util.Date;
 // ReSharper disable once CheckNamespace
 namespace BuffScripts {
 	public class BuffScript_genre_buffs : BuffScript {

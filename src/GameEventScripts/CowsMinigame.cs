@@ -1,5 +1,3 @@
-using IQ.Parser;
-using IQ.UI;
 using StreamGame.Util;
 using StreamGame.GameEvents;
 using System;
@@ -89,7 +87,7 @@ namespace GameEventScripts
                     else if (Goal.Contains(Input[i])) ++Cows;
                 }
 
-                State = Bulls >= Input.Length ? CowsMinigameState.Victory : CowsMinigameState.Summary;
+                State = Bulls >= Input.Length ? CowsMinigameState.Won : CowsMinigameState.Summary;
             }
         }
 

@@ -45,31 +45,31 @@ namespace GameEventScripts
 		{
 			if (step == "step_1" && choice == 0)
 			{
-				return (Streamer.GetSkill(Skill.StressResist).Total >= 50) ? CheckChoiceResult.Ok : CheckChoiceResult.NotAvailable;
+				return (Streamer.GetSkill(Skill.StressResist).Total >= 50) ? CheckChoiceResult.Ok : CheckChoiceResult.Disable;
 			}
 			if (step == "step_2" && choice == 0)
 			{
 				// Both parts use integer division. For example, Technology 40 gives 4 and
 				// Intelligence 17 gives 8, total 12, which fails the strict "> 12" test.
-				return (Streamer.GetSkill(Skill.Technology).Total / 10 + Streamer.GetStat(Stat.Intelligence).Total / 2 > 12) ? CheckChoiceResult.Ok : CheckChoiceResult.NotAvailable;
+				return (Streamer.GetSkill(Skill.Technology).Total / 10 + Streamer.GetStat(Stat.Intelligence).Total / 2 > 12) ? CheckChoiceResult.Ok : CheckChoiceResult.Disable;
 			}
 			if (step == "step_2" && choice == 2)
 			{
-				return (Streamer.GetSkill(Skill.Acting).Total >= 50) ? CheckChoiceResult.Ok : CheckChoiceResult.NotAvailable;
+				return (Streamer.GetSkill(Skill.Acting).Total >= 50) ? CheckChoiceResult.Ok : CheckChoiceResult.Disable;
 			}
 			if (step == "step_3" && choice == 2)
 			{
 				// This option needs the trollton promise bought in the pre-event.
-				return Globals.IsSet("event_24h_maraphon_trollton") ? CheckChoiceResult.Ok : CheckChoiceResult.NotAvailable;
+				return Globals.IsSet("event_24h_maraphon_trollton") ? CheckChoiceResult.Ok : CheckChoiceResult.Disable;
 			}
 			if (step == "step_4" && choice == 0)
 			{
-				return (Streamer.GetSkill(Skill.StressResist).Total >= 60) ? CheckChoiceResult.Ok : CheckChoiceResult.NotAvailable;
+				return (Streamer.GetSkill(Skill.StressResist).Total >= 60) ? CheckChoiceResult.Ok : CheckChoiceResult.Disable;
 			}
 			if (step == "step_5" && choice == 0)
 			{
 				// This option needs the energy drink promise from the pre-event.
-				return Globals.IsSet("event_24h_maraphon_energy_drink") ? CheckChoiceResult.Ok : CheckChoiceResult.NotAvailable;
+				return Globals.IsSet("event_24h_maraphon_energy_drink") ? CheckChoiceResult.Ok : CheckChoiceResult.Disable;
 			}
 			return CheckChoiceResult.Ok;
 		}

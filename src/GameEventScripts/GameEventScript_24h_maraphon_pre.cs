@@ -23,15 +23,15 @@ namespace GameEventScripts
 			{
 				if (choice == 0)
 				{
-					return (Streamer.Cash >= 5f) ? CheckChoiceResult.Ok : CheckChoiceResult.NotAvailable;
+					return (Streamer.Cash >= 5f) ? CheckChoiceResult.Ok : CheckChoiceResult.Disable;
 				}
 				if (choice == 1)
 				{
-					return (Streamer.Cash >= 10f) ? CheckChoiceResult.Ok : CheckChoiceResult.NotAvailable;
+					return (Streamer.Cash >= 10f) ? CheckChoiceResult.Ok : CheckChoiceResult.Disable;
 				}
 				if (choice == 2)
 				{
-					return (Streamer.Cash >= 15f) ? CheckChoiceResult.Ok : CheckChoiceResult.NotAvailable;
+					return (Streamer.Cash >= 15f) ? CheckChoiceResult.Ok : CheckChoiceResult.Disable;
 				}
 			}
 			return CheckChoiceResult.Ok;

@@ -3,7 +3,6 @@ using StreamGame.Base;
 using StreamGame.GameEvents;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.SceneManagement;
 namespace GameEventScripts
 {
 	public class GameEventScript_cold_complications : StreamGame.GameEvents.GameEventScript

@@ -2,7 +2,6 @@ using UnityEngine;
 using StreamGame.GameEvents;
 using StreamGame.Base;
 using StreamGame.Buffs;
-using StreamGame.Values;
 using StreamGame.Items;
 // ReSharper disable once CheckNamespace
 namespace GameEventScripts {

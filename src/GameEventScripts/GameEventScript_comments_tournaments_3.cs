@@ -1,5 +1,4 @@
 using System.Linq;
-using StreamerActions = StreamerState.StreamerActions;
 
 
 namespace GameEventScripts

@@ -1,4 +1,3 @@
-using Intersoft;
 using StreamGame.GameEvents;
 
 namespace GameEventScripts

@@ -1,5 +1,6 @@
 using StreamGame.Base;
 using StreamGame.GameEvents;
+using StreamGame.Util;
 using UnityEngine;
 
 namespace GameEventScripts

@@ -1,8 +1,6 @@
-using Intersoft;
 using StreamGame.Base;
 using StreamGame.Buffs;
 using StreamGame.GameEvents;
-using StreamGame.Speedrun;
 using UnityEngine;
 
 namespace GameEventScripts
@@ -104,7 +102,7 @@ namespace GameEventScripts
                 {
                     NextStep = "won";
                 }
-                else if (game.State == CowsMinigameState.Step)
+                else if (game.State == CowsMinigameState.Input)
                 {
                     NextStep = "input";
                 }

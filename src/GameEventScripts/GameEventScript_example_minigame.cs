@@ -1,10 +1,6 @@
 using StreamGame;
 using StreamGame.GameEvents;
 using StreamGame.Base;
-using StreamGame.Features;
-using StreamGame.Messengers;
-using StreamGame.Story;
-using StreamGame.Timepoints;
 using UnityEngine;
 
 namespace GameEventScripts {
@@ -26,9 +22,9 @@ namespace GameEventScripts {
             }
         }
 
-        public override void OnMinigameFinished(Minigame.MinigameFinishInfo finishInfo) {
+        public override void OnMinigameFinished(StreamGame.Minigame.MinigameFinishInfo finishInfo) {
             // Any result other than victory leads to "defeat".
-            NextStep = (finishInfo.Result == Minigame.MinigameFinishResult.Victory) ? "victory" : "defeat";
+            NextStep = (finishInfo.Result == StreamGame.Minigame.MinigameResult.Victory) ? "victory" : "defeat";
         }
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using IQ.Parser;
-using IQ.UI;
 using StreamGame.GameEvents;
 using StreamGame.Base;
 using UnityEngine;

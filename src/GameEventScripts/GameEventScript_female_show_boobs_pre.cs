@@ -1,5 +1,3 @@
-using IQ.Parser;
-using IQ.UI;
 using StreamGame.GameEvents;
 using StreamGame.Base;
 

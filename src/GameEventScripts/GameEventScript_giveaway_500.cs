@@ -2,9 +2,6 @@ using System;
 using StreamGame;
 using StreamGame.GameEvents;
 using StreamGame.Base;
-using StreamGame.Items.Types;
-using StreamGame.Rooms;
-using StreamGame.MiniGames.Logic.Games;
 
 namespace GameEventScripts
 {

@@ -4,9 +4,6 @@ using StreamGame;
 using StreamGame.Util;
 using StreamGame.GameEvents;
 using StreamGame.Base;
-using StreamGame.Items.Types;
-using StreamGame.Rooms;
-using StreamGame.MiniGames.Logic.Games;
 
 namespace GameEventScripts
 {

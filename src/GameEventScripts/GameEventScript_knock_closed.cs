@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using StreamGame;
 using StreamGame.GameEvents;
 using StreamGame.Base;
-using StreamGame.Items.Types;
-using StreamGame.Rooms;
-using StreamGame.MiniGames.Logic.Games;
 
 namespace GameEventScripts
 {

@@ -1,5 +1,4 @@
 using StreamGame.Minigame;
-using StreamerActions = StreamerState.StreamerActions;
 
 
 namespace GameEventScripts
@@ -47,8 +46,8 @@ namespace GameEventScripts
 		{
 			// A perfect win needs Rage and Frustration both at 0. Any other win is a normal
 			// victory.
-			base.NextStep = ((finishInfo.Result == MinigameFinishResult.Win) ? "victory" : "defeat");
-			if (finishInfo.Result == MinigameFinishResult.Win)
+			base.NextStep = ((finishInfo.Result == MinigameResult.Victory) ? "victory" : "defeat");
+			if (finishInfo.Result == MinigameResult.Victory)
 			{
 				if (finishInfo.Rage == 0 && finishInfo.Frustration == 0)
 				{

@@ -2,10 +2,6 @@ using System;
 using StreamGame;
 using StreamGame.GameEvents;
 using StreamGame.Base;
-using StreamGame.Features;
-using StreamGame.Messengers;
-using StreamGame.Story;
-using StreamGame.Timepoints;
 using StreamGame.Items;
 using UnityEngine;
 

@@ -1,8 +1,6 @@
-using Intersoft;
 using StreamGame.Base;
 using StreamGame.GameEvents;
 using StreamGame.Items;
-using StreamGame.Speedrun;
 using UnityEngine;
 
 namespace GameEventScripts

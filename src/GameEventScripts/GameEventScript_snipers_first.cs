@@ -1,10 +1,6 @@
 using StreamGame;
 using StreamGame.GameEvents;
 using StreamGame.Base;
-using StreamGame.Features;
-using StreamGame.Messengers;
-using StreamGame.Story;
-using StreamGame.Timepoints;
 
 namespace GameEventScripts {
     /// <summary>
@@ -21,7 +17,7 @@ namespace GameEventScripts {
         /// Also used by snipers_second, so the genre list must hold for both events.
         /// </summary>
         public static bool IsSniped(Genre genre) {
-            return genre == Genre.Shooter || genre == Genre.Fighting || genre == Genre.MMO || genre == Genre.MOBA || genre == Genre.TCG || genre == Genre.Strategy || genre == Genre.Survival || genre == Genre.Simulation;
+            return genre == Genre.Action || genre == Genre.Fighting || genre == Genre.MMO || genre == Genre.MOBA || genre == Genre.TCG || genre == Genre.Strategy || genre == Genre.Survival || genre == Genre.Simulation;
         }
 
         public override object[] GetFormatParams(string step) {

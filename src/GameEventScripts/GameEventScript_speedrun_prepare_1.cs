@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using StreamerActions = StreamerState.StreamerActions;
 
 
 namespace GameEventScripts

@@ -1,5 +1,4 @@
 using System;
-using StreamerActions = StreamerState.StreamerActions;
 
 
 namespace GameEventScripts

@@ -1,4 +1,3 @@
-using StreamerActions = StreamerState.StreamerActions;
 
 
 namespace GameEventScripts

@@ -1,10 +1,6 @@
-using Intersoft;
 using StreamGame.Base;
-using StreamGame.Camera;
 using StreamGame.GameEvents;
 using StreamGame.Items;
-using StreamGame.Space;
-using StreamGame.Speedrun;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,7 +1,5 @@
-using Intersoft;
 using StreamGame.Base;
 using StreamGame.GameEvents;
-using StreamGame.Speedrun;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,10 +1,6 @@
 using StreamGame;
 using StreamGame.GameEvents;
 using StreamGame.Base;
-using StreamGame.Features;
-using StreamGame.Messengers;
-using StreamGame.Story;
-using StreamGame.Timepoints;
 using UnityEngine;
 
 namespace GameEventScripts {

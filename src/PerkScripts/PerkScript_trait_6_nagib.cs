@@ -1,9 +1,5 @@
 using StreamGame.Items;
-using StreamGame.Streamers;
 using StreamGame.StreamerActions;
-using StreamGame.Backend;
-using StreamGame.Background;
-using BitStrings;
 using StreamGame.Base;
 using StreamGame.Util;
 using StreamGame.Perks;

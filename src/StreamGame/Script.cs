@@ -1,4 +1,4 @@
-using StreamGame.AchievementScripts;
+using AchievementScripts;
 using StreamGame.Base;
 using StreamGame.Buffs;
 using StreamGame.GameEvents;

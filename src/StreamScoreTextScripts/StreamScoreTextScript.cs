@@ -1,4 +1,3 @@
-using ReadyPlayerMe;
 using StreamGame.Schedule;
 using UnityEngine;
 

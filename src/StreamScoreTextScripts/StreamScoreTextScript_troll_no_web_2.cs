@@ -1,4 +1,3 @@
-using StreamGame.DynamicVariables;
 using StreamGame.Items;
 using StreamGame.Schedule;
 

@@ -1,4 +1,3 @@
-using StreamGame.DynamicVariables;
 using StreamGame.Schedule;
 
 namespace StreamScoreTextScripts

@@ -1,8 +1,7 @@
 using System;
-using DarkTonic.MasterAudio;
 using StreamGame;
+using Base = StreamGame.Base;
 using StreamGame.Audio;
-using StreamGame.DynamicVariables;
 using StreamGame.Items;
 using StreamGame.StreamerActions;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System;
-using DarkTonic.MasterAudio;
 using StreamGame;
-using StreamGame.DynamicVariables;
+using Base = StreamGame.Base;
 using StreamGame.Items;
 using StreamGame.StreamerActions;
 using UnityEngine;

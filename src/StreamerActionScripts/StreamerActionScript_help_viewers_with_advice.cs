@@ -1,7 +1,4 @@
 using StreamGame.Base;
-using StreamGame.Base.Time;
-using StreamGame.StoryEvents;
-using StreamGame.Stream;
 using StreamGame.StreamerActions;
 using System;
 

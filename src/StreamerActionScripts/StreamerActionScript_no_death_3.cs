@@ -1,6 +1,6 @@
 using System;
-using DarkTonic.MasterAudio;
 using StreamGame;
+using Base = StreamGame.Base;
 using StreamGame.StreamerActions;
 using UnityEngine;
 

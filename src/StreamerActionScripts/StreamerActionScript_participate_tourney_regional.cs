@@ -153,7 +153,7 @@ namespace StreamerActionScripts
 		/// </summary>
 		public override bool CheckConditions(int level)
 		{
-			bool flag = Genres.CurrentGenre == StreamGame.Base.Genre.Strategy || Genres.CurrentGenre == StreamGame.Base.Genre.MMO || Genres.CurrentGenre == StreamGame.Base.Genre.MOBA || Genres.CurrentGenre == StreamGame.Base.Genre.Fighting || Genres.CurrentGenre == StreamGame.Base.Genre.TCG || Genres.CurrentGenre == StreamGame.Base.Genre.Survival || Genres.CurrentGenre == StreamGame.Base.Genre.Simulation || Genres.CurrentGenre == StreamGame.Base.Genre.RTS;
+			bool flag = Genres.CurrentGenre == StreamGame.Base.Genre.Strategy || Genres.CurrentGenre == StreamGame.Base.Genre.MMO || Genres.CurrentGenre == StreamGame.Base.Genre.MOBA || Genres.CurrentGenre == StreamGame.Base.Genre.Fighting || Genres.CurrentGenre == StreamGame.Base.Genre.TCG || Genres.CurrentGenre == StreamGame.Base.Genre.Survival || Genres.CurrentGenre == StreamGame.Base.Genre.Simulation || Genres.CurrentGenre == StreamGame.Base.Genre.Strategy;
 			// GetDuration must return a negative value for an absent buff for this gate to ever
 			// open.
 			return Buffs.GetDuration("participate_tourney_exhaust") < 0 && StreamerActions.GetLevel("participate_tourney_local") >= 8 && flag && Globals.Get<int>("tourney_local_points") >= 20;

@@ -141,7 +141,7 @@ namespace StreamerActionScripts
 
 		public override bool CheckConditions(int level)
 		{
-			bool flag = Genres.CurrentGenre == StreamGame.Base.Genre.Strategy || Genres.CurrentGenre == StreamGame.Base.Genre.MMO || Genres.CurrentGenre == StreamGame.Base.Genre.MOBA || Genres.CurrentGenre == StreamGame.Base.Genre.Fighting || Genres.CurrentGenre == StreamGame.Base.Genre.TCG || Genres.CurrentGenre == StreamGame.Base.Genre.Survival || Genres.CurrentGenre == StreamGame.Base.Genre.Simulation || Genres.CurrentGenre == StreamGame.Base.Genre.RTS;
+			bool flag = Genres.CurrentGenre == StreamGame.Base.Genre.Strategy || Genres.CurrentGenre == StreamGame.Base.Genre.MMO || Genres.CurrentGenre == StreamGame.Base.Genre.MOBA || Genres.CurrentGenre == StreamGame.Base.Genre.Fighting || Genres.CurrentGenre == StreamGame.Base.Genre.TCG || Genres.CurrentGenre == StreamGame.Base.Genre.Survival || Genres.CurrentGenre == StreamGame.Base.Genre.Simulation || Genres.CurrentGenre == StreamGame.Base.Genre.Strategy;
 			// Unlocks only after regional level 8 and 40 regional points, which is twice the
 			// local-points bar used for regional.
 			return Buffs.GetDuration("participate_tourney_exhaust") < 0 && StreamerActions.GetLevel("participate_tourney_regional") >= 8 && flag && Globals.Get<int>("tourney_regional_points") >= 40;

@@ -1,5 +1,6 @@
 using System;
 using StreamGame;
+using Base = StreamGame.Base;
 using StreamGame.StreamerActions;
 using UnityEngine;
 

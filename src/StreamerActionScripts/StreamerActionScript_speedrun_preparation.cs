@@ -48,7 +48,7 @@ namespace StreamerActionScripts
 
 		public override bool CheckConditions(int level)
 		{
-			return Genres.CurrentGenre == Genre.Horror || Genres.CurrentGenre == Genre.RPG || Genres.CurrentGenre == Genre.Adventure || Genres.CurrentGenre == Genre.Sandbox || Genres.CurrentGenre == Genre.RTS || Genres.CurrentGenre == Genre.OldGames;
+			return Genres.CurrentGenre == Genre.Horror || Genres.CurrentGenre == Genre.RPG || Genres.CurrentGenre == Genre.Adventure || Genres.CurrentGenre == Genre.Sandbox || Genres.CurrentGenre == Genre.Strategy || Genres.CurrentGenre == Genre.OldGames;
 		}
 	}
 }

@@ -107,7 +107,7 @@ namespace StreamGame.GameEvents
 
         public void OnMinigameFinished(MinigameFinishInfo finishInfo)
         {
-            if (finishInfo.Result == MinigameResult.Won)
+            if (finishInfo.Result == MinigameResult.Victory)
             {
                 MinigameWon = true;
             }

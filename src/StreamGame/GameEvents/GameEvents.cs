@@ -5,6 +5,8 @@ namespace StreamGame.GameEvents
         Ok,
         Hide,
         Disable,
+        Warning,
+        MarkedUi,
     }
 
     /// <summary>

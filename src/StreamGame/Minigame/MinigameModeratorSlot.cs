@@ -86,7 +86,7 @@ namespace StreamGame.Minigame
             {
                 Moderator.UseAbility();
             }
-            else if(_minigameWindow.State == MinigameState.Waiting)
+            else if(_minigameWindow.State == MinigameState.ModeratorSelection)
             {
                 _selector.CurrentSlot = this;
             }

@@ -5,7 +5,6 @@ using StreamGame.Items;
 using StreamGame.Util;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
 
 namespace StreamGame.Gui.Inventory

@@ -3,7 +3,6 @@ using StreamGame.Gui.Options;
 using StreamGame.Gui.Util;
 using TMPro;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Zenject;
 

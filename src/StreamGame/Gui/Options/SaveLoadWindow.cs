@@ -1,5 +1,4 @@
 using StreamGame.Base;
-using StreamGame.Dto;
 using StreamGame.Gui.Util;
 using System.Collections.Generic;
 using TMPro;

@@ -1,4 +1,3 @@
-using StreamGame.Dto;
 using StreamGame.Gui.Util;
 using StreamGame.Gui.Util.ProgressBars;
 using StreamGame.Localization;

@@ -1,5 +1,4 @@
 using StreamGame.Gui.StreamSchedule;
-using StreamGame.Gui.StreamSchedule.Components;
 using StreamGame.Localization;
 using StreamGame.StreamerActions;
 using UnityEngine;

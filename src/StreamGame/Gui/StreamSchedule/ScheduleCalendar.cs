@@ -7,9 +7,7 @@ using StreamGame.Localization;
 using StreamGame.StreamerActions;
 using StreamGame.Buffs;
 using StreamGame.GameRules;
-using StreamGame.Gui.Base;
 using StreamGame.Gui.StreamSchedul;
-using StreamGame.Gui.StreamSchedule.Components;
 using StreamGame.Schedule;
 using UnityEngine;
 using Zenject;
@@ -31,7 +29,7 @@ namespace StreamGame.Gui.StreamSchedule
         private ScheduledStreamerAction[] _scheduledActions;
         private int _scheduledActionsCount;
         
-        private StreamSchedule _streamSchedule;
+        private Schedule.StreamSchedule _streamSchedule;
         private StreamerActionManager _streamerActions;
         private Streamer _streamer;
 
@@ -49,7 +47,7 @@ namespace StreamGame.Gui.StreamSchedule
             GameTimer gameTimer, 
             StreamerActionManager streamerActions,
             Streamer streamer,
-            StreamSchedule streamSchedule)
+            Schedule.StreamSchedule streamSchedule)
         {
             _instantiator = instantiator;
             _gameTimer = gameTimer;

@@ -1,7 +1,6 @@
 using System.Collections;
 using StreamGame.Base;
 using StreamGame.Buffs;
-using StreamGame.Gui.StreamSchedule.Components;
 using StreamGame.Gui.Util;
 using StreamGame.Localization;
 using StreamGame.Util;

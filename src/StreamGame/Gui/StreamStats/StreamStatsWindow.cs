@@ -35,13 +35,13 @@ namespace StreamGame.Gui.StreamStats
         public AudioClip StreamerActionSuccessClip;
         public AudioClip StreamerActionFailedClip;
 
-        private StreamSchedule _streamSchedule;
+        private Schedule.StreamSchedule _streamSchedule;
         private Sequence _scoresSequence;
         private Sequence _actionsSequence;
 
         [PostInject]
         private void OnCreate(
-                StreamSchedule streamSchedule,
+                Schedule.StreamSchedule streamSchedule,
                 StreamerActionManager streamerActionManager,
                 GameTimer gameTimer,
                 Streamer streamer,
