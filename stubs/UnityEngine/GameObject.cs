@@ -1,0 +1,282 @@
+// Stand-in for part of the Unity engine: GameObject, a named node holding components and children.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// A scene object. Its transform is always a RectTransform (a Transform), so UI code may
+    /// cast it. New objects are active and are registered with the EngineLoop.
+    /// </summary>
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> m_Components = new List<Component>();
+        private readonly RectTransform m_Transform;
+        private bool m_ActiveSelf = true;
+
+        public GameObject(string name)
+        {
+            this.name = name;
+            m_Transform = new RectTransform();
+            m_Transform.m_GameObject = this;
+            m_Components.Add(m_Transform);
+            EngineLoop.Register(this);
+        }
+
+        public Transform transform
+        {
+            get { return m_Transform; }
+        }
+
+        public GameObject gameObject
+        {
+            get { return this; }
+        }
+
+        public bool activeSelf
+        {
+            get { return m_ActiveSelf; }
+        }
+
+        /// <summary>Active itself and every parent active.</summary>
+        internal bool activeInHierarchy
+        {
+            get
+            {
+                if (m_Destroyed)
+                    return false;
+                for (Transform t = m_Transform; t != null; t = t.m_Parent)
+                {
+                    if (!t.m_GameObject.m_ActiveSelf)
+                        return false;
+                }
+                return true;
+            }
+        }
+
+        public void SetActive(bool value)
+        {
+            if (m_Destroyed || m_ActiveSelf == value)
+                return;
+            bool was = activeInHierarchy;
+            m_ActiveSelf = value;
+            bool now = activeInHierarchy;
+            if (was && !now)
+                DeactivateTree();
+            else if (!was && now)
+                ActivateTree();
+        }
+
+        internal void SetActiveSelfSilently(bool value)
+        {
+            m_ActiveSelf = value;
+        }
+
+        #region Components
+
+        public T AddComponent<T>() where T : Component
+        {
+            return (T) AddComponent(typeof(T));
+        }
+
+        /// <summary>
+        /// Adds a component of the type: required components first, then the component, whose
+        /// unset serialized references get blank objects, then Awake and OnEnable if active.
+        /// A Transform or RectTransform asked for is the object's own transform.
+        /// </summary>
+        public Component AddComponent(Type componentType)
+        {
+            if (componentType == null)
+                throw new ArgumentNullException(nameof(componentType));
+            if (!typeof(Component).IsAssignableFrom(componentType))
+                throw new ArgumentException("AddComponent asks for a type that is not a Component: " + componentType);
+            if (m_Destroyed)
+                throw new InvalidOperationException("AddComponent on a destroyed GameObject");
+
+            if (typeof(Transform).IsAssignableFrom(componentType))
+                return m_Transform;
+
+            if (componentType.IsAbstract || componentType.ContainsGenericParameters)
+            {
+                Debug.LogError("Cannot add component of abstract type " + componentType + " to " + name);
+                return null;
+            }
+
+            foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+            {
+                foreach (var required in require.Types)
+                {
+                    if (required != null && GetComponent(required) == null && !required.IsAbstract)
+                        AddComponent(required);
+                }
+            }
+
+            var component = (Component) Activator.CreateInstance(componentType, true);
+            Attach(component);
+
+            if (component is MonoBehaviour behaviour)
+            {
+                BlankFiller.Fill(behaviour);
+                if (!behaviour.m_Destroyed && activeInHierarchy)
+                    behaviour.AwakeAndEnable();
+            }
+
+            return component;
+        }
+
+        internal void Attach(Component component)
+        {
+            component.m_GameObject = this;
+            m_Components.Add(component);
+        }
+
+        internal Component GetComponent(Type type)
+        {
+            foreach (var component in m_Components)
+            {
+                if (!component.m_Destroyed && type.IsInstanceOfType(component))
+                    return component;
+            }
+            return null;
+        }
+
+        public T GetComponent<T>()
+        {
+            foreach (var component in m_Components)
+            {
+                if (!component.m_Destroyed && component is T found)
+                    return found;
+            }
+            return default(T);
+        }
+
+        internal void CollectComponents<T>(List<T> result)
+        {
+            foreach (var component in m_Components)
+            {
+                if (!component.m_Destroyed && component is T found)
+                    result.Add(found);
+            }
+        }
+
+        public T GetComponentInChildren<T>()
+        {
+            return GetComponentInChildren<T>(false);
+        }
+
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            if (m_Destroyed || (!includeInactive && !activeInHierarchy))
+                return default(T);
+            T found = GetComponent<T>();
+            if (found != null)
+                return found;
+            foreach (var child in m_Transform.m_Children)
+            {
+                var go = child.m_GameObject;
+                if (!includeInactive && !go.m_ActiveSelf)
+                    continue;
+                found = go.GetComponentInChildren<T>(includeInactive);
+                if (found != null)
+                    return found;
+            }
+            return default(T);
+        }
+
+        public T[] GetComponentsInChildren<T>()
+        {
+            return GetComponentsInChildren<T>(false);
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            var result = new List<T>();
+            if (!m_Destroyed && (includeInactive || activeInHierarchy))
+                CollectInChildren(result, includeInactive);
+            return result.ToArray();
+        }
+
+        private void CollectInChildren<T>(List<T> result, bool includeInactive)
+        {
+            CollectComponents(result);
+            foreach (var child in m_Transform.m_Children)
+            {
+                var go = child.m_GameObject;
+                if (includeInactive || go.m_ActiveSelf)
+                    go.CollectInChildren(result, includeInactive);
+            }
+        }
+
+        #endregion
+
+        #region Activation and destruction
+
+        /// <summary>Runs Awake (first time) and OnEnable through a subtree that became active.</summary>
+        internal void ActivateTree()
+        {
+            foreach (var component in m_Components.ToArray())
+            {
+                if (!activeInHierarchy)
+                    return;
+                if (component is MonoBehaviour behaviour && !behaviour.m_Destroyed)
+                    behaviour.AwakeAndEnable();
+            }
+            foreach (var child in m_Transform.m_Children.ToArray())
+            {
+                if (!activeInHierarchy)
+                    return;
+                var go = child.m_GameObject;
+                if (!go.m_Destroyed && go.m_ActiveSelf && go.m_Transform.m_Parent == m_Transform)
+                    go.ActivateTree();
+            }
+        }
+
+        /// <summary>Runs OnDisable and stops coroutines through a subtree that became inactive.</summary>
+        internal void DeactivateTree()
+        {
+            foreach (var component in m_Components.ToArray())
+            {
+                if (component is MonoBehaviour behaviour && !behaviour.m_Destroyed)
+                    behaviour.OnDeactivated();
+            }
+            foreach (var child in m_Transform.m_Children.ToArray())
+            {
+                var go = child.m_GameObject;
+                if (!go.m_Destroyed && go.m_ActiveSelf)
+                    go.DeactivateTree();
+            }
+        }
+
+        internal void DestroyGameObject()
+        {
+            if (m_Destroyed)
+                return;
+            if (activeInHierarchy)
+                DeactivateTree();
+            DestroyTree();
+            var parent = m_Transform.m_Parent;
+            if (parent != null)
+            {
+                parent.m_Children.Remove(m_Transform);
+                m_Transform.m_Parent = null;
+            }
+        }
+
+        private void DestroyTree()
+        {
+            if (m_Destroyed)
+                return;
+            foreach (var component in m_Components.ToArray())
+            {
+                if (component is MonoBehaviour behaviour && !behaviour.m_Destroyed)
+                    behaviour.OnDestroyed();
+                component.m_Destroyed = true;
+            }
+            m_Destroyed = true;
+            foreach (var child in m_Transform.m_Children.ToArray())
+                child.m_GameObject.DestroyTree();
+        }
+
+        #endregion
+    }
+}
