@@ -21,6 +21,10 @@ namespace StreamGame.Base
 		private readonly LevelUpableValue[] _skills;
 		private readonly List<Perk> _temporaryPerks;
 		private bool _canApplyLevelUp;
+		/// <summary>
+		/// Set once the creation screen has reset the streamer to the starting values.
+		/// </summary>
+		private bool _creationStaged;
 
 		public event Action CanApplyLevelUpChanged = () => { };
 		public event Action LevelUpDiscarded = () => { };
@@ -176,12 +180,17 @@ namespace StreamGame.Base
 
 		/// <summary>
 		/// Folds the staged points and perk modifiers into the values' Base, then adds the staged
-		/// perks to the PerkManager, whose scripts then see the new values. afterCreation (from
-		/// Game.Start) folds the new streamer's starting values even when nothing is staged;
-		/// otherwise an empty level-up does nothing. Points left over are kept.
+		/// perks to the PerkManager, whose scripts then see the new values. Points left over are
+		/// kept. afterCreation (Game.Start) always folds, and first stages the starting values
+		/// when the creation screen has not (a new game started without it); otherwise an empty
+		/// level-up does nothing.
 		/// </summary>
 		public void ApplyLevelUp(bool afterCreation)
 		{
+			if (afterCreation && !_creationStaged)
+			{
+				DiscardLevelUp(true);
+			}
 			if (!afterCreation && !CanApplyLevelUp)
 			{
 				return;
@@ -233,6 +242,7 @@ namespace StreamGame.Base
 				_streamer.StatPoints = Rules.Get.StartingStatPoints;
 				_streamer.SkillPoints = Rules.Get.StartingSkillPoints;
 				_streamer.PerkPoints = Rules.Get.StartingPerkPoints;
+				_creationStaged = true;
 			}
 			else
 			{

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using StreamGame.Example;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace StreamGame.Tests
+{
+	/// <summary>
+	/// Starts the game as the start program does (its own BuildScene), in a fresh data folder,
+	/// and records the warnings and errors of the engine log.
+	/// </summary>
+	public sealed class TestGame : IDisposable
+	{
+		public readonly GameController Controller;
+		public readonly List<string> Warnings = new List<string>();
+		public readonly List<string> Errors = new List<string>();
+		public readonly string DataPath;
+
+		public TestGame(string dataPath = null)
+		{
+			DataPath = dataPath ?? Directory.CreateTempSubdirectory("streamgame").FullName;
+			Environment.SetEnvironmentVariable("STREAMGAME_DATA_PATH", DataPath);
+			EngineLoop.Reset();
+			UnityEngine.Random.InitState(1);
+			Debug.MessageLogged += OnLogged;
+			Controller = Program.BuildScene();
+		}
+
+		public Game Game => Controller.CurrentGame;
+
+		public void Run(float seconds)
+		{
+			for (var frame = 0; frame < seconds * 60; frame++)
+			{
+				EngineLoop.RunFrame(Program.FrameLength);
+			}
+		}
+
+		/// <summary>New game through the controller, the creation staged as the screen does, then started.</summary>
+		public Game StartNewGame()
+		{
+			Controller.NewGame();
+			Controller.StartNewGame();
+			Run(1);
+			return Game;
+		}
+
+		/// <summary>Runs frames until the game's date has moved on by the given number of days.</summary>
+		public void RunDays(int days)
+		{
+			var target = Game.GameTimer.DaysFromStart + days;
+			while (Game != null && !Game.IsOver && Game.GameTimer.DaysFromStart < target)
+			{
+				EngineLoop.RunFrame(Program.FrameLength);
+			}
+		}
+
+		public void Dispose()
+		{
+			Debug.MessageLogged -= OnLogged;
+		}
+
+		private void OnLogged(string level, string message)
+		{
+			if (level == "Warning")
+			{
+				Warnings.Add(message);
+			}
+			else if (level == "Error")
+			{
+				Errors.Add(message);
+			}
+		}
+	}
+}
