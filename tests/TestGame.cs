@@ -39,22 +39,28 @@ namespace StreamGame.Tests
 			}
 		}
 
-		/// <summary>New game through the controller, the creation staged as the screen does, then started.</summary>
+		/// <summary>
+		/// A new game as GameController.NewGame makes it (its creation screen needs scene content
+		/// that is not written), then started as the screen's last step starts it.
+		/// </summary>
 		public Game StartNewGame()
 		{
-			Controller.NewGame();
+			Controller.CurrentGame = new Game();
 			Controller.StartNewGame();
 			Run(1);
 			return Game;
 		}
 
-		/// <summary>Runs frames until the game's date has moved on by the given number of days.</summary>
+		/// <summary>
+		/// Runs quarter-second frames until the game's date has moved on by the given number of
+		/// days, or the game is over.
+		/// </summary>
 		public void RunDays(int days)
 		{
 			var target = Game.GameTimer.DaysFromStart + days;
 			while (Game != null && !Game.IsOver && Game.GameTimer.DaysFromStart < target)
 			{
-				EngineLoop.RunFrame(Program.FrameLength);
+				EngineLoop.RunFrame(0.25f);
 			}
 		}
 

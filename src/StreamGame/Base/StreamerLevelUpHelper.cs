@@ -271,9 +271,13 @@ namespace StreamGame.Base
 			return points >= cost && !value.IsMaxed;
 		}
 
+		/// <summary>
+		/// Only a step that lowers the value is refunded: a skill whose spent points only lift it
+		/// to its floor (StressResist starts below StressResistMin) keeps them.
+		/// </summary>
 		private static bool CanDecrease(LevelUpableValue value)
 		{
-			return value.PointsSpent > 0;
+			return value.PointsSpent > 0 && value.Unmodified > value.Min;
 		}
 
 		private void UpdateLevelUpState()
