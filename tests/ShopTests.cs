@@ -1,0 +1,99 @@
+using System.Collections.Generic;
+using System.Linq;
+using StreamGame.GameRules;
+using StreamGame.Items;
+using Xunit;
+
+namespace StreamGame.Tests
+{
+	public class ShopTests
+	{
+		[Fact]
+		public void ShopSellsAtDiscountAndItemsAreEquippedUnequippedAndSold()
+		{
+			using var game = new TestGame();
+			var started = StartGame(game);
+			var inventory = started.Inventory;
+			var streamer = started.Streamer;
+
+			Assert.Equal(new[] { "keyboard_2" }, ShopIds(inventory, EquipmentSlotType.Keyboard));
+			Assert.Equal(new[] { "webcam_1" }, ShopIds(inventory, EquipmentSlotType.Webcam));
+			Assert.Equal("keyboard_1", inventory.GetItemInSlot(EquipmentSlotType.Keyboard).Item.Id);
+			Assert.Null(inventory.GetItemInSlot(EquipmentSlotType.Webcam));
+			RunEventChoice("shop_newitems_2012");
+			Assert.Equal(new[] { "keyboard_2", "keyboard_3" }, ShopIds(inventory, EquipmentSlotType.Keyboard));
+			Assert.Equal(new[] { "mouse_2", "mouse_3" }, ShopIds(inventory, EquipmentSlotType.Mouse));
+
+			// Black Friday takes 30% off: keyboard_3 costs 105 instead of 150.
+			streamer.AddCash(1000);
+			RunEventChoice("discount_black_friday_2012");
+			Assert.Equal(105, streamer.GetPriceWithDiscount(Rules.Get.GetItem("keyboard_3").Price));
+			streamer.BuyItem(Rules.Get.GetItem("keyboard_3"));
+			streamer.BuyItem(Rules.Get.GetItem("webcam_1"));
+			Assert.Equal(1000f - 105 - 35, streamer.Cash);
+			Assert.Equal(2, inventory.InventoryCount);
+
+			inventory.EquipItem(inventory.GetItemAt(0));
+			inventory.EquipItem(inventory.GetItemAt(0));
+			Assert.Equal("keyboard_3", inventory.GetItemInSlot(EquipmentSlotType.Keyboard).Item.Id);
+			Assert.Equal("webcam_1", inventory.GetItemInSlot(EquipmentSlotType.Webcam).Item.Id);
+			Assert.Equal(0, inventory.InventoryCount);
+
+			// Unequipping puts the item back in the bag and the default item back in the slot.
+			inventory.UnequipItem(EquipmentSlotType.Keyboard);
+			Assert.Equal("keyboard_1", inventory.GetItemInSlot(EquipmentSlotType.Keyboard).Item.Id);
+			Assert.Equal("keyboard_3", inventory.GetItemAt(0).Item.Id);
+
+			// Sold for the sell price, from the bag or straight off the slot.
+			streamer.SellItem(inventory.GetItemAt(0));
+			streamer.SellItem(inventory.GetItemInSlot(EquipmentSlotType.Webcam));
+			Assert.Equal(1000f - 105 - 35 + 75 + 25, streamer.Cash);
+			Assert.Equal(0, inventory.InventoryCount);
+			Assert.Null(inventory.GetItemInSlot(EquipmentSlotType.Webcam));
+			Assert.False(inventory.HasItem("keyboard_3"));
+		}
+
+		[Fact]
+		public void InventoryIgnoresUnknownAndMissingItemsAndKeepsDefaults()
+		{
+			using var game = new TestGame();
+			var inventory = StartGame(game).Inventory;
+			var added = new List<string>();
+			inventory.ItemAddedToShop += item => added.Add(item.Id);
+
+			inventory.AddItemToShop("keyboard_99");
+			inventory.AddItemToShop("keyboard_2");
+			inventory.AddItemToShop("keyboard_4");
+			Assert.Equal(new[] { "keyboard_4" }, added);
+			Assert.Contains(game.Warnings, warning => warning.Contains("keyboard_99"));
+
+			// Nothing to unequip, nothing in the bag to equip, a default item not removable by id.
+			inventory.UnequipItem(EquipmentSlotType.Microphone);
+			inventory.EquipItem("pc_3", false);
+			inventory.RemoveItem("pc_1");
+			Assert.Null(inventory.GetItemInSlot(EquipmentSlotType.Microphone));
+			Assert.Equal("pc_1", inventory.GetItemInSlot(EquipmentSlotType.PC).Item.Id);
+			Assert.True(inventory.GetItemInSlot(EquipmentSlotType.PC).IsDefault);
+			Assert.Equal(0, inventory.InventoryCount);
+		}
+
+		/// <summary>
+		/// Makes the first choice of the event's first step, as the event window's button does.
+		/// </summary>
+		private static void RunEventChoice(string eventId)
+		{
+			Rules.Get.GetGameEvent(eventId).Script.OnChoiceMade("step_1", 0);
+		}
+
+		private static string[] ShopIds(StreamerInventory inventory, EquipmentSlotType slot)
+		{
+			return inventory.GetShopitemsBySlot(slot).Select(item => item.Id).ToArray();
+		}
+
+		private static Game StartGame(TestGame game)
+		{
+			game.Run(7);
+			return game.StartNewGame();
+		}
+	}
+}
