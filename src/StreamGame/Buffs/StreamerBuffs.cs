@@ -95,13 +95,6 @@ namespace StreamGame.Buffs
 
 		public void NextDay(GameDate date)
 		{
-			// Scheduled buffs are added before the countdown, so a new buff loses a day on its
-			// first day unless its Duration is 1, in which case it is removed at once.
-			foreach (var buff in Rules.Get.ScheduledBuffs.Where(buff => date == buff.StartDate))
-			{
-				Add(buff.Id, buff.Duration);
-			}
-
 			// The loop works on a copy because RemoveInternal changes the dictionary.
 			foreach (var buffInstance in _buffs.Values.ToList())
 			{
@@ -122,6 +115,13 @@ namespace StreamGame.Buffs
 				{
 					buffInstance.Buff.Script.OnNextDay();
 				}
+			}
+
+			// Scheduled buffs are added after the countdown, so they last Duration days and end
+			// on their EndDate.
+			foreach (var buff in Rules.Get.ScheduledBuffs.Where(buff => date == buff.StartDate))
+			{
+				Add(buff.Id, buff.Duration);
 			}
 		}
 

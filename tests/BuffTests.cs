@@ -1,0 +1,128 @@
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json;
+using StreamGame.Base;
+using StreamGame.Buffs;
+using StreamGame.GameEvents;
+using StreamGame.GameRules;
+using StreamGame.Items;
+using StreamGame.Serialization.Json;
+using Xunit;
+
+namespace StreamGame.Tests
+{
+	public class BuffTests
+	{
+		[Fact]
+		public void ScheduledBuffStartsOnItsStartDateAppliesItsModifierAndEndsOnItsEndDate()
+		{
+			using var game = new TestGame();
+			game.Run(7);
+			// The rules list no scheduled buffs; this one is read as the rules read theirs: Voice -3
+			// from 06.01.2012 for 3 days, so its EndDate is 09.01.2012.
+			var scheduled = JsonConvert.DeserializeObject<ScheduledBuff>(
+				"{\"id\": \"voice_gone_debuff\", \"startDate\": \"06.01.2012\", \"duration\": 3}",
+				JsonSerializerSettingsCreator.CreateSettings());
+			typeof(Rules).GetProperty(nameof(Rules.ScheduledBuffs))
+				.SetValue(Rules.Get, new List<ScheduledBuff> { scheduled }.AsReadOnly());
+			var g = game.StartNewGame();
+			var voice = g.Streamer.GetStat(Stat.Voice);
+			var durations = new Dictionary<string, int>();
+
+			while (g.GameTimer.Date < "10.01.2012")
+			{
+				game.RunDays(1);
+				durations[g.GameTimer.Date.ToSaveString()] = g.Buffs.GetDuration("voice_gone_debuff");
+				Assert.Equal(g.Buffs.IsActive("voice_gone_debuff") ? -3 : 0, voice.Modifier);
+			}
+
+			Assert.Equal(-1, durations["05.01.2012"]);
+			Assert.Equal(3, durations["06.01.2012"]);
+			Assert.Equal(2, durations["07.01.2012"]);
+			Assert.Equal(1, durations["08.01.2012"]);
+			Assert.Equal(-1, durations["09.01.2012"]);
+		}
+
+		[Fact]
+		public void BuffAddRemoveCountdownAndModifiersFollowTheirRules()
+		{
+			using var game = new TestGame();
+			game.Run(7);
+			var g = game.StartNewGame();
+			var voice = g.Streamer.GetStat(Stat.Voice);
+			var added = new List<string>();
+			var removed = new List<string>();
+			g.Buffs.BuffAdded += b => added.Add(b.Buff.Id);
+			g.Buffs.BuffRemoved += b => removed.Add(b.Buff.Id);
+
+			// An unknown id only warns; null ids and inactive buffs are refused.
+			Assert.False(g.Buffs.Add("no_such_buff", 3));
+			Assert.Contains("Buff with id no_such_buff wasn't found!", game.Warnings);
+			Assert.False(g.Buffs.Add(null));
+			Assert.False(g.Buffs.Remove("voice_gone_debuff"));
+			Assert.Equal(-1, g.Buffs.GetDuration("voice_gone_debuff"));
+
+			// Adding an active buff again sets its duration and applies its modifier only once.
+			Assert.True(g.Buffs.Add("voice_gone_debuff", 5));
+			Assert.True(g.Buffs.Add("voice_gone_debuff", 2));
+			Assert.Equal(2, g.Buffs.GetDuration("voice_gone_debuff"));
+			Assert.Equal(-3, voice.Modifier);
+			Assert.Equal(new[] { "voice_gone_debuff" }, added);
+			g.Buffs.Add("discount_black_friday", 0);
+
+			game.RunDays(1);
+			Assert.Equal(1, g.Buffs.GetDuration("voice_gone_debuff"));
+			game.RunDays(1);
+			Assert.False(g.Buffs.IsActive("voice_gone_debuff"));
+			Assert.Equal(0, voice.Modifier);
+			Assert.Equal(new[] { "voice_gone_debuff" }, removed);
+			// Duration 0 never runs out; Remove takes it off at once.
+			Assert.Equal(0, g.Buffs.GetDuration("discount_black_friday"));
+			Assert.True(g.Buffs.Remove("discount_black_friday"));
+			Assert.False(g.Buffs.IsActive("discount_black_friday"));
+		}
+
+		[Fact]
+		public void WelcomeEventBuffScriptsRunDailyMonthlyAndOnAdd()
+		{
+			using var game = new TestGame();
+			game.Run(7);
+			var g = game.StartNewGame();
+			g.GameTimer.GameSpeed = GameSpeed.Fast;
+			CurrentStepInfo step = null;
+			g.GameEvents.GameEventStepStarted += info => step = info;
+			game.RunDays(1);
+			Assert.Equal("welcome_player", step.GameEvent.Id);
+			g.GameEvents.MakeChoice(0);
+			Assert.Equal(430, g.Buffs.GetDuration("good_parents"));
+
+			// no_micro_check adds its debuff each day without a microphone and takes it off once one
+			// is equipped; money_check counts the days in debt.
+			g.Streamer.Cash = -100;
+			game.RunDays(3);
+			Assert.True(g.Buffs.IsActive("no_micro_debuff"));
+			Assert.Equal(3, g.Globals.Get<int>("money_check"));
+			Assert.Equal(427, g.Buffs.GetDuration("good_parents"));
+			g.Inventory.EquipItem(Rules.Get.Items.First(item => item.Slot == EquipmentSlotType.Microphone).Id, true);
+			game.RunDays(1);
+			Assert.False(g.Buffs.IsActive("no_micro_debuff"));
+
+			// On the 1st of the month the parents pay 1050 and the rent takes 1000.
+			g.Streamer.Cash = 0;
+			while (g.GameTimer.Date < "01.02.2012")
+			{
+				game.RunDays(1);
+			}
+			Assert.Equal(50, g.Streamer.Cash);
+
+			// trollgasm moves a twentieth of every other follower group to the trolls when added.
+			g.Channel.SetFollowersByPsychotype(Psychotype.Gamer, 1000);
+			var trolls = g.Channel.GetFollowersByPsychotype(Psychotype.Troll);
+			var total = g.Channel.FollowersCount;
+			g.Buffs.Add("trollgasm", 3);
+			Assert.Equal(950, g.Channel.GetFollowersByPsychotype(Psychotype.Gamer), 3);
+			Assert.True(g.Channel.GetFollowersByPsychotype(Psychotype.Troll) >= trolls + 50 - 0.01f);
+			Assert.Equal(total, g.Channel.FollowersCount, 2);
+		}
+	}
+}

@@ -1,0 +1,315 @@
+using System.Collections.Generic;
+using System.Linq;
+using GameEventScripts;
+using StreamGame.Base;
+using StreamGame.GameEvents;
+using StreamGame.GameRules;
+using StreamGame.Gui.GameEvents;
+using StreamGame.Minigame;
+using StreamGame.StreamerActions;
+using Xunit;
+
+namespace StreamGame.Tests
+{
+	public class GameEventTests
+	{
+		[Fact]
+		public void WelcomeEventStartsOnDayTwoAndItsChoiceAddsBuffsGlobalsAndExperience()
+		{
+			using var game = new TestGame();
+			game.Run(7);
+			var opened = new List<string>();
+			game.Controller.Windows.Opened += window => opened.Add(window.GetType().Name);
+			var g = game.StartNewGame();
+			var steps = RecordSteps(g);
+			var completed = 0;
+			g.GameEvents.GameEventComplete += () => completed++;
+
+			game.RunDays(1);
+
+			Assert.Equal(2, g.GameTimer.DaysFromStart);
+			Assert.Contains(nameof(GameEventWindow), opened);
+			var step = Assert.Single(steps);
+			Assert.Equal("welcome_player", step.GameEvent.Id);
+			Assert.Equal("step_1", step.GameEventStep.Id);
+			Assert.Equal(new[] { CheckChoiceResult.Ok }, step.CheckChoiceResults);
+			var experience = g.Streamer.TotalExperience;
+
+			g.GameEvents.MakeChoice(0);
+
+			Assert.Equal(1, completed);
+			Assert.Equal(experience + 10, g.Streamer.TotalExperience);
+			Assert.Equal(430, g.Buffs.GetDuration("good_parents"));
+			Assert.True(g.Buffs.IsActive("rent_first_room"));
+			Assert.Equal(80, g.Globals.Get<int>("parent_rep"));
+			Assert.Equal(1, g.Globals.Get<int>("tutorial"));
+		}
+
+		[Fact]
+		public void EachDayQueuesMustTriggerEventsAndOneOptionalOneThenCooldownsHoldTheRestBack()
+		{
+			using var game = new TestGame();
+			var g = StartWithoutRoom(game);
+			var steps = RecordSteps(g);
+			RunDaysMakingChoice(game, 2, 0);
+			// From day 4 the must-trigger promise_kept and the optional email_5_continue and
+			// email_6_continue are all eligible.
+			g.Globals.Set("event_favourite_genre_promise_day", 4);
+			g.Globals.Set("event_favourite_genre", g.Genres.CurrentGenre);
+			g.Globals.Set("email_5", 5);
+			g.Globals.Set("email_6", 5);
+			steps.Clear();
+
+			game.RunDays(1);
+			Assert.Equal(new[] { "favourite_genre_promise_kept" }, steps.Select(s => s.GameEvent.Id));
+			g.GameEvents.MakeChoice(0);
+			var first = Assert.Single(steps.Skip(1)).GameEvent.Id;
+			Answer(g, steps.Last());
+
+			// The optional event started the global cooldown: nothing on day 5, the other on day 6.
+			steps.Clear();
+			game.RunDays(1);
+			Assert.Empty(steps);
+			game.RunDays(1);
+			var second = Assert.Single(steps).GameEvent.Id;
+			Assert.Equal(new[] { "email_5_continue", "email_6_continue" }, new[] { first, second }.OrderBy(id => id));
+			Answer(g, steps.Last());
+
+			// email_6 is 6 again, still eligible, but its own cooldown of 20 + [0, 20) + 1 days holds
+			// it back; the must-trigger event has no cooldown.
+			var availability = new GameEventManager.State(g.GameEvents).EventAvailability.ToDictionary(p => p.Key, p => p.Value);
+			var completedOn = first == "email_6_continue" ? 4 : 6;
+			Assert.InRange(availability["email_6_continue"], completedOn + 21, completedOn + 40);
+			Assert.False(availability.ContainsKey("favourite_genre_promise_kept"));
+			Assert.True(g.Inventory.HasItem("mouse_31"));
+			Assert.Equal(6, g.Globals.Get<int>("email_6"));
+		}
+
+		[Fact]
+		public void ColdComplicationsWalksItsStepsDisablesUnaffordableChoicesAndSendsToHospital()
+		{
+			using var game = new TestGame();
+			var g = StartWithoutRoom(game);
+			var steps = RecordSteps(g);
+			RunDaysMakingChoice(game, 2, 0);
+			g.Globals.Set("cold_complications", 1);
+			g.Streamer.Cash = 100;
+			steps.Clear();
+
+			game.RunDays(1);
+
+			// OnEventStarting picks step_1 and adds the first debuff; the 150 cure is disabled.
+			var step = Assert.Single(steps);
+			Assert.Equal("cold_complications", step.GameEvent.Id);
+			Assert.Equal("step_1", step.GameEventStep.Id);
+			Assert.Equal(new[] { CheckChoiceResult.Ok, CheckChoiceResult.Disable, CheckChoiceResult.Ok }, step.CheckChoiceResults);
+			Assert.True(g.Buffs.IsActive("cold_complications_debuff_1"));
+			g.GameEvents.MakeChoice(0);
+			Assert.Equal("cold_hospital", steps.Last().GameEventStep.Id);
+			var experience = g.Streamer.TotalExperience;
+			g.GameEvents.MakeChoice(0);
+
+			Assert.Equal(experience + 10, g.Streamer.TotalExperience);
+			Assert.True(g.Channel.StreamOffline);
+			Assert.Equal(StreamOfflineType.Hospital, g.Channel.StreamOfflineType);
+			Assert.Equal(0, g.Globals.Get<int>("cold_complications"));
+			Assert.False(g.Buffs.IsActive("cold_complications_debuff_1"));
+
+			// While offline no event starts; the stay ends 7 days later.
+			g.Globals.Set("ban_points", 2);
+			steps.Clear();
+			var offlineFrom = g.GameTimer.DaysFromStart;
+			while (g.Channel.StreamOffline)
+			{
+				Assert.Empty(steps);
+				game.RunDays(1);
+			}
+			Assert.Equal(offlineFrom + 7, g.GameTimer.DaysFromStart);
+			// tutorial_1 (must-trigger, day 8) waited in the queue; violate_ban comes after it.
+			Assert.Equal("tutorial_1", Assert.Single(steps).GameEvent.Id);
+			g.GameEvents.MakeChoice(0);
+			Assert.Equal("violate_ban", steps.Last().GameEvent.Id);
+		}
+
+		[Fact]
+		public void FinalBanEventEndsTheGame()
+		{
+			using var game = new TestGame();
+			var g = StartWithoutRoom(game);
+			var steps = RecordSteps(g);
+			RunDaysMakingChoice(game, 2, 0);
+			var completed = new List<string>();
+			g.GameEvents.GameEventComplete += () => completed.Add(steps.Last().GameEvent.Id);
+
+			// violate_ban and violate_ban_2 are both eligible at 100 points, one optional event a
+			// day; violate_ban lowers the points, so they are set again each day.
+			for (var day = 0; day < 6 && !g.IsOver; day++)
+			{
+				g.Globals.Set("ban_points", 100);
+				steps.Clear();
+				game.RunDays(1);
+				if (steps.Count > 0)
+				{
+					// The game over screen the controller opens needs scene content and throws.
+					var thrown = Record.Exception(() => g.GameEvents.MakeChoice(0));
+					Assert.True(thrown == null || thrown.StackTrace.Contains("GameOverScreen"), thrown?.ToString());
+				}
+			}
+
+			Assert.True(g.IsOver);
+			Assert.Equal("ban", g.GameOverId);
+			Assert.DoesNotContain("violate_ban_2", completed);
+		}
+
+		[Fact]
+		public void MarkedChoiceStaysOpenAndLeadsOn()
+		{
+			using var game = new TestGame();
+			var g = StartWithoutRoom(game);
+			var steps = RecordSteps(g);
+			RunDaysMakingChoice(game, 2, 0);
+			g.Globals.Set("event_milestones_state", 1);
+			g.Globals.Set("event_milestones_milestone", 0);
+			g.Globals.Set("event_milestones_action", "stream");
+			steps.Clear();
+
+			game.RunDays(1);
+
+			// Under 100 cash the lie (choice 3) is marked, not disabled, and can be taken.
+			var step = steps.Single();
+			Assert.Equal("milestones_action", step.GameEvent.Id);
+			var ok = CheckChoiceResult.Ok;
+			Assert.Equal(new[] { ok, ok, ok, CheckChoiceResult.MarkedUi }, step.CheckChoiceResults);
+			g.GameEvents.MakeChoice(3);
+			Assert.Equal("no_stream_alternative", steps.Last().GameEventStep.Id);
+			g.GameEvents.MakeChoice(0);
+			Assert.Equal(2, g.Globals.Get<int>("event_milestones_giveaway"));
+			Assert.False(g.Globals.IsSet("event_milestones_action"));
+			Assert.Equal(5, g.Buffs.GetDuration("milestones_no_stream_alternative"));
+		}
+
+		[Fact]
+		public void CowsPuzzleHidesUsedSymbolsAndPlaysToAWin()
+		{
+			using var game = new TestGame();
+			var g = StartWithoutRoom(game);
+			var steps = RecordSteps(g);
+			((StreamerActionInstance) g.StreamerActions.GetAction("participate_tourney_local")).Level = 7;
+			RunDaysMakingChoice(game, 8, 0);
+			steps.Clear();
+			game.RunDays(1);
+
+			Assert.Equal("cows:start", Describe(steps.Single()));
+			g.GameEvents.MakeChoice(0);
+			var cows = g.Globals.Get<CowsMinigame>("event_cows_minigame");
+			// A used symbol is hidden; the first full guess never wins and gives a summary.
+			g.GameEvents.MakeChoice(4);
+			Assert.Equal(CheckChoiceResult.Hide, steps.Last().CheckChoiceResults[4]);
+			Assert.Equal(6, steps.Last().CheckChoiceResults.Count(r => r == CheckChoiceResult.Ok));
+			g.GameEvents.MakeChoice(5);
+			g.GameEvents.MakeChoice(6);
+			Assert.Equal("cows:summary", Describe(steps.Last()));
+			Assert.Equal(9, steps.Last().FormatParams[3]);
+			g.GameEvents.MakeChoice(0);
+			Assert.Equal("cows:input", Describe(steps.Last()));
+			foreach (var symbol in cows.Goal.ToArray())
+			{
+				g.GameEvents.MakeChoice(symbol);
+			}
+			Assert.Equal("cows:won", Describe(steps.Last()));
+			Assert.Equal(2, steps.Last().FormatParams[0]);
+			g.GameEvents.MakeChoice(0);
+
+			Assert.Equal(10, g.Buffs.GetDuration("cows_win"));
+			Assert.False(g.Globals.IsSet("event_cows_minigame"));
+		}
+
+		[Fact]
+		public void MinigameChoiceRaisesMinigameStartedAndTheResultPicksTheNextStep()
+		{
+			using var game = new TestGame();
+			var g = StartWithoutRoom(game);
+			var steps = RecordSteps(g);
+			((StreamerActionInstance) g.StreamerActions.GetAction("participate_tourney_regional")).Level = 6;
+			var minigames = new List<string>();
+			g.GameEvents.MinigameStarted += (level, noModerators) => minigames.Add(level);
+			RunDaysMakingChoice(game, 8, 0);
+			steps.Clear();
+			game.RunDays(1);
+
+			Assert.Equal("minigame_7:start", Describe(steps.Single()));
+			g.GameEvents.MakeChoice(0);
+			Assert.Equal(new[] { "minigame_2" }, minigames);
+			Assert.Single(steps);
+			Assert.False(g.GameEvents.MinigameWon);
+
+			g.GameEvents.OnMinigameFinished(new MinigameFinishInfo(MinigameResult.Victory, 0, 0));
+			Assert.Equal("minigame_7:victory_perfect", Describe(steps.Last()));
+			Assert.True(g.GameEvents.MinigameWon);
+			g.GameEvents.MakeChoice(0);
+			Assert.Equal(7, g.Buffs.GetDuration("minigame_7_victory_perfect"));
+			Assert.Equal(1, g.Globals.Get<int>("minigame_7_trigger"));
+		}
+
+		[Fact]
+		public void EveryEventInTheRulesHasItsScriptAndItsInitialStep()
+		{
+			using var game = new TestGame();
+
+			var broken = Rules.Get.Events
+				.Where(e => e.Script == null || e.GetStep(e.InitialStep) == null || e.Steps.Any(s => s.Choices.Count == 0))
+				.Select(e => e.Id)
+				.ToList();
+
+			Assert.NotEmpty(Rules.Get.Events);
+			Assert.Empty(broken);
+		}
+
+		/// <summary>
+		/// The model part of GameController.StartNewGame. The room screen it opens needs scene
+		/// content for the offline and minigame windows, and would throw into the model calls
+		/// that raise them.
+		/// </summary>
+		private static Game StartWithoutRoom(TestGame game)
+		{
+			game.Run(7);
+			game.Controller.CurrentGame = new Game();
+			game.Game.Start();
+			game.Game.GameTimer.ForcePaused = false;
+			game.Run(1);
+			return game.Game;
+		}
+
+		private static List<CurrentStepInfo> RecordSteps(Game game)
+		{
+			var steps = new List<CurrentStepInfo>();
+			game.GameEvents.GameEventStepStarted += steps.Add;
+			return steps;
+		}
+
+		private static void RunDaysMakingChoice(TestGame game, int days, int choice)
+		{
+			CurrentStepInfo current = null;
+			game.Game.GameEvents.GameEventStepStarted += info => current = info;
+			game.Game.GameEvents.GameEventComplete += () => current = null;
+			for (var day = 0; day < days; day++)
+			{
+				game.RunDays(1);
+				while (current != null)
+				{
+					game.Game.GameEvents.MakeChoice(choice);
+				}
+			}
+		}
+
+		private static void Answer(Game game, CurrentStepInfo step)
+		{
+			game.GameEvents.MakeChoice(step.GameEvent.Id == "email_6_continue" ? 2 : 0);
+		}
+
+		private static string Describe(CurrentStepInfo step)
+		{
+			return step.GameEvent.Id + ":" + step.GameEventStep.Id;
+		}
+	}
+}
