@@ -498,10 +498,10 @@ namespace StreamGame.Base
             float additionalChannelOnlineGrowth =
                 Random.Range(0, Rules.Get.PlatformDailyOnlineGrowth * Rules.Get.PlatformOnlineGrowthRandomPart);
             PlatformOnline += Rules.Get.PlatformDailyOnlineGrowth + additionalChannelOnlineGrowth;
-            // Clears the subscribers whose term ends today, then advances the index. This order
-            // matters because new subscribers are queued relative to the advanced index.
+            // Advances the index, then clears the subscribers whose term ends today, so a
+            // subscription queued Duration slots ahead lasts Duration days, the longest too.
+            _unsubscribeQueueIndex = (_unsubscribeQueueIndex + 1) % _unsubscribeQueue.Length;
             _unsubscribeQueue[_unsubscribeQueueIndex] = 0;
-            _unsubscribeQueueIndex = (_unsubscribeQueueIndex += 1) % _unsubscribeQueue.Length;
 
             // The queue just lost today's expiries, so the count is refreshed here whenever the
             // AddSubscribersInternal path further down will not run.
