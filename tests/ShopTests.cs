@@ -1,7 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using Newtonsoft.Json;
+using StreamGame.Base;
 using StreamGame.GameRules;
 using StreamGame.Items;
+using StreamGame.Modifiers;
 using Xunit;
 
 namespace StreamGame.Tests
@@ -51,6 +54,27 @@ namespace StreamGame.Tests
 			Assert.Equal(0, inventory.InventoryCount);
 			Assert.Null(inventory.GetItemInSlot(EquipmentSlotType.Webcam));
 			Assert.False(inventory.HasItem("keyboard_3"));
+		}
+
+		[Fact]
+		public void EquippedItemModifiersApplyWhileEquippedAndComeOffAfter()
+		{
+			using var game = new TestGame();
+			var started = StartGame(game);
+			// The rules give no item a modifier, since nothing in the code tells one; this game's
+			// webcam_1 gets one, read as the rules read theirs.
+			var modifiers = JsonConvert.DeserializeObject<IList<IModifier>>("[{\"type\": \"stat\", \"stat\": \"Appearance\", \"value\": 2}]");
+			typeof(Item).GetProperty(nameof(Item.Modifiers)).SetValue(Rules.Get.GetItem("webcam_1"), modifiers);
+			var appearance = started.Streamer.GetStat(Stat.Appearance);
+			var before = appearance.Total;
+
+			started.Streamer.AddCash(100);
+			started.Streamer.BuyItem(Rules.Get.GetItem("webcam_1"));
+			started.Inventory.EquipItem(started.Inventory.GetItemAt(0));
+			Assert.Equal(before + 2, appearance.Total);
+
+			started.Inventory.UnequipItem(EquipmentSlotType.Webcam);
+			Assert.Equal(before, appearance.Total);
 		}
 
 		[Fact]
