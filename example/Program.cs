@@ -2,7 +2,11 @@ using System;
 using System.Globalization;
 using System.Linq;
 using StreamGame.GameRules;
+using StreamGame.GameEvents;
 using StreamGame.Gui;
+using StreamGame.Gui.GameEvents;
+using StreamGame.Gui.StreamerRoom;
+using StreamGame.Gui.StreamOffline;
 using UnityEngine;
 using Zenject;
 
@@ -34,7 +38,8 @@ namespace StreamGame.Example
 		}
 
 		/// <summary>
-		/// The scene's root: GuiWindowStack (one blank prefab for each GuiWindow type), then
+		/// The scene's root: GuiWindowStack (a blank UI prefab for each GuiWindow type, step window
+		/// and offline screen, standing for the scene's), then
 		/// GameController and GameInstaller; the composition root runs the installer and injects
 		/// them in that order, so the stack is ready when the controller opens the first window.
 		/// </summary>
@@ -45,15 +50,31 @@ namespace StreamGame.Example
 			var windowTypes = typeof(GuiWindow).Assembly.GetTypes()
 				.Where(type => typeof(GuiWindow).IsAssignableFrom(type) && !type.IsAbstract);
 
-			var root = new GameObject("Scene");
-			var stack = root.AddComponent<GuiWindowStack>();
-			stack.WindowPrefabs = windowTypes.Select(type =>
+			Component BlankPrefab(Type type)
 			{
 				var prefab = new GameObject(type.Name);
+				EngineLoop.MarkBlank(prefab);
+				prefab.AddComponent<RectTransform>();
 				prefab.transform.SetParent(prefabs.transform, false);
-				prefab.AddComponent(type);
-				return prefab;
+				return prefab.AddComponent(type);
+			}
+
+			var root = new GameObject("Scene");
+			var stack = root.AddComponent<GuiWindowStack>();
+			var windows = windowTypes.Select(BlankPrefab).ToArray();
+			stack.WindowPrefabs = windows.Select(window => window.gameObject).ToArray();
+			// The event window's list of step windows: a blank one for each step type, with its choice row.
+			windows.OfType<GameEventWindow>().Single().StepWindowPrefabs = Enum.GetValues<StepType>().Select(stepType =>
+			{
+				var step = (StepWindow) BlankPrefab(typeof(StepWindow));
+				step.StepType = stepType;
+				step.ChoiceRowsPrefab = BlankPrefab(typeof(ChoiceRow)).gameObject;
+				return step.gameObject;
 			}).ToArray();
+			// The room's offline screens: a blank one of each kind.
+			windows.OfType<StreamerRoomScreen>().Single().StreamOfflinePrefabs = typeof(IStreamOffline).Assembly.GetTypes()
+				.Where(type => typeof(IStreamOffline).IsAssignableFrom(type) && !type.IsInterface)
+				.Select(type => BlankPrefab(type).gameObject).ToArray();
 			stack.Opened += window => Console.WriteLine("Window opened: " + window.GetType().Name);
 
 			var controller = root.AddComponent<GameController>();

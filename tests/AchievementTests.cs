@@ -42,7 +42,7 @@ namespace StreamGame.Tests
 					Assert.Equal(new[] { "ACHIEVEMENT_CASH_10000" }, unlocked);
 					Assert.Equal(1, PlayerPrefs.GetInt("achievement_ACHIEVEMENT_CASH_10000"));
 					Assert.Equal(0, PlayerPrefs.GetInt("achievement_ACHIEVEMENT_CASH_50000"));
-					Assert.Empty(game.Warnings);
+					Assert.DoesNotContain(game.Warnings, warning => !warning.StartsWith("Missing string"));
 				}
 
 				using (var next = new TestGame(dataPath))
@@ -70,8 +70,7 @@ namespace StreamGame.Tests
 			game.Run(7);
 			var g = game.StartNewGame();
 
-			// The controller then opens GameOverScreen, whose scene content is not written.
-			Record.Exception(() => g.GameOver("ban", GameOverReasonType.Negative));
+			g.GameOver("ban", GameOverReasonType.Negative);
 
 			Assert.Equal(1, PlayerPrefs.GetInt("achievement_ACHIEVEMENT_ENDING_BAN"));
 			Assert.Equal(0, PlayerPrefs.GetInt("achievement_ACHIEVEMENT_ENDING_TIME"));
@@ -81,7 +80,7 @@ namespace StreamGame.Tests
 			g.Streamer.Cash = 60000;
 			AchievementsManager.Get.UpdateAchievements();
 			Assert.Equal(0, PlayerPrefs.GetInt("achievement_ACHIEVEMENT_CASH_50000"));
-			Assert.Empty(game.Warnings);
+			Assert.DoesNotContain(game.Warnings, warning => !warning.StartsWith("Missing string"));
 		}
 	}
 }

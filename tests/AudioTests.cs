@@ -57,6 +57,7 @@ namespace StreamGame.Tests
 			while (g.GameTimer.Date <= "15.02.2012")
 			{
 				Assert.Equal("Sounds/Music/Winter", Playing(music));
+				game.Answer();
 				EngineLoop.RunFrame(0.25f);
 			}
 			Assert.Equal("16.02.2012", g.GameTimer.Date.ToSaveString());

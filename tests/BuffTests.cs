@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using Newtonsoft.Json;
 using StreamGame.Base;
-using StreamGame.Buffs;
 using StreamGame.GameEvents;
 using StreamGame.GameRules;
 using StreamGame.Items;
-using StreamGame.Serialization.Json;
 using Xunit;
 
 namespace StreamGame.Tests
@@ -18,29 +15,33 @@ namespace StreamGame.Tests
 		{
 			using var game = new TestGame();
 			game.Run(7);
-			// The rules list no scheduled buffs; this one is read as the rules read theirs: Voice -3
-			// from 06.01.2012 for 3 days, so its EndDate is 09.01.2012.
-			var scheduled = JsonConvert.DeserializeObject<ScheduledBuff>(
-				"{\"id\": \"voice_gone_debuff\", \"startDate\": \"06.01.2012\", \"duration\": 3}",
-				JsonSerializerSettingsCreator.CreateSettings());
-			typeof(Rules).GetProperty(nameof(Rules.ScheduledBuffs))
-				.SetValue(Rules.Get, new List<ScheduledBuff> { scheduled }.AsReadOnly());
+			// Every shipped entry names a genre buff and falls within the game's years.
+			Assert.NotEmpty(Rules.Get.ScheduledBuffs);
+			Assert.All(Rules.Get.ScheduledBuffs, scheduled =>
+			{
+				Assert.NotNull(Rules.Get.GetBuff(scheduled.Id).Genre);
+				Assert.InRange(scheduled.StartDate.Year, 2012, 2014);
+			});
+
 			var g = game.StartNewGame();
-			var voice = g.Streamer.GetStat(Stat.Voice);
+			// hype_survival_2012: Survival online +0.03 from 07.01.2012 for 7 days, so its EndDate
+			// is 14.01.2012.
+			var buff = Rules.Get.GetBuff("hype_survival_2012");
+			Assert.Equal(Genre.Survival, buff.Genre);
+			var survival = g.Channel.GetGenreOnlineMultiplier(Genre.Survival);
 			var durations = new Dictionary<string, int>();
 
-			while (g.GameTimer.Date < "10.01.2012")
+			while (g.GameTimer.Date < "15.01.2012")
 			{
 				game.RunDays(1);
-				durations[g.GameTimer.Date.ToSaveString()] = g.Buffs.GetDuration("voice_gone_debuff");
-				Assert.Equal(g.Buffs.IsActive("voice_gone_debuff") ? -3 : 0, voice.Modifier);
+				durations[g.GameTimer.Date.ToSaveString()] = g.Buffs.GetDuration(buff.Id);
+				Assert.Equal(g.Buffs.IsActive(buff.Id) ? 0.03f : 0f, survival.Modifier, 4);
 			}
 
-			Assert.Equal(-1, durations["05.01.2012"]);
-			Assert.Equal(3, durations["06.01.2012"]);
-			Assert.Equal(2, durations["07.01.2012"]);
-			Assert.Equal(1, durations["08.01.2012"]);
-			Assert.Equal(-1, durations["09.01.2012"]);
+			Assert.Equal(-1, durations["06.01.2012"]);
+			Assert.Equal(7, durations["07.01.2012"]);
+			Assert.Equal(1, durations["13.01.2012"]);
+			Assert.Equal(-1, durations["14.01.2012"]);
 		}
 
 		[Fact]

@@ -49,7 +49,7 @@ namespace StreamGame.Tests
 		public void EachDayQueuesMustTriggerEventsAndOneOptionalOneThenCooldownsHoldTheRestBack()
 		{
 			using var game = new TestGame();
-			var g = StartWithoutRoom(game);
+			var g = game.StartWithoutRoom();
 			var steps = RecordSteps(g);
 			RunDaysMakingChoice(game, 2, 0);
 			// From day 4 the must-trigger promise_kept and the optional email_5_continue and
@@ -89,7 +89,7 @@ namespace StreamGame.Tests
 		public void ColdComplicationsWalksItsStepsDisablesUnaffordableChoicesAndSendsToHospital()
 		{
 			using var game = new TestGame();
-			var g = StartWithoutRoom(game);
+			var g = game.StartWithoutRoom();
 			var steps = RecordSteps(g);
 			RunDaysMakingChoice(game, 2, 0);
 			g.Globals.Set("cold_complications", 1);
@@ -135,7 +135,7 @@ namespace StreamGame.Tests
 		public void FinalBanEventEndsTheGame()
 		{
 			using var game = new TestGame();
-			var g = StartWithoutRoom(game);
+			var g = game.StartWithoutRoom();
 			var steps = RecordSteps(g);
 			RunDaysMakingChoice(game, 2, 0);
 			var completed = new List<string>();
@@ -165,7 +165,7 @@ namespace StreamGame.Tests
 		public void MarkedChoiceStaysOpenAndLeadsOn()
 		{
 			using var game = new TestGame();
-			var g = StartWithoutRoom(game);
+			var g = game.StartWithoutRoom();
 			var steps = RecordSteps(g);
 			RunDaysMakingChoice(game, 2, 0);
 			g.Globals.Set("event_milestones_state", 1);
@@ -192,7 +192,7 @@ namespace StreamGame.Tests
 		public void CowsPuzzleHidesUsedSymbolsAndPlaysToAWin()
 		{
 			using var game = new TestGame();
-			var g = StartWithoutRoom(game);
+			var g = game.StartWithoutRoom();
 			var steps = RecordSteps(g);
 			((StreamerActionInstance) g.StreamerActions.GetAction("participate_tourney_local")).Level = 7;
 			RunDaysMakingChoice(game, 8, 0);
@@ -228,7 +228,7 @@ namespace StreamGame.Tests
 		public void MinigameChoiceRaisesMinigameStartedAndTheResultPicksTheNextStep()
 		{
 			using var game = new TestGame();
-			var g = StartWithoutRoom(game);
+			var g = game.StartWithoutRoom();
 			var steps = RecordSteps(g);
 			((StreamerActionInstance) g.StreamerActions.GetAction("participate_tourney_regional")).Level = 6;
 			var minigames = new List<string>();
@@ -263,21 +263,6 @@ namespace StreamGame.Tests
 
 			Assert.NotEmpty(Rules.Get.Events);
 			Assert.Empty(broken);
-		}
-
-		/// <summary>
-		/// The model part of GameController.StartNewGame. The room screen it opens needs scene
-		/// content for the offline and minigame windows, and would throw into the model calls
-		/// that raise them.
-		/// </summary>
-		private static Game StartWithoutRoom(TestGame game)
-		{
-			game.Run(7);
-			game.Controller.CurrentGame = new Game();
-			game.Game.Start();
-			game.Game.GameTimer.ForcePaused = false;
-			game.Run(1);
-			return game.Game;
 		}
 
 		private static List<CurrentStepInfo> RecordSteps(Game game)

@@ -6,6 +6,7 @@ using StreamGame.GameEvents;
 using StreamGame.GameRules;
 using StreamGame.Gui;
 using StreamGame.Gui.GameEvents;
+using StreamGame.Gui.MainMenu;
 using StreamGame.Gui.StreamerRoom;
 using UnityEngine;
 using Xunit;
@@ -31,14 +32,13 @@ namespace StreamGame.Tests
 
 			Assert.Equal("time", g.GameOverId);
 			Assert.Equal("01.01.2015", g.GameTimer.Date.ToSaveString());
-			// Game.Over reached the controller: it closed the windows and opened GameOverScreen,
-			// which stops at its streamer appearance (scene content) before the reason is set.
+			// Game.Over reached the controller: it closed the windows and opened GameOverScreen.
+			Assert.Null(failure);
 			Assert.Contains(opened, window => window is GameEventWindow);
-			Assert.All(opened, window => Assert.True(window == null));
+			var screen = Assert.IsType<GameOverScreen>(game.TopWindow);
+			Assert.Equal("game_over_reason_time", screen.ReasonText.TextId);
+			Assert.All(opened.Where(window => window != screen), window => Assert.True(window == null));
 			Assert.Single(Children(game.Controller.Windows.transform), name => name == "GameOverScreenCanvas");
-			Assert.IsType<NullReferenceException>(failure);
-			Assert.Contains("GameOverScreen.OnCreate", failure.StackTrace);
-			Assert.Contains("GameController.OnGameOver", failure.StackTrace);
 
 			// A second game over is ignored: no other reason, no second screen.
 			g.GameOver("bankrupt", GameOverReasonType.Negative);
@@ -87,10 +87,10 @@ namespace StreamGame.Tests
 			Assert.True(g.Buffs.IsActive("donate_me_pls"));
 			g.Streamer.Cash = -1;
 			Assert.Equal("step_1_stream_fail", StartingStep(moneyOut));
-			var failure = Record.Exception(() => moneyOut.OnChoiceMade("step_1_stream_fail", 0));
+			moneyOut.OnChoiceMade("step_1_stream_fail", 0);
 
 			Assert.Equal("bankrupt", g.GameOverId);
-			Assert.Contains("GameController.OnGameOver", failure.StackTrace);
+			Assert.IsType<GameOverScreen>(game.TopWindow);
 		}
 
 		/// <summary>
@@ -110,27 +110,19 @@ namespace StreamGame.Tests
 		}
 
 		/// <summary>
-		/// Runs the given number of days taking the first choice of every event step, as the event
-		/// window's first choice button does; returns what the choice that ended the game threw.
+		/// Runs the given number of days answering the windows through their controls; returns
+		/// what the answer that ended the game threw.
 		/// </summary>
 		private static Exception AnswerEventsUntilOver(TestGame game, int days)
 		{
 			var g = game.Game;
-			var steps = 0;
-			Action<CurrentStepInfo> onStep = info => steps++;
-			g.GameEvents.GameEventStepStarted += onStep;
 			Exception failure = null;
 			var target = g.GameTimer.DaysFromStart + days;
 			while (!g.IsOver && g.GameTimer.DaysFromStart < target)
 			{
+				failure = Record.Exception(game.Answer) ?? failure;
 				EngineLoop.RunFrame(0.25f);
-				while (steps > 0 && !g.IsOver)
-				{
-					steps--;
-					failure = Record.Exception(() => g.GameEvents.MakeChoice(0));
-				}
 			}
-			g.GameEvents.GameEventStepStarted -= onStep;
 			return failure;
 		}
 

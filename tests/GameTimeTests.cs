@@ -13,6 +13,10 @@ namespace StreamGame.Tests
 			using var game = new TestGame();
 			game.Run(7);
 			var timer = game.StartNewGame().GameTimer;
+			// The first week is started in the schedule window, which pauses time until then.
+			Assert.True(timer.ForcePaused);
+			game.Answer();
+			Assert.False(timer.ForcePaused);
 
 			// Each frame adds its length times the speed's multiplier.
 			foreach (var speed in new[] { GameSpeed.Normal, GameSpeed.Fast, GameSpeed.VeryFast })
@@ -54,17 +58,14 @@ namespace StreamGame.Tests
 		public void DayRollOverRunsThePartsAndALongFrameRollsOneDay()
 		{
 			using var game = new TestGame();
-			game.Run(7);
-			// Started as TestGame.StartNewGame does, with listeners ahead of the room's (whose
-			// windows need scene content).
-			var played = new Game();
-			game.Controller.CurrentGame = played;
 			var rescheduling = 0;
-			played.StreamSchedule.StreamNeedsRescheduling += () => rescheduling++;
 			var eventsStarted = 0;
-			played.GameEvents.GameEventStarted += () => eventsStarted++;
-			game.Controller.StartNewGame();
-			game.Run(1);
+			var played = game.StartNewGame(watched =>
+			{
+				watched.StreamSchedule.StreamNeedsRescheduling += () => rescheduling++;
+				watched.GameEvents.GameEventStarted += () => eventsStarted++;
+			});
+			game.Answer();
 			var timer = played.GameTimer;
 			played.Buffs.Add("acting_fail", 5);
 			played.Streamer.AddCash(100);
@@ -87,6 +88,7 @@ namespace StreamGame.Tests
 			Assert.True(played.Streamer.RevenueThisMonth > 0);
 			while (timer.Date.Month == 1)
 			{
+				game.Answer();
 				EngineLoop.RunFrame(0.25f);
 			}
 			Assert.Equal(1, timer.Date.Day);

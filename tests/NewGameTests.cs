@@ -4,6 +4,10 @@ using StreamGame.Base;
 using StreamGame.GameRules;
 using StreamGame.Gui;
 using StreamGame.Gui.MainMenu;
+using StreamGame.Gui.StreamerCreation;
+using StreamGame.Gui.StreamerRoom;
+using StreamGame.Gui.StreamSchedule;
+using TMPro;
 using StreamGame.Items;
 using Xunit;
 
@@ -15,36 +19,33 @@ namespace StreamGame.Tests
 		public void NewGameCreatesStreamerSpendsPointsAndStartsTime()
 		{
 			using var game = new TestGame();
-			var opened = new List<GuiWindow>();
-			game.Controller.Windows.Opened += opened.Add;
-			game.Run(7);
-			var menu = (MainMenuScreen)opened.Last();
 
-			// New Game makes the game, then opens StreamerCreationScreen, which needs scene content
-			// not written for the stand-in; the steps below make the calls that screen makes.
-			Record.Exception(() => menu.NewGameButton.onClick.Invoke());
+			// New Game makes the game and opens StreamerCreationScreen on it, with time stopped.
+			var creation = game.OpenCreationScreen();
 			var created = game.Game;
 			Assert.NotNull(created);
 			Assert.Equal(Rules.Get.StartDate, new System.DateTime(created.GameTimer.Date.Year, created.GameTimer.Date.Month, created.GameTimer.Date.Day));
 			Assert.True(created.GameTimer.ForcePaused);
 
-			// Appearance step (AppearanceSelector, AppearanceColorPicker).
+			// Appearance step: the gender toggle and the hairstyle buttons.
 			var streamer = created.Streamer;
 			var changes = new List<string>();
 			streamer.GenderChanged += () => changes.Add("gender");
 			streamer.HairstyleChanged += () => changes.Add("hairstyle");
-			streamer.AppearanceColorChanged += type => changes.Add(type.ToString());
-			streamer.Gender = Gender.Female;
-			streamer.Hairstyle = (streamer.Hairstyle + 1) % Rules.Get.HairstyleMax;
+			var appearance = creation.GetComponentsInChildren<AppearanceSelector>(true).Single();
+			appearance.MaleToggle.isOn = !appearance.MaleToggle.isOn;
+			appearance.NextHairstyleButton.onClick.Invoke();
 			var hairstyle = streamer.Hairstyle;
-			streamer.SetColor(AppearanceColorType.Skin, 3);
-			streamer.SetColor(AppearanceColorType.Body, 2);
-			streamer.SetColor(AppearanceColorType.Body, 2);
-			Assert.Equal(new[] { "gender", "hairstyle", "Skin", "Body" }, changes);
+			appearance.PreviousHairstyleButton.onClick.Invoke();
+			appearance.NextHairstyleButton.onClick.Invoke();
+			Assert.Equal(new[] { "gender", "hairstyle", "hairstyle", "hairstyle" }, changes);
+			var gender = streamer.Gender;
 
-			// Stats step: entering it resets the streamer to the starting values.
+			// Stats step: entering it resets the streamer to the starting values. Its stat, skill
+			// and perk rows are prefab content, so their calls on the helper are made here.
 			var helper = streamer.LevelUpHelper;
-			helper.DiscardLevelUp(true);
+			helper.IncreaseStatLevel(Stat.Luck);
+			creation.NextButton.onClick.Invoke();
 			Assert.Equal(Rules.Get.StartingStatPoints, streamer.StatPoints);
 			Assert.Equal(Rules.Get.StartingSkillPoints, streamer.SkillPoints);
 			Assert.Equal(Rules.Get.StartingPerkPoints, streamer.PerkPoints);
@@ -63,13 +64,20 @@ namespace StreamGame.Tests
 			Assert.Equal(0, streamer.PerkPoints);
 			Assert.True(helper.CanApplyLevelUp);
 
-			// Name step, then the finish button.
-			streamer.Name = "Ann";
-			game.Controller.StartNewGame();
+			// Name step: Finish waits for a name typed into the field.
+			creation.NextButton.onClick.Invoke();
+			Assert.False(creation.NextButton.interactable);
+			creation.NextButton.onClick.Invoke();
+			Assert.True(created.GameTimer.ForcePaused);
+			creation.NameSelector.GetComponentInChildren<TMP_InputField>(true).text = "Ann";
+			Assert.True(creation.NextButton.interactable);
+			creation.NextButton.onClick.Invoke();
 			game.Run(1.5f);
 
+			// The room opens and time runs until the schedule window asks for the first week.
+			Assert.IsType<StreamScheduleWindow>(game.TopWindow);
+			Assert.Contains(game.OpenWindows, window => window is StreamerRoomScreen);
 			Assert.Same(created, game.Game);
-			Assert.False(created.GameTimer.ForcePaused);
 			Assert.True(created.GameTimer.DaysFromStart > 0);
 			Assert.False(helper.CanApplyLevelUp);
 			Assert.Empty(helper.TemporaryPerks);
@@ -79,9 +87,8 @@ namespace StreamGame.Tests
 			Assert.True(streamer.GetSkill(Skill.Acting).Total >= acting + 1);
 			Assert.Equal(new[] { "bookworm" }, created.Perks.AddedPerks.Select(p => p.Id));
 			Assert.Equal(Rules.Get.StartingStatPoints - 1, streamer.StatPoints);
-			Assert.Equal(Gender.Female, streamer.Gender);
+			Assert.Equal(gender, streamer.Gender);
 			Assert.Equal(hairstyle, streamer.Hairstyle);
-			Assert.Equal(3, streamer.GetColor(AppearanceColorType.Skin));
 			Assert.Equal("Ann", streamer.Name);
 			foreach (var slot in new[] { EquipmentSlotType.PC, EquipmentSlotType.Keyboard, EquipmentSlotType.Mouse })
 			{

@@ -10,6 +10,7 @@ using StreamGame.GameRules;
 using StreamGame.Gui;
 using StreamGame.Gui.MainMenu;
 using StreamGame.Gui.Options;
+using StreamGame.Gui.StreamerRoom;
 using StreamGame.Items;
 using Xunit;
 
@@ -41,8 +42,20 @@ namespace StreamGame.Tests
 			game.RunDays(2);
 			var before = JsonConvert.SerializeObject(new Game.State(saved));
 
-			var file = game.Controller.SaveGame("Round trip");
-			Assert.True(game.Controller.LoadGame(file));
+			// Saved through the room's menu: SaveLoadWindow's empty slot, Save, a name and Save.
+			var window = OpenSaveLoadWindow(game);
+			TestGame.PointerDown(Slots(window).First(slot => slot.SavedGameFile == null));
+			window.SaveButton.onClick.Invoke();
+			var box = (SaveNameInputMessageBox) game.TopWindow;
+			box.SaveNameInput.text = "Round trip";
+			box.SaveButton.onClick.Invoke();
+			Assert.True(window == null);
+
+			// Loaded from the main menu's SaveLoadWindow, which lists the save.
+			((MainMenuScreen) game.TopWindow).SaveLoadButton.onClick.Invoke();
+			window = (SaveLoadWindow) game.TopWindow;
+			TestGame.PointerDown(Slots(window).Single(slot => slot.SavedGameFile?.DisplayedName == "Round trip"));
+			window.LoadButton.onClick.Invoke();
 
 			var loaded = game.Game;
 			Assert.NotSame(saved, loaded);
@@ -183,11 +196,14 @@ namespace StreamGame.Tests
 			Assert.False(window.DeleteButton.interactable);
 			window.CloseButton.onClick.Invoke();
 
-			// The name box, as the window's Save opens it for a new save of a running game.
+			// In a running game the window's Save on the empty slot opens the name box.
 			game.StartNewGame();
-			var box = game.Controller.Windows.Open<SaveNameInputMessageBox>(true);
+			window = OpenSaveLoadWindow(game);
+			TestGame.PointerDown(Slots(window).Single(slot => slot.SavedGameFile == null));
+			Assert.True(window.SaveButton.interactable);
+			window.SaveButton.onClick.Invoke();
+			var box = (SaveNameInputMessageBox) game.TopWindow;
 			Assert.False(box.SaveButton.interactable);
-			box.SaveButton.onClick.AddListener(() => game.Controller.SaveGame(box.SaveNameInput.text));
 			box.SaveNameInput.text = "Evening";
 			Assert.True(box.SaveButton.interactable);
 			box.SaveNameInput.text = string.Empty;
@@ -195,6 +211,18 @@ namespace StreamGame.Tests
 			box.SaveNameInput.text = "Evening";
 			box.SaveButton.onClick.Invoke();
 			Assert.Contains(game.Controller.GetSavedGames(), file => file.DisplayedName == "Evening");
+		}
+
+		private static SaveLoadWindow OpenSaveLoadWindow(TestGame game)
+		{
+			game.OpenWindows.OfType<StreamerRoomScreen>().Single().BottomPanel.MenuButton.onClick.Invoke();
+			((MainMenuScreen) game.TopWindow).SaveLoadButton.onClick.Invoke();
+			return (SaveLoadWindow) game.TopWindow;
+		}
+
+		private static SavedGameSlot[] Slots(SaveLoadWindow window)
+		{
+			return window.SavedGameSlotsContainer.GetComponentsInChildren<SavedGameSlot>();
 		}
 
 		private static SavedGameFile Autosave(TestGame game, AutosaveType type)
@@ -206,6 +234,7 @@ namespace StreamGame.Tests
 		{
 			while (game.Game.GameTimer.Date < date)
 			{
+				game.Answer();
 				UnityEngine.EngineLoop.RunFrame(0.25f);
 			}
 		}

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using StreamGame.Base;
 using StreamGame.GameRules;
+using StreamGame.Gui.StreamSchedule;
+using StreamGame.Gui.StreamStats;
 using StreamGame.StreamerActions;
 using Xunit;
 
@@ -19,7 +21,7 @@ namespace StreamGame.Tests
 			var starts = 0;
 			var completions = 0;
 			var weekEnds = 0;
-			var started = StartWatching(game, watched =>
+			var started = game.StartNewGame(watched =>
 			{
 				watched.StreamSchedule.StreamNeedsRescheduling += () => reschedules++;
 				watched.StreamerActions.StreamerActionStarted += () => starts++;
@@ -44,15 +46,8 @@ namespace StreamGame.Tests
 			var preplay = Rules.Get.GetStreamPreparationOption("preplay");
 			var cookies = Rules.Get.GetStreamPreparationOption("make_cookies");
 			Assert.True(started.Streamer.GetSkill(Skill.Preparation).Total >= cookies.RequiredSkill);
-			schedule.AddStreamPreparationOption(preplay);
-			schedule.AddStreamPreparationOption(cookies);
-			var week = new IStreamerActionInstance[7];
-			week[0] = emotions;
-			week[3] = emotions;
-			Assert.Equal(actions.ActionPoints.Total + preplay.ActionPointsChange + cookies.ActionPointsChange,
-				week.Where(a => a != null).Sum(a => a.Cost));
-			started.Streamer.Cash -= cookies.CashCost;
-			schedule.StartStream(week);
+			Assert.Equal(actions.ActionPoints.Total + preplay.ActionPointsChange + cookies.ActionPointsChange, 2 * emotions.Cost);
+			game.ScheduleWeek(new[] { emotions.StreamerAction.Id, null, null, emotions.StreamerAction.Id }, "preplay", "make_cookies");
 			Assert.Equal(15f, schedule.CashAtWeekStart);
 			Assert.Equal((int) started.Channel.FollowersCount, schedule.FollowersAtWeekStart);
 			Assert.True(started.Buffs.IsActive("preparation_preplay"));
@@ -64,8 +59,9 @@ namespace StreamGame.Tests
 			Assert.Equal(0, weekEnds);
 			Assert.Equal(2, starts);
 			Assert.Equal(2, completions);
-			// Each done action pays its level's experience, and two done make its second level.
-			Assert.Equal(2 * emotions.StreamerAction.StreamerExperienceRewardPerLevel[0], started.Streamer.TotalExperience);
+			// Each done action pays its level's experience (the events answered pay theirs), and two
+			// done make its second level.
+			Assert.True(started.Streamer.TotalExperience >= 2 * emotions.StreamerAction.StreamerExperienceRewardPerLevel[0]);
 			Assert.Equal(2, emotions.Level);
 			Assert.Equal(0, emotions.Experience);
 			Assert.Equal(2, actions.MaxActionLevel);
@@ -87,11 +83,13 @@ namespace StreamGame.Tests
 			Assert.Contains(scores, s => s.Text != null);
 			Assert.Equal(scores.Max(s => s.Value), schedule.MaxScore);
 
-			TolerateGui(schedule.OnStreamStatsClosed);
+			// Closing the stats window asks for the next week.
+			((StreamStatsWindow) game.TopWindow).CloseButton.onClick.Invoke();
 			Assert.Equal(2, reschedules);
+			Assert.IsType<StreamScheduleWindow>(game.TopWindow);
 			// The options were for that stream only.
 			started.Buffs.Remove("preparation_preplay");
-			schedule.StartStream(new IStreamerActionInstance[7]);
+			game.ScheduleWeek(new string[7]);
 			Assert.False(started.Buffs.IsActive("preparation_preplay"));
 		}
 
@@ -99,8 +97,8 @@ namespace StreamGame.Tests
 		public void ActionScheduledWhileAnotherStillRunsIsSkipped()
 		{
 			using var game = new TestGame();
-			game.Run(7);
-			var started = StartWatching(game, _ => { });
+			// The schedule window places no action on a day another one takes: the rule is the model's.
+			var started = game.StartWithoutRoom();
 			var actions = started.StreamerActions;
 			var week = new IStreamerActionInstance[7];
 			week[0] = actions.GetAction("acting_make_drama");
@@ -127,8 +125,7 @@ namespace StreamGame.Tests
 		public void ScoresAreClampedToOneToElevenAndTheWeekBonusLastsOneStream()
 		{
 			using var game = new TestGame();
-			game.Run(7);
-			var started = StartWatching(game, _ => { });
+			var started = game.StartWithoutRoom();
 			var schedule = started.StreamSchedule;
 			schedule.StartStream(new IStreamerActionInstance[7]);
 			var plain = schedule.CalculateScoresByPsychotype().Select(s => s.Value).ToArray();
@@ -148,35 +145,6 @@ namespace StreamGame.Tests
 			Assert.Equal(plain[(int) Psychotype.Troll], next[(int) Psychotype.Troll].Value);
 			Assert.Equal(11, next[(int) Psychotype.Noob].Value);
 			Assert.Equal(11, schedule.MaxScore);
-		}
-
-		/// <summary>
-		/// Starts a new game as TestGame.StartNewGame does, with listeners set before the room's
-		/// own: the first day already asks for a schedule, and the room's handlers open windows
-		/// that throw without scene content, which would keep later listeners from hearing.
-		/// </summary>
-		private static Game StartWatching(TestGame game, Action<Game> watch)
-		{
-			game.Controller.CurrentGame = new Game();
-			watch(game.Game);
-			game.Controller.StartNewGame();
-			game.Run(1);
-			return game.Game;
-		}
-
-		/// <summary>
-		/// Runs a model call whose listeners include a window that needs scene content (the stats
-		/// and schedule windows): the model's part is done before that window throws.
-		/// </summary>
-		private static void TolerateGui(Action action)
-		{
-			try
-			{
-				action();
-			}
-			catch (Exception e) when (e is NullReferenceException && e.StackTrace.Contains("StreamGame.Gui."))
-			{
-			}
 		}
 	}
 }

@@ -1,6 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using StreamGame.Base;
 using StreamGame.GameEvents;
 using StreamGame.GameRules;
+using StreamGame.Technologies;
+using UnityEngine;
 using Xunit;
 
 namespace StreamGame.Tests
@@ -49,45 +54,129 @@ namespace StreamGame.Tests
 			var social = technologies.GetTechnology("social");
 			var couldNotStart = Rules.Get.GetGameEvent("could_not_start").Script;
 
-			// Three starting points pay levels 1 and 2 (1 + 2); nothing is left for social.
+			// Three starting points pay stream_base's first level (3); its second (50) and social's
+			// first (10) are out of reach.
 			technologies.IncreaseTechnologyLevel(streamBase);
 			technologies.IncreaseTechnologyLevel(streamBase);
 			technologies.IncreaseTechnologyLevel(social);
 			Assert.Equal(0, streamer.TechnologyPoints);
 			Assert.Equal(0, social.Level);
-			Assert.Equal(2, streamBase.Level);
+			Assert.Equal(1, streamBase.Level);
 			Assert.Equal(0, technologies.GetLevel("stream_base"));
 			Assert.True(technologies.CanApplyLevelUp);
 
+			// Taking back a staged level refunds that level's cost.
+			streamer.TechnologyPoints += 50;
+			technologies.IncreaseTechnologyLevel(streamBase);
+			Assert.Equal(2, streamBase.Level);
+			Assert.Equal(0, streamer.TechnologyPoints);
 			technologies.DecreaseTechnologyLevel(streamBase, false);
 			technologies.ApplyLevelUp();
-			Assert.Equal(2, streamer.TechnologyPoints);
+			Assert.Equal(50, streamer.TechnologyPoints);
 			Assert.Equal(1, technologies.GetLevel("stream_base"));
-			Assert.Equal(1, technologies.TechnologyPointsSpent);
+			Assert.Equal(3, technologies.TechnologyPointsSpent);
 			Assert.False(technologies.CanApplyLevelUp);
 			// An applied level is not taken back.
 			technologies.DecreaseTechnologyLevel(streamBase, true);
 			Assert.Equal(1, streamBase.Level);
 
-			// Social has three levels; a fourth is refused, and a discard refunds all three.
-			streamer.TechnologyPoints += 20;
+			// Social has three levels (10 + 60 + 160); a fourth is refused, and a discard refunds
+			// all three.
+			streamer.TechnologyPoints += 200;
 			for (var i = 0; i < 4; i++)
 			{
 				technologies.IncreaseTechnologyLevel(social);
 			}
 			Assert.True(social.IsMaxed);
 			Assert.False(social.CanIncreaseLevel);
-			Assert.Equal(22 - 6, streamer.TechnologyPoints);
+			Assert.Equal(250 - 230, streamer.TechnologyPoints);
 			Assert.Equal(CheckChoiceResult.Disable, couldNotStart.CheckChoice("step_1", 2));
 			technologies.DiscardLevelUp();
-			Assert.Equal(22, streamer.TechnologyPoints);
+			Assert.Equal(250, streamer.TechnologyPoints);
 			Assert.Equal(0, social.Level);
 
 			// Scripts see a level once it is applied.
 			technologies.IncreaseTechnologyLevel(social);
 			technologies.ApplyLevelUp();
 			Assert.Equal(CheckChoiceResult.Ok, couldNotStart.CheckChoice("step_1", 2));
-			Assert.Equal(2, technologies.TechnologyPointsSpent);
+			Assert.Equal(3 + 10, technologies.TechnologyPointsSpent);
+		}
+
+		[Fact]
+		public void PointsTheGameGivesResearchTheWholeTreeAndUnlockTheTechSpentAchievementOnce()
+		{
+			var unlocked = new List<string>();
+			Action<string, string> onLogged = (level, message) =>
+			{
+				if (message == "Achievement unlocked: ACHIEVEMENT_TECH_SPENT")
+				{
+					unlocked.Add(message);
+				}
+			};
+			Debug.MessageLogged += onLogged;
+			try
+			{
+				using var game = new TestGame();
+				var started = StartGame(game);
+				var technologies = started.Technologies;
+				var streamer = started.Streamer;
+
+				// The starting points buy stream_base's first level, tutorial_3's 10 the first level
+				// of stream_description that tutorial_4 waits for.
+				Research(technologies);
+				Assert.Equal(1, technologies.GetLevel("stream_base"));
+				streamer.TechnologyPoints += 10;
+				Research(technologies);
+				Assert.Equal(1, technologies.GetLevel("stream_description"));
+
+				// The one-off grants of anonym2, bots_advertisement, perk18 and
+				// big_donation_chargeback_2 are not enough on their own.
+				foreach (var points in new[] { 200, 200, 200, 300 })
+				{
+					streamer.TechnologyPoints += points;
+					Research(technologies);
+				}
+				game.RunDays(1);
+				Assert.True(technologies.TechnologyPointsSpent < 1000);
+				Assert.Empty(unlocked);
+
+				// The collected growth (intelligence / 2 + technology / 10) makes up the rest.
+				while (Rules.Get.Technologies.Any(t => !technologies.GetTechnology(t.Id).IsMaxed))
+				{
+					var before = streamer.TechnologyPoints;
+					streamer.AddTechnologyPoints();
+					Assert.True(streamer.TechnologyPoints > before);
+					Research(technologies);
+				}
+				Assert.Equal(Rules.Get.Technologies.Sum(t => t.CostPerLevel.Sum()), technologies.TechnologyPointsSpent);
+				Assert.True(technologies.TechnologyPointsSpent > 1000);
+				game.RunDays(2);
+				Assert.Single(unlocked);
+			}
+			finally
+			{
+				Debug.MessageLogged -= onLogged;
+			}
+		}
+
+		/// <summary>
+		/// As the technologies window does: a left click on every item that can go up, while any
+		/// can, then the apply button.
+		/// </summary>
+		private static void Research(TechnologyManager technologies)
+		{
+			var items = Rules.Get.Technologies.Select(t => technologies.GetTechnology(t.Id)).ToList();
+			while (items.Any(item => item.CanIncreaseLevel))
+			{
+				foreach (var item in items.Where(item => item.CanIncreaseLevel))
+				{
+					technologies.IncreaseTechnologyLevel(item);
+				}
+			}
+			if (technologies.CanApplyLevelUp)
+			{
+				technologies.ApplyLevelUp();
+			}
 		}
 
 		private static int RunUntilOffered(TestGame game)

@@ -70,7 +70,7 @@ namespace UnityEngine
                 var go = t.m_GameObject;
                 if (!go.activeInHierarchy)
                     continue;
-                T found = go.GetComponent<T>();
+                T found = go.FindComponent<T>();
                 if (found != null)
                     return found;
             }

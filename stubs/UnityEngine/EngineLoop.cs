@@ -16,6 +16,12 @@ namespace UnityEngine
         /// <summary>Set by Application.Quit().</summary>
         public static bool QuitRequested { get; internal set; }
 
+        /// <summary>Marks an object the program makes, such as a blank prefab, as standing for missing scene content.</summary>
+        public static void MarkBlank(GameObject gameObject)
+        {
+            gameObject.m_Blank = true;
+        }
+
         internal static void Register(GameObject gameObject)
         {
             Objects.Add(gameObject);

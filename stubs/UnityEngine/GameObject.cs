@@ -5,19 +5,26 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     /// <summary>
-    /// A scene object. Its transform is always a RectTransform (a Transform), so UI code may
-    /// cast it. New objects are active and are registered with the EngineLoop.
+    /// A scene object. Its transform is a Transform until a RectTransform is added or required.
+    /// New objects are active and are registered with the EngineLoop. A blank object stands for
+    /// missing scene content: a single component lookup that finds nothing adds a blank one.
     /// </summary>
     public sealed class GameObject : Object
     {
         internal readonly List<Component> m_Components = new List<Component>();
-        private readonly RectTransform m_Transform;
+        private Transform m_Transform;
         private bool m_ActiveSelf = true;
+
+        /// <summary>Stands for missing scene content.</summary>
+        internal bool m_Blank;
+
+        /// <summary>Set on a copy made by a container: injects the blank behaviours added under it.</summary>
+        internal Action<MonoBehaviour> m_Injector;
 
         public GameObject(string name)
         {
             this.name = name;
-            m_Transform = new RectTransform();
+            m_Transform = new Transform();
             m_Transform.m_GameObject = this;
             m_Components.Add(m_Transform);
             EngineLoop.Register(this);
@@ -94,7 +101,11 @@ namespace UnityEngine
                 throw new InvalidOperationException("AddComponent on a destroyed GameObject");
 
             if (typeof(Transform).IsAssignableFrom(componentType))
+            {
+                if (componentType == typeof(RectTransform))
+                    MakeRectTransform();
                 return m_Transform;
+            }
 
             if (componentType.IsAbstract || componentType.ContainsGenericParameters)
             {
@@ -124,6 +135,44 @@ namespace UnityEngine
             return component;
         }
 
+        /// <summary>Replaces a plain Transform with a RectTransform in its place in the hierarchy.</summary>
+        internal void MakeRectTransform()
+        {
+            if (m_Transform is RectTransform)
+                return;
+            var old = m_Transform;
+            var rect = new RectTransform { m_GameObject = this, m_Parent = old.m_Parent };
+            rect.CopyLocalValuesFrom(old);
+            rect.m_Children.AddRange(old.m_Children);
+            foreach (var child in rect.m_Children)
+                child.m_Parent = rect;
+            if (old.m_Parent != null)
+                old.m_Parent.m_Children[old.m_Parent.m_Children.IndexOf(old)] = rect;
+            m_Components[m_Components.IndexOf(old)] = rect;
+            m_Transform = rect;
+        }
+
+        /// <summary>
+        /// A blank component of the type (or of a concrete subclass from its assembly) added to
+        /// this object, and injected by the container that made the nearest copy above it.
+        /// </summary>
+        private Component AddBlank(Type type)
+        {
+            type = BlankFiller.Concrete(type);
+            if (type == null)
+                return null;
+            var component = AddComponent(type);
+            for (Transform t = m_Transform; t != null && component is MonoBehaviour behaviour; t = t.m_Parent)
+            {
+                if (t.m_GameObject.m_Injector != null)
+                {
+                    t.m_GameObject.m_Injector(behaviour);
+                    break;
+                }
+            }
+            return component;
+        }
+
         internal void Attach(Component component)
         {
             component.m_GameObject = this;
@@ -141,6 +190,12 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>()
+        {
+            T found = FindComponent<T>();
+            return found != null || !m_Blank ? found : (T) (object) AddBlank(typeof(T));
+        }
+
+        internal T FindComponent<T>()
         {
             foreach (var component in m_Components)
             {
@@ -166,9 +221,18 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>(bool includeInactive)
         {
+            T found = FindInChildren<T>(includeInactive);
+            if (found != null || !m_Blank || m_Destroyed || (!includeInactive && !activeInHierarchy))
+                return found;
+            var child = BlankFiller.BlankChild(typeof(T).Name, this);
+            return (T) (object) child.AddBlank(typeof(T));
+        }
+
+        private T FindInChildren<T>(bool includeInactive)
+        {
             if (m_Destroyed || (!includeInactive && !activeInHierarchy))
                 return default(T);
-            T found = GetComponent<T>();
+            T found = FindComponent<T>();
             if (found != null)
                 return found;
             foreach (var child in m_Transform.m_Children)
@@ -176,7 +240,7 @@ namespace UnityEngine
                 var go = child.m_GameObject;
                 if (!includeInactive && !go.m_ActiveSelf)
                     continue;
-                found = go.GetComponentInChildren<T>(includeInactive);
+                found = go.FindInChildren<T>(includeInactive);
                 if (found != null)
                     return found;
             }

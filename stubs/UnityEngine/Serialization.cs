@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -111,21 +112,43 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>
+        /// A blank child object of the owner. It is a UI object (with a RectTransform) when the
+        /// owner is one and draws no sprite.
+        /// </summary>
+        internal static GameObject BlankChild(string name, GameObject owner)
+        {
+            var child = new GameObject(name) { m_Blank = true };
+            if (owner.transform is RectTransform && owner.FindComponent<Renderer>() == null)
+                child.MakeRectTransform();
+            child.transform.SetParent(owner.transform, false);
+            return child;
+        }
+
+        /// <summary>The type itself, or for an abstract one the first concrete subclass (by name) in its assembly.</summary>
+        internal static Type Concrete(Type type)
+        {
+            if (type.IsInterface || type.ContainsGenericParameters || !typeof(Component).IsAssignableFrom(type))
+                return null;
+            if (!type.IsAbstract)
+                return type;
+            return type.Assembly.GetTypes()
+                .Where(t => type.IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters)
+                .OrderBy(t => t.FullName, StringComparer.Ordinal)
+                .FirstOrDefault();
+        }
+
         private static Object MakeBlankObject(Type type, string name, GameObject owner)
         {
             if (type == typeof(GameObject))
-            {
-                var child = new GameObject(name);
-                child.transform.SetParent(owner.transform, false);
-                return child;
-            }
+                return BlankChild(name, owner);
 
             if (typeof(Component).IsAssignableFrom(type))
             {
-                if (type.IsAbstract || type.ContainsGenericParameters || Filling.Contains(type))
+                type = Concrete(type);
+                if (type == null || Filling.Contains(type))
                     return null;
-                var child = new GameObject(name);
-                child.transform.SetParent(owner.transform, false);
+                var child = BlankChild(name, owner);
                 if (typeof(Transform).IsAssignableFrom(type))
                     return type.IsInstanceOfType(child.transform) ? child.transform : null;
                 Component component = null;
@@ -204,7 +227,9 @@ namespace UnityEngine
 
         private static GameObject CloneStructure(GameObject original, Transform copyParent, Dictionary<object, object> map, List<KeyValuePair<Component, Component>> pairs)
         {
-            var copy = new GameObject(original.name);
+            var copy = new GameObject(original.name) { m_Blank = original.m_Blank };
+            if (original.transform is RectTransform)
+                copy.MakeRectTransform();
             copy.SetActiveSelfSilently(original.activeSelf);
             map[original] = copy;
             map[original.transform] = copy.transform;

@@ -93,7 +93,14 @@ namespace UnityEngine
 
         public static int width { get; private set; } = DisplayWidth;
         public static int height { get; private set; } = DisplayHeight;
-        public static bool fullScreen { get; set; }
+        private const string FullScreenKey = "Screenmanager Fullscreen mode";
+
+        /// <summary>Kept between runs with the PlayerPrefs, as Unity keeps the screen mode.</summary>
+        public static bool fullScreen
+        {
+            get { return PlayerPrefs.GetInt(FullScreenKey, 0) == 1; }
+            set { PlayerPrefs.SetInt(FullScreenKey, value ? 1 : 0); }
+        }
 
         public static Resolution currentResolution => new Resolution { width = DisplayWidth, height = DisplayHeight };
 
@@ -108,7 +115,6 @@ namespace UnityEngine
         {
             width = DisplayWidth;
             height = DisplayHeight;
-            fullScreen = false;
         }
     }
 

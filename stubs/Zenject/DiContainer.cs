@@ -127,6 +127,7 @@ namespace Zenject
         {
             if (prefab == null) throw new ArgumentNullException(nameof(prefab), "Zenject: InstantiatePrefab was given no prefab.");
             GameObject copy = UnityEngine.Object.Instantiate(prefab);
+            copy.m_Injector = behaviour => Inject(behaviour, args);
             foreach (MonoBehaviour behaviour in copy.GetComponentsInChildren<MonoBehaviour>(includeInactive))
             {
                 if (behaviour != null) Inject(behaviour, args);

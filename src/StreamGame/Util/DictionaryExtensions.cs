@@ -5,13 +5,13 @@ namespace StreamGame.Util
 	public static class DictionaryExtensions
 	{
 		/// <summary>
-		/// The value stored under key, or def when the key is absent.
+		/// The value stored under key, or def when the key is absent or null.
 		/// </summary>
 		public static TValue GetValueOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key,
 			TValue def = default)
 		{
 			TValue value;
-			return dictionary.TryGetValue(key, out value) ? value : def;
+			return key != null && dictionary.TryGetValue(key, out value) ? value : def;
 		}
 
 		/// <summary>
@@ -23,7 +23,7 @@ namespace StreamGame.Util
 			TValue def = default)
 		{
 			TValue value;
-			return dictionary.TryGetValue(key, out value) ? value : def;
+			return key != null && dictionary.TryGetValue(key, out value) ? value : def;
 		}
 	}
 }

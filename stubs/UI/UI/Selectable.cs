@@ -24,7 +24,7 @@ namespace UnityEngine.UI
                 return false;
             for (var t = transform; t != null; t = t.parent)
             {
-                var group = t.GetComponent<CanvasGroup>();
+                var group = t.gameObject.FindComponent<CanvasGroup>();
                 if (group != null)
                 {
                     if (!group.interactable)
