@@ -7,6 +7,8 @@ using StreamGame.Gui;
 using StreamGame.Gui.GameEvents;
 using StreamGame.Gui.StreamerRoom;
 using StreamGame.Gui.StreamOffline;
+using StreamGame.Gui.Technologies;
+using StreamGame.Minigame;
 using UnityEngine;
 using Zenject;
 
@@ -38,10 +40,10 @@ namespace StreamGame.Example
 		}
 
 		/// <summary>
-		/// The scene's root: GuiWindowStack (a blank UI prefab for each GuiWindow type, step window
-		/// and offline screen, standing for the scene's), then
-		/// GameController and GameInstaller; the composition root runs the installer and injects
-		/// them in that order, so the stack is ready when the controller opens the first window.
+		/// The scene's root: GuiWindowStack (blank UI prefabs for the windows, with the lists of
+		/// slots and prefabs the scene gives them), then GameController and GameInstaller; the
+		/// composition root runs the installer and injects them in that order, so the stack is
+		/// ready when the controller opens the first window.
 		/// </summary>
 		public static GameController BuildScene()
 		{
@@ -59,6 +61,15 @@ namespace StreamGame.Example
 				return prefab.AddComponent(type);
 			}
 
+			T BlankChild<T>(Component parent, string name) where T : Component
+			{
+				var child = new GameObject(name);
+				EngineLoop.MarkBlank(child);
+				child.AddComponent<RectTransform>();
+				child.transform.SetParent(parent.transform, false);
+				return child.AddComponent<T>();
+			}
+
 			var root = new GameObject("Scene");
 			var stack = root.AddComponent<GuiWindowStack>();
 			var windows = windowTypes.Select(BlankPrefab).ToArray();
@@ -71,6 +82,19 @@ namespace StreamGame.Example
 				step.ChoiceRowsPrefab = BlankPrefab(typeof(ChoiceRow)).gameObject;
 				return step.gameObject;
 			}).ToArray();
+			// The minigame's moderator slots: one at each position.
+			var minigame = windows.OfType<MinigameWindow>().Single();
+			minigame.ModeratorSlots = Enum.GetValues<ModeratorSlotPosition>().Select(position =>
+			{
+				var slot = BlankChild<MinigameModeratorSlot>(minigame, "ModeratorSlot" + position);
+				slot.Position = position;
+				return slot;
+			}).ToArray();
+			// The technology window's five slots, and its item.
+			var technologies = windows.OfType<TechnologiesWindow>().Single();
+			technologies.TechnologySlots = Enumerable.Range(0, 5)
+				.Select(index => BlankChild<TechnologySlot>(technologies, "TechnologySlot" + index)).ToArray();
+			technologies.TechnologyItemPrefab = BlankPrefab(typeof(TechnologyItem)).gameObject;
 			// The room's offline screens: a blank one of each kind.
 			windows.OfType<StreamerRoomScreen>().Single().StreamOfflinePrefabs = typeof(IStreamOffline).Assembly.GetTypes()
 				.Where(type => typeof(IStreamOffline).IsAssignableFrom(type) && !type.IsInterface)

@@ -15,7 +15,7 @@ namespace StreamGame.Tests
 			using var game = new TestGame();
 			game.Run(7);
 			var donations = new List<float>();
-			var started = StartWatching(game, watched => watched.Channel.DonationMade += donations.Add);
+			var started = game.StartNewGame(watched => watched.Channel.DonationMade += donations.Add);
 			var channel = started.Channel;
 			var streamer = started.Streamer;
 			started.GameTimer.GameSpeed = GameSpeed.Fast;
@@ -92,7 +92,7 @@ namespace StreamGame.Tests
 			using var game = new TestGame();
 			game.Run(7);
 			var offlineChanges = 0;
-			var started = StartWatching(game, watched => watched.Channel.StreamOfflineChanged += () => offlineChanges++);
+			var started = game.StartNewGame(watched => watched.Channel.StreamOfflineChanged += () => offlineChanges++);
 			var channel = started.Channel;
 			var genres = started.Genres;
 			started.Streamer.SetMechanic(EnabledMechanic.Rage, true);
@@ -100,7 +100,7 @@ namespace StreamGame.Tests
 			game.RunDays(1);
 			Assert.True(channel.Online > 0f);
 
-			TolerateGui(() => channel.SetStreamOffline(2, StreamOfflineType.Parents));
+			channel.SetStreamOffline(2, StreamOfflineType.Parents);
 			Assert.True(channel.StreamOffline);
 			Assert.Equal(StreamOfflineType.Parents, channel.StreamOfflineType);
 			Assert.Equal(2, channel.StreamOfflineDays);
@@ -134,39 +134,10 @@ namespace StreamGame.Tests
 			Assert.Equal(days + 1, genres.GetDaysStreamedGenre(genres.CurrentGenre));
 
 			// A ban marks the channel for good.
-			TolerateGui(() => channel.SetStreamOffline(1, StreamOfflineType.Banned));
+			channel.SetStreamOffline(1, StreamOfflineType.Banned);
 			Assert.True(channel.WasTempBanned);
 		}
 
 		private static readonly Psychotype[] Psychotypes = (Psychotype[]) Enum.GetValues(typeof(Psychotype));
-
-		/// <summary>
-		/// Starts a new game as TestGame.StartNewGame does, with listeners set before the room's
-		/// own, whose windows throw without scene content and would keep later listeners from
-		/// hearing.
-		/// </summary>
-		private static Game StartWatching(TestGame game, Action<Game> watch)
-		{
-			game.Controller.CurrentGame = new Game();
-			watch(game.Game);
-			game.Controller.StartNewGame();
-			game.Run(1);
-			return game.Game;
-		}
-
-		/// <summary>
-		/// Runs a model call whose last step tells the room, which opens a screen that needs scene
-		/// content: the model's part is done before that screen throws.
-		/// </summary>
-		private static void TolerateGui(Action action)
-		{
-			try
-			{
-				action();
-			}
-			catch (Exception e) when (e.StackTrace.Contains("StreamGame.Gui."))
-			{
-			}
-		}
 	}
 }

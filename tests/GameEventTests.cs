@@ -150,9 +150,7 @@ namespace StreamGame.Tests
 				game.RunDays(1);
 				if (steps.Count > 0)
 				{
-					// The game over screen the controller opens needs scene content and throws.
-					var thrown = Record.Exception(() => g.GameEvents.MakeChoice(0));
-					Assert.True(thrown == null || thrown.StackTrace.Contains("GameOverScreen"), thrown?.ToString());
+					g.GameEvents.MakeChoice(0);
 				}
 			}
 

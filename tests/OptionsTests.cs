@@ -42,8 +42,6 @@ namespace StreamGame.Tests
 				Assert.Equal(0.9f, AudioPlayer.Get.MusicVolume);
 				Assert.Equal(Language.Russian, LocalizationManager.Get.CurrentLanguage);
 				Assert.False(Screen.fullScreen);
-				window.WindowedToggle.isOn = false;
-				Assert.True(Screen.fullScreen);
 				window.CloseButton.onClick.Invoke();
 			}
 
@@ -54,6 +52,8 @@ namespace StreamGame.Tests
 				Assert.Equal(0.2f, AudioPlayer.Get.SoundVolume);
 				Assert.Equal(0.9f, AudioPlayer.Get.MusicVolume);
 				Assert.Equal(Language.Russian, LocalizationManager.Get.CurrentLanguage);
+				// The screen mode is the player's, not the first run's.
+				Assert.False(Screen.fullScreen);
 				GameOptions.Language = Language.English;
 			}
 		}

@@ -1,11 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using StreamGame.Base;
 using StreamGame.GameRules;
+using StreamGame.Gui.Followers;
+using StreamGame.Gui.Genres;
+using StreamGame.Gui.MainMenu;
+using StreamGame.Gui.Shop;
+using StreamGame.Gui.StreamerInfo;
+using StreamGame.Gui.StreamerRoom;
+using StreamGame.Gui.Technologies;
+using UnityEngine.UI;
 using Xunit;
 
 namespace StreamGame.Tests
 {
 	public class RageAndRoomTests
 	{
+		[Fact]
+		public void RoomButtonsOpenTheirWindowsWhichPauseTheGameUntilClosed()
+		{
+			using var game = new TestGame();
+			var started = game.StartNewGame();
+			game.Answer();
+			var panel = game.OpenWindows.OfType<StreamerRoomScreen>().Single().BottomPanel;
+			var buttons = new Dictionary<Button, Type>
+			{
+				{ panel.ShopButton, typeof(ShopWindow) },
+				{ panel.StreamerInfoButton, typeof(StreamerInfoWindow) },
+				{ panel.TechnologiesButton, typeof(TechnologiesWindow) },
+				{ panel.FollowersButton, typeof(FollowersWindow) },
+				{ panel.GenresButton, typeof(GenresWindow) },
+				{ panel.MenuButton, typeof(MainMenuScreen) },
+			};
+			foreach (var pair in buttons)
+			{
+				Assert.False(started.GameTimer.ForcePaused);
+				pair.Key.onClick.Invoke();
+				var window = game.TopWindow;
+				Assert.IsType(pair.Value, window);
+				Assert.True(started.GameTimer.ForcePaused);
+				// Escape closes each window; the main menu's asks to quit, and Continue closes it.
+				if (window is MainMenuScreen menu)
+				{
+					menu.ContinueButton.onClick.Invoke();
+				}
+				else
+				{
+					window.OnEscapePressed();
+				}
+				Assert.IsType<StreamerRoomScreen>(game.TopWindow);
+			}
+			Assert.False(started.GameTimer.ForcePaused);
+			Assert.Empty(game.Errors);
+		}
+
 		[Fact]
 		public void RageRisesDailyTurnsIrritatedThenEnragedAndCalmsDownAfterItsDays()
 		{

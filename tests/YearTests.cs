@@ -11,8 +11,8 @@ namespace StreamGame.Tests
 	{
 		/// <summary>
 		/// Plays a new game for a year as a player would: every event step is answered with its
-		/// first open choice, minigames are won, each week is scheduled and its stats closed. The
-		/// player stands in for the windows that need scene content.
+		/// first open choice, minigames are won, each week is scheduled and its stats closed, through
+		/// the model with no room screen, so that a year runs in seconds.
 		/// </summary>
 		[Fact]
 		public void NewGamePlaysAYearWithoutErrorsOrMissingIds()
