@@ -7,6 +7,7 @@ using StreamGame.Gui;
 using StreamGame.Gui.GameEvents;
 using StreamGame.Gui.StreamerRoom;
 using StreamGame.Gui.StreamOffline;
+using StreamGame.Gui.StreamSchedule;
 using StreamGame.Gui.Technologies;
 using StreamGame.Minigame;
 using UnityEngine;
@@ -95,6 +96,10 @@ namespace StreamGame.Example
 			technologies.TechnologySlots = Enumerable.Range(0, 5)
 				.Select(index => BlankChild<TechnologySlot>(technologies, "TechnologySlot" + index)).ToArray();
 			technologies.TechnologyItemPrefab = BlankPrefab(typeof(TechnologyItem)).gameObject;
+			// The schedule calendar's day slot, which shows up to three genre icons.
+			var daySlot = (ScheduleSlot) BlankPrefab(typeof(ScheduleSlot));
+			daySlot.MaxIcons = 3;
+			windows.OfType<StreamScheduleWindow>().Single().Calendar.ScheduleSlotPrefab = daySlot.gameObject;
 			// The room's offline screens: a blank one of each kind.
 			windows.OfType<StreamerRoomScreen>().Single().StreamOfflinePrefabs = typeof(IStreamOffline).Assembly.GetTypes()
 				.Where(type => typeof(IStreamOffline).IsAssignableFrom(type) && !type.IsInterface)

@@ -3,6 +3,7 @@ using System.Linq;
 using StreamGame.Base;
 using StreamGame.GameEvents;
 using StreamGame.GameRules;
+using StreamGame.Gui.StreamSchedule;
 using StreamGame.Items;
 using Xunit;
 
@@ -24,6 +25,11 @@ namespace StreamGame.Tests
 			});
 
 			var g = game.StartNewGame();
+			// The first week's calendar (02.01 to 08.01) notes the buff on its start day and shows
+			// its genre's icon on each of its days.
+			var slots = ((StreamScheduleWindow) game.TopWindow).Calendar.ScheduleSlotsContainer.GetComponentsInChildren<ScheduleSlot>();
+			Assert.Equal(new[] { false, false, false, false, false, true, false }, slots.Select(slot => slot.BuffText.gameObject.activeSelf));
+			Assert.Equal(new[] { 0, 0, 0, 0, 0, 1, 1 }, slots.Select(slot => slot.GenreIconsContainer.childCount));
 			// hype_survival_2012: Survival online +0.03 from 07.01.2012 for 7 days, so its EndDate
 			// is 14.01.2012.
 			var buff = Rules.Get.GetBuff("hype_survival_2012");

@@ -4,6 +4,8 @@ using System.Linq;
 using StreamGame.Base;
 using StreamGame.GameEvents;
 using StreamGame.GameRules;
+using StreamGame.Gui.StreamerRoom;
+using StreamGame.Gui.Technologies;
 using StreamGame.Technologies;
 using UnityEngine;
 using Xunit;
@@ -123,10 +125,10 @@ namespace StreamGame.Tests
 
 				// The starting points buy stream_base's first level, tutorial_3's 10 the first level
 				// of stream_description that tutorial_4 waits for.
-				Research(technologies);
+				Research(game);
 				Assert.Equal(1, technologies.GetLevel("stream_base"));
 				streamer.TechnologyPoints += 10;
-				Research(technologies);
+				Research(game);
 				Assert.Equal(1, technologies.GetLevel("stream_description"));
 
 				// The one-off grants of anonym2, bots_advertisement, perk18 and
@@ -134,7 +136,7 @@ namespace StreamGame.Tests
 				foreach (var points in new[] { 200, 200, 200, 300 })
 				{
 					streamer.TechnologyPoints += points;
-					Research(technologies);
+					Research(game);
 				}
 				game.RunDays(1);
 				Assert.True(technologies.TechnologyPointsSpent < 1000);
@@ -146,7 +148,7 @@ namespace StreamGame.Tests
 					var before = streamer.TechnologyPoints;
 					streamer.AddTechnologyPoints();
 					Assert.True(streamer.TechnologyPoints > before);
-					Research(technologies);
+					Research(game);
 				}
 				Assert.Equal(Rules.Get.Technologies.Sum(t => t.CostPerLevel.Sum()), technologies.TechnologyPointsSpent);
 				Assert.True(technologies.TechnologyPointsSpent > 1000);
@@ -160,23 +162,27 @@ namespace StreamGame.Tests
 		}
 
 		/// <summary>
-		/// As the technologies window does: a left click on every item that can go up, while any
-		/// can, then the apply button.
+		/// Through the technologies window, opened by the room's button: a click on every item
+		/// that can go up, while any can, then the apply button, then the close button.
 		/// </summary>
-		private static void Research(TechnologyManager technologies)
+		private static void Research(TestGame game)
 		{
-			var items = Rules.Get.Technologies.Select(t => technologies.GetTechnology(t.Id)).ToList();
-			while (items.Any(item => item.CanIncreaseLevel))
+			game.OpenWindows.OfType<StreamerRoomScreen>().Single().BottomPanel.TechnologiesButton.onClick.Invoke();
+			var window = (TechnologiesWindow) game.TopWindow;
+			var items = window.GetComponentsInChildren<TechnologyItem>();
+			Assert.Equal(Rules.Get.Technologies.Count(), items.Length);
+			while (items.Any(item => item.TechnologyInstance.CanIncreaseLevel))
 			{
-				foreach (var item in items.Where(item => item.CanIncreaseLevel))
+				foreach (var item in items.Where(item => item.TechnologyInstance.CanIncreaseLevel))
 				{
-					technologies.IncreaseTechnologyLevel(item);
+					TestGame.PointerDown(item);
 				}
 			}
-			if (technologies.CanApplyLevelUp)
+			if (window.ApplyLevelUpButton.interactable)
 			{
-				technologies.ApplyLevelUp();
+				window.ApplyLevelUpButton.onClick.Invoke();
 			}
+			window.CloseButton.onClick.Invoke();
 		}
 
 		private static int RunUntilOffered(TestGame game)
