@@ -5,6 +5,8 @@ using StreamGame.GameRules;
 using StreamGame.GameEvents;
 using StreamGame.Gui;
 using StreamGame.Gui.GameEvents;
+using StreamGame.Gui.Genres;
+using StreamGame.Gui.Shop;
 using StreamGame.Gui.StreamerRoom;
 using StreamGame.Gui.StreamOffline;
 using StreamGame.Gui.StreamSchedule;
@@ -96,10 +98,25 @@ namespace StreamGame.Example
 			technologies.TechnologySlots = Enumerable.Range(0, 5)
 				.Select(index => BlankChild<TechnologySlot>(technologies, "TechnologySlot" + index)).ToArray();
 			technologies.TechnologyItemPrefab = BlankPrefab(typeof(TechnologyItem)).gameObject;
-			// The schedule calendar's day slot, which shows up to three genre icons.
+			// The schedule window's first page, the stream settings, and its calendar's day slot,
+			// which shows up to three genre icons.
+			var schedule = windows.OfType<StreamScheduleWindow>().Single();
+			var settingsPage = schedule.StreamSettings.AddComponent<ScheduleStreamSettings>();
 			var daySlot = (ScheduleSlot) BlankPrefab(typeof(ScheduleSlot));
 			daySlot.MaxIcons = 3;
-			windows.OfType<StreamScheduleWindow>().Single().Calendar.ScheduleSlotPrefab = daySlot.gameObject;
+			schedule.Calendar.ScheduleSlotPrefab = daySlot.gameObject;
+			// The genres window's resolution toggle; the settings' weight sliders run to 100.
+			var genresWindow = windows.OfType<GenresWindow>().Single();
+			genresWindow.ResolutionTogglePrefab = BlankPrefab(typeof(ResolutionToggle)).gameObject;
+			foreach (var slider in new[] { settingsPage.GameAttentionSlider, settingsPage.ReadChatAttentionSlider, settingsPage.CommentaryAttentionSlider,
+				genresWindow.GameVisualSlider, genresWindow.ChatVisualSlider, genresWindow.WebcamVisualSlider })
+			{
+				slider.maxValue = 100f;
+			}
+			// The shop's tab, with its item.
+			var shopTab = (ShopTab) BlankPrefab(typeof(ShopTab));
+			shopTab.ShopItemPrefab = BlankPrefab(typeof(ShopItem)).gameObject;
+			windows.OfType<ShopWindow>().Single().ShopTabPrefab = shopTab.gameObject;
 			// The room's offline screens: a blank one of each kind.
 			windows.OfType<StreamerRoomScreen>().Single().StreamOfflinePrefabs = typeof(IStreamOffline).Assembly.GetTypes()
 				.Where(type => typeof(IStreamOffline).IsAssignableFrom(type) && !type.IsInterface)

@@ -3,8 +3,11 @@ using System.Linq;
 using Newtonsoft.Json;
 using StreamGame.Base;
 using StreamGame.GameRules;
+using StreamGame.Gui.Shop;
+using StreamGame.Gui.StreamerRoom;
 using StreamGame.Items;
 using StreamGame.Modifiers;
+using StreamGame.Util;
 using Xunit;
 
 namespace StreamGame.Tests
@@ -31,8 +34,14 @@ namespace StreamGame.Tests
 			streamer.AddCash(1000);
 			RunEventChoice("discount_black_friday_2012");
 			Assert.Equal(105, streamer.GetPriceWithDiscount(Rules.Get.GetItem("keyboard_3").Price));
-			streamer.BuyItem(Rules.Get.GetItem("keyboard_3"));
-			streamer.BuyItem(Rules.Get.GetItem("webcam_1"));
+			// Bought with the buy buttons of the shop the room's button opens.
+			game.OpenWindows.OfType<StreamerRoomScreen>().Single().BottomPanel.ShopButton.onClick.Invoke();
+			var shop = (ShopWindow) game.TopWindow;
+			var items = shop.GetComponentsInChildren<ShopItem>(true);
+			Assert.Equal(EnumHelper<EquipmentSlotType>.All.Sum(slot => inventory.GetShopitemsBySlot(slot).Count()), items.Length);
+			items.Single(item => item.Item.Id == "keyboard_3").BuyButton.onClick.Invoke();
+			items.Single(item => item.Item.Id == "webcam_1").BuyButton.onClick.Invoke();
+			shop.CloseButton.onClick.Invoke();
 			Assert.Equal(1000f - 105 - 35, streamer.Cash);
 			Assert.Equal(2, inventory.InventoryCount);
 

@@ -2,7 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using StreamGame.Base;
 using StreamGame.GameRules;
+using StreamGame.Gui.Genres;
+using StreamGame.Gui.StreamerRoom;
+using StreamGame.Gui.StreamSchedule;
 using StreamGame.Items;
+using UnityEngine.EventSystems;
 using Xunit;
 
 namespace StreamGame.Tests
@@ -21,18 +25,23 @@ namespace StreamGame.Tests
 			settings.VisualSettingValuesChanged += () => raised.Add("visual");
 			settings.AttentionSettingsValuesChanged += () => raised.Add("attention");
 
-			// The schedule window's toggles and sliders.
-			settings.ReactionSettings = ReactionSettings.Emotional;
-			settings.ViewersCommunicationSettings = ViewersCommunicationSettings.Serious;
-			settings.AddsSettings = AddsSettings.Rare;
-			settings.SetAttentionSettingWeight(AttentionSettingsType.Game, 0f);
+			// The schedule window's first page: its toggles and sliders.
+			var page = ((StreamScheduleWindow) game.TopWindow).StreamSettings.GetComponent<ScheduleStreamSettings>();
+			page.EmotionalReactionToggle.isOn = true;
+			page.SeriousViewersCommunicationToggle.isOn = true;
+			page.RareAddsToggle.isOn = true;
+			page.GameAttentionSlider.value = 0f;
 			Assert.Equal(new[] { 0f, 50f, 50f }, AttentionValues(settings));
-			// The settings window's sliders and toggles: a chat of 15 beside the game's 100.
-			settings.SetVisualSettingWeight(VisualSettingsType.Chat, 15f);
+			game.Answer();
+			// The genres window's sliders and toggles: a chat of 15 beside the game's 100.
+			game.OpenWindows.OfType<StreamerRoomScreen>().Single().BottomPanel.GenresButton.onClick.Invoke();
+			var window = (GenresWindow) game.TopWindow;
+			window.ChatVisualSlider.value = 15f;
 			Assert.Equal(87f, settings.GetVisualSettingValue(VisualSettingsType.Game));
 			Assert.Equal(13f, settings.GetVisualSettingValue(VisualSettingsType.Chat));
-			settings.Bitrate = (int) 1200.7f;
-			settings.Resolution = 1;
+			window.BitrateSlider.value = 1200.7f;
+			window.ResolutionTogglesContainer.GetComponentsInChildren<ResolutionToggle>()[1].Toggle.isOn = true;
+			window.CloseButton.onClick.Invoke();
 			Assert.Equal(new[] { "attention", "visual", "bitrate", "resolution" }, raised);
 
 			// A slider pushed past what the PC can send snaps back to its limit.
@@ -151,8 +160,13 @@ namespace StreamGame.Tests
 			var changes = 0;
 			genres.CurrentGenreChanged += () => changes++;
 
-			// As the genre picker does.
-			genres.CurrentGenre = Genre.Horror;
+			// The schedule window's genre button opens the picker, whose row click picks it.
+			((StreamScheduleWindow) game.TopWindow).StreamSettings.GetComponent<ScheduleStreamSettings>().ChangeGenreButton.onClick.Invoke();
+			var picker = (GenrePickerWindow) game.TopWindow;
+			var horrorRow = picker.GenreRowsContainer.GetComponentsInChildren<GenreRow>().Single(row => row.Genre == Genre.Horror);
+			horrorRow.GetComponent<EventTrigger>().OnPointerClick(new PointerEventData(EventSystem.current));
+			Assert.Equal(Genre.Horror, genres.CurrentGenre);
+			Assert.IsType<StreamScheduleWindow>(game.TopWindow);
 			var horror = FollowersGained(game, 4);
 			Assert.Equal(4, genres.DaysContinuouslyStreamedGenre);
 			Assert.Equal(4, genres.GetDaysStreamedGenre(Genre.Horror));
