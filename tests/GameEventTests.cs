@@ -35,9 +35,11 @@ namespace StreamGame.Tests
 			Assert.Equal(new[] { CheckChoiceResult.Ok }, step.CheckChoiceResults);
 			var experience = g.Streamer.TotalExperience;
 
-			g.GameEvents.MakeChoice(0);
+			// Answered with the event window's one choice row.
+			TestGame.Click(Assert.Single(((GameEventWindow) game.TopWindow).GetComponentsInChildren<ChoiceRow>()));
 
 			Assert.Equal(1, completed);
+			Assert.IsNotType<GameEventWindow>(game.TopWindow);
 			Assert.Equal(experience + 10, g.Streamer.TotalExperience);
 			Assert.Equal(430, g.Buffs.GetDuration("good_parents"));
 			Assert.True(g.Buffs.IsActive("rent_first_room"));

@@ -150,7 +150,11 @@ namespace UnityEngine
                     return null;
                 var child = BlankChild(name, owner);
                 if (typeof(Transform).IsAssignableFrom(type))
-                    return type.IsInstanceOfType(child.transform) ? child.transform : null;
+                {
+                    if (type == typeof(RectTransform))
+                        child.MakeRectTransform();
+                    return child.transform;
+                }
                 Component component = null;
                 try
                 {
