@@ -252,6 +252,33 @@ namespace StreamGame.Tests
 		}
 
 		[Fact]
+		public void MinigameChoiceOpensTheMinigameWindowWhichPlaysOutAndReportsItsResult()
+		{
+			using var game = new TestGame();
+			var g = game.StartNewGame();
+			var steps = RecordSteps(g);
+			((StreamerActionInstance) g.StreamerActions.GetAction("participate_tourney_regional")).Level = 6;
+			RunDaysMakingChoice(game, 8, 0);
+			steps.Clear();
+			game.RunDays(1);
+			Assert.Equal("minigame_7:start", Describe(steps.Single()));
+
+			TestGame.Click(Assert.Single(((GameEventWindow) game.TopWindow).GetComponentsInChildren<ChoiceRow>()));
+			var window = Assert.IsType<MinigameWindow>(game.TopWindow);
+			// Started and left alone, it plays its waves out; its result picks the event's next step.
+			window.StartGameButton.onClick.Invoke();
+			for (var second = 0; second < 300 && window; second++)
+			{
+				game.Run(1);
+			}
+
+			Assert.True(window == null);
+			Assert.True(g.GameEvents.MinigameWon);
+			Assert.Equal("minigame_7:victory", Describe(steps.Last()));
+			Assert.Empty(game.Errors);
+		}
+
+		[Fact]
 		public void EveryEventInTheRulesHasItsScriptAndItsInitialStep()
 		{
 			using var game = new TestGame();

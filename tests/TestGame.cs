@@ -10,6 +10,7 @@ using StreamGame.Gui.StreamerCreation;
 using StreamGame.Gui.StreamSchedule;
 using StreamGame.Gui.StreamStats;
 using StreamGame.Gui.Util;
+using StreamGame.Minigame;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -148,7 +149,7 @@ namespace StreamGame.Tests
 		/// <summary>
 		/// Answers the window on top through its controls: the schedule window starts the week as
 		/// it stands, the event window takes its first choice that is not disabled, the week's
-		/// stats window is closed.
+		/// stats window is closed, the minigame is started and left to play out.
 		/// </summary>
 		public void Answer()
 		{
@@ -170,6 +171,9 @@ namespace StreamGame.Tests
 					break;
 				case StreamStatsWindow stats:
 					stats.CloseButton.onClick.Invoke();
+					break;
+				case MinigameWindow minigame when minigame.StartGameButton.gameObject.activeSelf:
+					minigame.StartGameButton.onClick.Invoke();
 					break;
 			}
 		}
