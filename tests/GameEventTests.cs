@@ -193,12 +193,7 @@ namespace StreamGame.Tests
 		{
 			using var game = new TestGame();
 			var g = game.StartWithoutRoom();
-			var steps = RecordSteps(g);
-			((StreamerActionInstance) g.StreamerActions.GetAction("participate_tourney_local")).Level = 7;
-			RunDaysMakingChoice(game, 8, 0);
-			steps.Clear();
-			game.RunDays(1);
-
+			var steps = RunToTourneyEvent(game, "participate_tourney_local", 7);
 			Assert.Equal("cows:start", Describe(steps.Single()));
 			g.GameEvents.MakeChoice(0);
 			var cows = g.Globals.Get<CowsMinigame>("event_cows_minigame");
@@ -229,14 +224,9 @@ namespace StreamGame.Tests
 		{
 			using var game = new TestGame();
 			var g = game.StartWithoutRoom();
-			var steps = RecordSteps(g);
-			((StreamerActionInstance) g.StreamerActions.GetAction("participate_tourney_regional")).Level = 6;
 			var minigames = new List<string>();
 			g.GameEvents.MinigameStarted += (level, noModerators) => minigames.Add(level);
-			RunDaysMakingChoice(game, 8, 0);
-			steps.Clear();
-			game.RunDays(1);
-
+			var steps = RunToTourneyEvent(game, "participate_tourney_regional", 6);
 			Assert.Equal("minigame_7:start", Describe(steps.Single()));
 			g.GameEvents.MakeChoice(0);
 			Assert.Equal(new[] { "minigame_2" }, minigames);
@@ -256,11 +246,7 @@ namespace StreamGame.Tests
 		{
 			using var game = new TestGame();
 			var g = game.StartNewGame();
-			var steps = RecordSteps(g);
-			((StreamerActionInstance) g.StreamerActions.GetAction("participate_tourney_regional")).Level = 6;
-			RunDaysMakingChoice(game, 8, 0);
-			steps.Clear();
-			game.RunDays(1);
+			var steps = RunToTourneyEvent(game, "participate_tourney_regional", 6);
 			Assert.Equal("minigame_7:start", Describe(steps.Single()));
 
 			TestGame.Click(Assert.Single(((GameEventWindow) game.TopWindow).GetComponentsInChildren<ChoiceRow>()));
@@ -290,6 +276,20 @@ namespace StreamGame.Tests
 
 			Assert.NotEmpty(Rules.Get.Events);
 			Assert.Empty(broken);
+		}
+
+		/// <summary>
+		/// With the tournament action at the level given, runs eight days answering with the first
+		/// choice, then the ninth, and returns the steps started on it.
+		/// </summary>
+		private static List<CurrentStepInfo> RunToTourneyEvent(TestGame game, string actionId, int level)
+		{
+			var steps = RecordSteps(game.Game);
+			((StreamerActionInstance) game.Game.StreamerActions.GetAction(actionId)).Level = level;
+			RunDaysMakingChoice(game, 8, 0);
+			steps.Clear();
+			game.RunDays(1);
+			return steps;
 		}
 
 		private static List<CurrentStepInfo> RecordSteps(Game game)
