@@ -1,8 +1,8 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using StreamGame.GameRules;
 using StreamGame.GameEvents;
+using StreamGame.GameRules;
 using StreamGame.Gui;
 using StreamGame.Gui.GameEvents;
 using StreamGame.Gui.Genres;
