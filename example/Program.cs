@@ -42,6 +42,16 @@ namespace StreamGame.Example
 			return 0;
 		}
 
+		/// <summary>A blank UI object under the parent, holding a component of the type.</summary>
+		private static Component BlankUiObject(Type type, string name, Transform parent)
+		{
+			var blank = new GameObject(name);
+			EngineLoop.MarkBlank(blank);
+			blank.AddComponent<RectTransform>();
+			blank.transform.SetParent(parent, false);
+			return blank.AddComponent(type);
+		}
+
 		/// <summary>
 		/// The scene's root: GuiWindowStack (blank UI prefabs for the windows, with the lists of
 		/// slots and prefabs the scene gives them), then GameController and GameInstaller; the
@@ -55,22 +65,14 @@ namespace StreamGame.Example
 			var windowTypes = typeof(GuiWindow).Assembly.GetTypes()
 				.Where(type => typeof(GuiWindow).IsAssignableFrom(type) && !type.IsAbstract);
 
-			Component BlankPrefab(Type type)
-			{
-				var prefab = new GameObject(type.Name);
-				EngineLoop.MarkBlank(prefab);
-				prefab.AddComponent<RectTransform>();
-				prefab.transform.SetParent(prefabs.transform, false);
-				return prefab.AddComponent(type);
-			}
-
 			T BlankChild<T>(Component parent, string name) where T : Component
 			{
-				var child = new GameObject(name);
-				EngineLoop.MarkBlank(child);
-				child.AddComponent<RectTransform>();
-				child.transform.SetParent(parent.transform, false);
-				return child.AddComponent<T>();
+				return (T) BlankUiObject(typeof(T), name, parent.transform);
+			}
+
+			Component BlankPrefab(Type type)
+			{
+				return BlankUiObject(type, type.Name, prefabs.transform);
 			}
 
 			var root = new GameObject("Scene");

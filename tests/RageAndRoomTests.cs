@@ -23,7 +23,7 @@ namespace StreamGame.Tests
 			using var game = new TestGame();
 			var started = game.StartNewGame();
 			game.Answer();
-			var panel = game.OpenWindows.OfType<StreamerRoomScreen>().Single().BottomPanel;
+			var panel = game.RoomPanel;
 			var buttons = new Dictionary<Button, Type>
 			{
 				{ panel.ShopButton, typeof(ShopWindow) },

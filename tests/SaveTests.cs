@@ -10,7 +10,6 @@ using StreamGame.GameRules;
 using StreamGame.Gui;
 using StreamGame.Gui.MainMenu;
 using StreamGame.Gui.Options;
-using StreamGame.Gui.StreamerRoom;
 using StreamGame.Items;
 using Xunit;
 
@@ -215,7 +214,7 @@ namespace StreamGame.Tests
 
 		private static SaveLoadWindow OpenSaveLoadWindow(TestGame game)
 		{
-			game.OpenWindows.OfType<StreamerRoomScreen>().Single().BottomPanel.MenuButton.onClick.Invoke();
+			game.RoomPanel.MenuButton.onClick.Invoke();
 			((MainMenuScreen) game.TopWindow).SaveLoadButton.onClick.Invoke();
 			return (SaveLoadWindow) game.TopWindow;
 		}

@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using StreamGame.Base;
 using StreamGame.GameRules;
 using StreamGame.Gui.Shop;
-using StreamGame.Gui.StreamerRoom;
 using StreamGame.Items;
 using StreamGame.Modifiers;
 using StreamGame.Util;
@@ -35,7 +34,7 @@ namespace StreamGame.Tests
 			RunEventChoice("discount_black_friday_2012");
 			Assert.Equal(105, streamer.GetPriceWithDiscount(Rules.Get.GetItem("keyboard_3").Price));
 			// Bought with the buy buttons of the shop the room's button opens.
-			game.OpenWindows.OfType<StreamerRoomScreen>().Single().BottomPanel.ShopButton.onClick.Invoke();
+			game.RoomPanel.ShopButton.onClick.Invoke();
 			var shop = (ShopWindow) game.TopWindow;
 			var items = shop.GetComponentsInChildren<ShopItem>(true);
 			Assert.Equal(EnumHelper<EquipmentSlotType>.All.Sum(slot => inventory.GetShopitemsBySlot(slot).Count()), items.Length);

@@ -3,7 +3,6 @@ using System.Linq;
 using StreamGame.Base;
 using StreamGame.GameRules;
 using StreamGame.Gui.Genres;
-using StreamGame.Gui.StreamerRoom;
 using StreamGame.Gui.StreamSchedule;
 using StreamGame.Items;
 using UnityEngine.EventSystems;
@@ -34,7 +33,7 @@ namespace StreamGame.Tests
 			Assert.Equal(new[] { 0f, 50f, 50f }, AttentionValues(settings));
 			game.Answer();
 			// The genres window's sliders and toggles: a chat of 15 beside the game's 100.
-			game.OpenWindows.OfType<StreamerRoomScreen>().Single().BottomPanel.GenresButton.onClick.Invoke();
+			game.RoomPanel.GenresButton.onClick.Invoke();
 			var window = (GenresWindow) game.TopWindow;
 			window.ChatVisualSlider.value = 15f;
 			Assert.Equal(87f, settings.GetVisualSettingValue(VisualSettingsType.Game));

@@ -4,7 +4,6 @@ using System.Linq;
 using StreamGame.Base;
 using StreamGame.GameEvents;
 using StreamGame.GameRules;
-using StreamGame.Gui.StreamerRoom;
 using StreamGame.Gui.Technologies;
 using StreamGame.Technologies;
 using UnityEngine;
@@ -167,7 +166,7 @@ namespace StreamGame.Tests
 		/// </summary>
 		private static void Research(TestGame game)
 		{
-			game.OpenWindows.OfType<StreamerRoomScreen>().Single().BottomPanel.TechnologiesButton.onClick.Invoke();
+			game.RoomPanel.TechnologiesButton.onClick.Invoke();
 			var window = (TechnologiesWindow) game.TopWindow;
 			var items = window.GetComponentsInChildren<TechnologyItem>();
 			Assert.Equal(Rules.Get.Technologies.Count(), items.Length);

@@ -7,6 +7,7 @@ using StreamGame.Gui;
 using StreamGame.Gui.GameEvents;
 using StreamGame.Gui.MainMenu;
 using StreamGame.Gui.StreamerCreation;
+using StreamGame.Gui.StreamerRoom;
 using StreamGame.Gui.StreamSchedule;
 using StreamGame.Gui.StreamStats;
 using StreamGame.Gui.Util;
@@ -48,6 +49,9 @@ namespace StreamGame.Tests
 
 		/// <summary>The window opened last of those still open.</summary>
 		public GuiWindow TopWindow => OpenWindows.LastOrDefault(window => window);
+
+		/// <summary>The room's bottom panel, with its buttons that open the game's windows.</summary>
+		public BottomPanel RoomPanel => OpenWindows.OfType<StreamerRoomScreen>().Single().BottomPanel;
 
 		public void Run(float seconds)
 		{

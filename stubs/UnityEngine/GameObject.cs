@@ -162,7 +162,9 @@ namespace UnityEngine
             if (type == null)
                 return null;
             var component = AddComponent(type);
-            for (Transform t = m_Transform; t != null && component is MonoBehaviour behaviour; t = t.m_Parent)
+            if (!(component is MonoBehaviour behaviour))
+                return component;
+            for (Transform t = m_Transform; t != null; t = t.m_Parent)
             {
                 if (t.m_GameObject.m_Injector != null)
                 {
