@@ -36,6 +36,9 @@ namespace StreamGame.Tests
 			Assert.Equal(Genre.Survival, buff.Genre);
 			var survival = g.Channel.GetGenreOnlineMultiplier(Genre.Survival);
 			var durations = new Dictionary<string, int>();
+			int[] secondWeekIcons = null;
+			game.Controller.Windows.Opened += window => secondWeekIcons ??= (window as StreamScheduleWindow)?.Calendar.ScheduleSlotsContainer
+				.GetComponentsInChildren<ScheduleSlot>().Select(slot => slot.GenreIconsContainer.childCount).ToArray();
 
 			while (g.GameTimer.Date < "15.01.2012")
 			{
@@ -48,6 +51,8 @@ namespace StreamGame.Tests
 			Assert.Equal(7, durations["07.01.2012"]);
 			Assert.Equal(1, durations["13.01.2012"]);
 			Assert.Equal(-1, durations["14.01.2012"]);
+			// The second week's calendar (09.01 to 15.01) shows the icon until 13.01, its last day.
+			Assert.Equal(new[] { 1, 1, 1, 1, 1, 0, 0 }, secondWeekIcons);
 		}
 
 		[Fact]

@@ -162,6 +162,27 @@ namespace StreamGame.Tests
 		}
 
 		[Fact]
+		public void MarathonSetUpWithUnderFiveDollarsIsAnsweredWithItsFreePromise()
+		{
+			using var game = new TestGame();
+			game.StartNewGame();
+			game.RunDays(2);
+			game.Game.Streamer.Cash = 3;
+			var g = game.LoadEdited(json => json.Replace("\"EventQueue\":[]", "\"EventQueue\":[\"24h_maraphon_pre\"]"));
+			var steps = RecordSteps(g);
+
+			game.RunDays(2);
+
+			// Every paid promise is disabled; the window's free one ends the event.
+			var promise = steps.Single(step => step.GameEventStep.Id == "promise");
+			var disable = CheckChoiceResult.Disable;
+			Assert.Equal(new[] { disable, disable, disable, CheckChoiceResult.Ok }, promise.CheckChoiceResults);
+			Assert.True(g.Globals.IsSet("event_24h_maraphon_planned"));
+			Assert.False(g.Globals.IsSet("event_24h_maraphon_trollton"));
+			Assert.Equal(3, g.Streamer.Cash);
+		}
+
+		[Fact]
 		public void MarkedChoiceStaysOpenAndLeadsOn()
 		{
 			using var game = new TestGame();

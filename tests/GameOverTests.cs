@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Newtonsoft.Json;
 using StreamGame.GameEvents;
 using StreamGame.GameRules;
 using StreamGame.Gui;
 using StreamGame.Gui.GameEvents;
 using StreamGame.Gui.MainMenu;
-using StreamGame.Gui.StreamerRoom;
 using UnityEngine;
 using Xunit;
 
@@ -93,20 +91,13 @@ namespace StreamGame.Tests
 			Assert.IsType<GameOverScreen>(game.TopWindow);
 		}
 
-		/// <summary>
-		/// Loads the running game moved to another date, as GameController.LoadGame loads a save.
-		/// </summary>
+		/// <summary>Loads the running game moved to another date.</summary>
 		private static Game LoadOnDate(TestGame game, string date)
 		{
-			var json = JsonConvert.SerializeObject(new Game.State(game.Game));
-			json = json.Replace("\"Date\":\"" + game.Game.GameTimer.Date.ToSaveString() + "\"", "\"Date\":\"" + date + "\"");
-			game.Controller.FinishGame();
-			game.Controller.CurrentGame = new Game(JsonConvert.DeserializeObject<Game.State>(json));
-			game.Controller.StartCoroutine(game.Controller.Windows.TransitionToWindow<StreamerRoomScreen>());
-			game.Run(1);
-			Assert.Equal(date, game.Game.GameTimer.Date.ToSaveString());
-			game.Game.GameTimer.GameSpeed = GameSpeed.VeryFast;
-			return game.Game;
+			var today = "\"Date\":\"" + game.Game.GameTimer.Date.ToSaveString() + "\"";
+			var g = game.LoadEdited(json => json.Replace(today, "\"Date\":\"" + date + "\""));
+			Assert.Equal(date, g.GameTimer.Date.ToSaveString());
+			return g;
 		}
 
 		/// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Newtonsoft.Json;
 using StreamGame.Example;
 using StreamGame.Gui;
 using StreamGame.Gui.GameEvents;
@@ -75,6 +76,21 @@ namespace StreamGame.Tests
 			creation.NameSelector.GetComponentInChildren<TMP_InputField>(true).text = "Ann";
 			creation.NextButton.onClick.Invoke();
 			Run(1);
+			return Game;
+		}
+
+		/// <summary>
+		/// Loads the running game's save, edited, as GameController.LoadGame loads a save, and
+		/// runs it at the fastest speed.
+		/// </summary>
+		public Game LoadEdited(Func<string, string> edit)
+		{
+			var json = edit(JsonConvert.SerializeObject(new Game.State(Game)));
+			Controller.FinishGame();
+			Controller.CurrentGame = new Game(JsonConvert.DeserializeObject<Game.State>(json));
+			Controller.StartCoroutine(Controller.Windows.TransitionToWindow<StreamerRoomScreen>());
+			Run(1);
+			Game.GameTimer.GameSpeed = GameSpeed.VeryFast;
 			return Game;
 		}
 

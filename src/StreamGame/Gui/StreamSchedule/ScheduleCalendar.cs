@@ -75,7 +75,7 @@ namespace StreamGame.Gui.StreamSchedule
                     {
                         currentBuffs.Add(buff);    
                     }
-                    if (currentDate >= buff.StartDate && currentDate <= buff.EndDate)
+                    if (currentDate >= buff.StartDate && currentDate < buff.EndDate)
                     {
                         var ruleBuff = Rules.Get.GetBuff(buff.Id);
                         if (ruleBuff == null)
