@@ -1,18 +1,31 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using StreamGame.Base;
 using StreamGame.GameEvents;
 using StreamGame.GameRules;
 using StreamGame.Gui;
+using StreamGame.Gui.Followers;
 using StreamGame.Gui.GameEvents;
 using StreamGame.Gui.Genres;
+using StreamGame.Gui.Inventory;
+using StreamGame.Gui.MainMenu;
+using StreamGame.Gui.Options;
 using StreamGame.Gui.Shop;
+using StreamGame.Gui.StreamerCreation;
+using StreamGame.Gui.StreamerInfo;
 using StreamGame.Gui.StreamerRoom;
+using StreamGame.Gui.StreamerRoom.Room;
+using StreamGame.Gui.StreamerRoom.StreamerActions;
 using StreamGame.Gui.StreamOffline;
 using StreamGame.Gui.StreamSchedule;
+using StreamGame.Gui.StreamStats;
 using StreamGame.Gui.Technologies;
+using StreamGame.Gui.Util.Tooltips;
+using StreamGame.Items;
 using StreamGame.Minigame;
 using UnityEngine;
+using UnityEngine.UI;
 using Zenject;
 
 namespace StreamGame.Example
@@ -42,12 +55,15 @@ namespace StreamGame.Example
 			return 0;
 		}
 
-		/// <summary>A blank UI object under the parent, holding a component of the type.</summary>
-		private static Component BlankUiObject(Type type, string name, Transform parent)
+		/// <summary>A blank object under the parent, holding a component of the type; a UI object unless told not.</summary>
+		private static Component BlankObject(Type type, string name, Transform parent, bool ui = true)
 		{
 			var blank = new GameObject(name);
 			EngineLoop.MarkBlank(blank);
-			blank.AddComponent<RectTransform>();
+			if (ui)
+			{
+				blank.AddComponent<RectTransform>();
+			}
 			blank.transform.SetParent(parent, false);
 			return blank.AddComponent(type);
 		}
@@ -67,12 +83,12 @@ namespace StreamGame.Example
 
 			T BlankChild<T>(Component parent, string name) where T : Component
 			{
-				return (T) BlankUiObject(typeof(T), name, parent.transform);
+				return (T) BlankObject(typeof(T), name, parent.transform);
 			}
 
 			Component BlankPrefab(Type type)
 			{
-				return BlankUiObject(type, type.Name, prefabs.transform);
+				return BlankObject(type, type.Name, prefabs.transform);
 			}
 
 			var root = new GameObject("Scene");
@@ -123,6 +139,112 @@ namespace StreamGame.Example
 			windows.OfType<StreamerRoomScreen>().Single().StreamOfflinePrefabs = typeof(IStreamOffline).Assembly.GetTypes()
 				.Where(type => typeof(IStreamOffline).IsAssignableFrom(type) && !type.IsInterface)
 				.Select(type => BlankPrefab(type).gameObject).ToArray();
+			// The streamer's figure: one that follows the streamer, and a portrait that its holder fills in.
+			var appearance = BlankPrefab(typeof(StreamerAppearance)).gameObject;
+			appearance.AddComponent<StreamerAppearanceUpdater>();
+			var portrait = (StreamerAppearance) BlankPrefab(typeof(StreamerAppearance));
+			portrait.Portrait = true;
+			var saveSlot = (SavedGameSlot) BlankPrefab(typeof(SavedGameSlot));
+			saveSlot.StreamerAppearancePrefab = portrait.gameObject;
+			windows.OfType<SaveLoadWindow>().Single().SavedGameSlotPrefab = saveSlot.gameObject;
+			windows.OfType<GameOverScreen>().Single().StreamerAppearancePrefab = appearance;
+			// The followers window's tabs: follower rows and the chart's colour per psychotype; the top's rows.
+			var followersWindow = windows.OfType<FollowersWindow>().Single();
+			var followersTab = (FollowersTab) BlankPrefab(typeof(FollowersTab));
+			followersTab.FollowerRowPrefab = BlankPrefab(typeof(FollowersRow)).gameObject;
+			followersTab.FollowersChart.Colors = new Color[Enum.GetValues<Psychotype>().Length];
+			followersWindow.FollowersTabPrefab = followersTab.gameObject;
+			var topTab = (StreamerTopTab) BlankPrefab(typeof(StreamerTopTab));
+			var topRow = (StreamerTopRow) BlankPrefab(typeof(StreamerTopRow));
+			topRow.StreamerAppearancePrefab = portrait.gameObject;
+			topTab.StreamerTopRowPrefab = topRow.gameObject;
+			followersWindow.StreamerTopTabPrefab = topTab.gameObject;
+			// The genres window's row; the minigame's field, and a ray colour per heat level (the rules' six).
+			genresWindow.GenreRowPrefab = BlankPrefab(typeof(GenreRow)).gameObject;
+			minigame.MinigameField.gameObject.AddComponent<MinigameField>();
+			minigame.AnimationSettings.PlayGameRayColors = new Color[6];
+			// The week's stats' day slot: its background and marks hidden until the day's action and result.
+			var statsSlot = (StatsScheduleSlot) BlankPrefab(typeof(StatsScheduleSlot));
+			statsSlot.Bg.enabled = false;
+			statsSlot.SuccessImage.SetActive(false);
+			statsSlot.FailureImage.SetActive(false);
+			windows.OfType<StreamStatsWindow>().Single().StatsScheduleSlotPrefab = statsSlot.gameObject;
+			// The room's HUD: a speed toggle for each speed, its panels and bars, the buff list with its item.
+			var roomScreen = windows.OfType<StreamerRoomScreen>().Single();
+			foreach (var speed in Enum.GetValues<GameSpeed>())
+			{
+				BlankChild<GameSpeedToggle>(roomScreen, "GameSpeed" + speed).GameSpeed = speed;
+			}
+			foreach (var hud in new[] { typeof(TopRightPanel), typeof(RageMeter), typeof(ExperienceProgressBar), typeof(AddTechnologyPointsButton), typeof(StreamerActionIndicator) })
+			{
+				BlankObject(hud, hud.Name, roomScreen.transform);
+			}
+			var buffList = BlankChild<BuffList>(roomScreen, "BuffList");
+			buffList.Columns = 4;
+			buffList.BuffListItemPrefab = BlankPrefab(typeof(BuffListItem)).gameObject;
+			// The room: curtains, ventilator, a feature for each feature, an item for each slot, streamer, window, monitor.
+			roomScreen.RoomPrefab = new GameObject("Room");
+			EngineLoop.MarkBlank(roomScreen.RoomPrefab);
+			roomScreen.RoomPrefab.transform.SetParent(prefabs.transform, false);
+			Component RoomObject(Type type, string name) => BlankObject(type, name, roomScreen.RoomPrefab.transform, false);
+			((Curtains) RoomObject(typeof(Curtains), "Curtains")).FadeDuration = 0.5f;
+			foreach (var type in new[] { typeof(Ventilator), typeof(RoomStreamer), typeof(RoomWindow), typeof(MonitorScreen) })
+			{
+				RoomObject(type, type.Name);
+			}
+			foreach (var feature in Enum.GetValues<StreamerRoomFeature>())
+			{
+				((RoomFeature) RoomObject(typeof(RoomFeature), feature.ToString())).Feature = feature;
+			}
+			foreach (var slot in Enum.GetValues<EquipmentSlotType>())
+			{
+				((RoomItem) RoomObject(typeof(RoomItem), slot.ToString())).Slot = slot;
+			}
+			// The inventory's figure, its equipment slots, one of each type, its sell slot and bag area; the scene's tooltip canvas.
+			var inventory = windows.OfType<InventoryWindow>().Single();
+			inventory.StreamerAppearancePrefab = appearance;
+			foreach (var slotType in Enum.GetValues<EquipmentSlotType>())
+			{
+				BlankChild<EquipmentSlot>(inventory, "EquipmentSlot" + slotType).Slot = slotType;
+			}
+			BlankChild<SellSlot>(inventory, "SellSlot");
+			BlankChild<InventoryScrollView>(inventory, "InventoryScrollView");
+			BlankObject(typeof(TooltipCanvas), "TooltipCanvas", null);
+			// The creation screen's figure, rows, points left and colour pickers; the info window's tabs.
+			var creation = windows.OfType<StreamerCreationScreen>().Single();
+			creation.StreamerAppearancePrefab = appearance;
+			var statSkillRow = BlankPrefab(typeof(StatSkillRow)).gameObject;
+			var selector = BlankChild<StatSkillPerkSelector>(creation, "StatSkillPerkSelector");
+			selector.gameObject.SetActive(false);
+			selector.StatSkillRowPrefab = statSkillRow;
+			selector.StreamerCreationPerkRowPrefab = BlankPrefab(typeof(StreamerCreationPerkRow)).gameObject;
+			foreach (var pointsType in Enum.GetValues<PointsType>())
+			{
+				BlankChild<PointsRow>(selector, "PointsRow" + pointsType).PointsType = pointsType;
+			}
+			var colorToggle = BlankPrefab(typeof(Toggle)).gameObject;
+			colorToggle.AddComponent<Image>();
+			var appearanceSelector = BlankChild<AppearanceSelector>(creation, "AppearanceSelector");
+			foreach (var colorType in Enum.GetValues<AppearanceColorType>())
+			{
+				var picker = BlankChild<AppearanceColorPicker>(appearanceSelector, "ColorPicker" + colorType);
+				picker.ColorType = colorType;
+				picker.ColorToggleTemplate = colorToggle;
+			}
+			var infoWindow = windows.OfType<StreamerInfoWindow>().Single();
+			var infoTab = (StreamerInfoTab) BlankPrefab(typeof(StreamerInfoTab));
+			var perkSelector = (PerkSelector) BlankPrefab(typeof(PerkSelector));
+			perkSelector.PerkSelectorRowPrefab = BlankPrefab(typeof(PerkRow)).gameObject;
+			var addedPerkRow = (PerkRow) BlankPrefab(typeof(PerkRow));
+			addedPerkRow.SelectPerkToggle = null;
+			infoTab.StreamerInfoWindowPerkRowPrefab = addedPerkRow.gameObject;
+			perkSelector.gameObject.AddComponent<CanvasGroup>().ignoreParentGroups = true;
+			infoTab.PerkSelectorPrefab = perkSelector.gameObject;
+			infoTab.StatSkillRowPrefab = statSkillRow;
+			infoWindow.StreamerInfoTabPrefab = infoTab.gameObject;
+			var actionsTab = (StreamerActionsTab) BlankPrefab(typeof(StreamerActionsTab));
+			actionsTab.StreamerActionsTabItemPrefab = BlankPrefab(typeof(StreamerActionsTabItem)).gameObject;
+			infoWindow.StreamerActionsTabPrefab = actionsTab.gameObject;
 			stack.Opened += window => Console.WriteLine("Window opened: " + window.GetType().Name);
 
 			var controller = root.AddComponent<GameController>();

@@ -28,7 +28,7 @@ namespace StreamGame.Tests
 					dataPath = game.DataPath;
 					game.Run(7);
 					var g = game.StartNewGame();
-					g.GameTimer.GameSpeed = GameSpeed.Fast;
+					game.SetSpeed(GameSpeed.Fast);
 					game.RunDays(1);
 					Assert.Empty(unlocked);
 
@@ -49,7 +49,7 @@ namespace StreamGame.Tests
 				{
 					next.Run(7);
 					var g = next.StartNewGame();
-					g.GameTimer.GameSpeed = GameSpeed.Fast;
+					next.SetSpeed(GameSpeed.Fast);
 					g.Streamer.Cash = 60000;
 					next.RunDays(1);
 

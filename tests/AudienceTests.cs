@@ -18,7 +18,7 @@ namespace StreamGame.Tests
 			var started = game.StartNewGame(watched => watched.Channel.DonationMade += donations.Add);
 			var channel = started.Channel;
 			var streamer = started.Streamer;
-			started.GameTimer.GameSpeed = GameSpeed.Fast;
+			game.SetSpeed(GameSpeed.Fast);
 			channel.AddFollowersByPsychotype(Psychotype.Gamer, 2000f);
 
 			// A day of common ads under a 25% tax.
@@ -70,7 +70,7 @@ namespace StreamGame.Tests
 			var started = game.StartNewGame();
 			var channel = started.Channel;
 			var cash = started.Streamer.Cash;
-			started.GameTimer.GameSpeed = GameSpeed.VeryFast;
+			game.SetSpeed(GameSpeed.VeryFast);
 
 			// 70% for 30 days at 5, 20% for 90 days at 12, 10% for 180 days at 20.
 			channel.AddSubscribers(100);

@@ -4,10 +4,8 @@ using StreamGame.Audio;
 using StreamGame.Gui;
 using StreamGame.Gui.MainMenu;
 using StreamGame.Gui.Options;
-using StreamGame.Gui.StreamerRoom.Room;
 using UnityEngine;
 using Xunit;
-using Zenject;
 
 namespace StreamGame.Tests
 {
@@ -35,9 +33,7 @@ namespace StreamGame.Tests
 			// The room's window plays winter music from 15 December to 15 February; the game starts
 			// on 01.01.2012.
 			var g = game.StartNewGame();
-			var container = game.Controller.GetComponent<SceneCompositionRoot>().Container;
-			container.InstantiateComponent<RoomWindow>(new GameObject("RoomWindow"));
-			g.GameTimer.GameSpeed = GameSpeed.VeryFast;
+			game.SetSpeed(GameSpeed.VeryFast);
 			game.RunDays(1);
 			Assert.Equal("Sounds/Music/Winter", Playing(music));
 			music.Stop();

@@ -100,7 +100,7 @@ namespace StreamGame.Tests
 			using var game = new TestGame();
 			game.Run(7);
 			var g = game.StartNewGame();
-			g.GameTimer.GameSpeed = GameSpeed.Fast;
+			game.SetSpeed(GameSpeed.Fast);
 			CurrentStepInfo step = null;
 			g.GameEvents.GameEventStepStarted += info => step = info;
 			game.RunDays(1);

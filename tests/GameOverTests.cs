@@ -57,7 +57,7 @@ namespace StreamGame.Tests
 			game.Run(7);
 			var g = game.StartNewGame();
 			var moneyOut = Rules.Get.GetGameEvent("money_out").Script;
-			g.GameTimer.GameSpeed = GameSpeed.VeryFast;
+			game.SetSpeed(GameSpeed.VeryFast);
 			AnswerEventsUntilOver(game, 2);
 			Assert.True(g.Buffs.IsActive("money_check"));
 

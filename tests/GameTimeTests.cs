@@ -21,7 +21,7 @@ namespace StreamGame.Tests
 			// Each frame adds its length times the speed's multiplier.
 			foreach (var speed in new[] { GameSpeed.Normal, GameSpeed.Fast, GameSpeed.VeryFast })
 			{
-				timer.GameSpeed = speed;
+				game.SetSpeed(speed);
 				var before = timer.DayDuration;
 				EngineLoop.RunFrame(0.25f);
 				Assert.Equal(0.25f * Rules.Get.GameSpeedMultiplier[(int)speed - 1], timer.DayDuration - before, 3);
@@ -71,14 +71,14 @@ namespace StreamGame.Tests
 			played.Streamer.AddCash(100);
 
 			// A stalled frame is cut to one day before the speed scales it.
-			timer.GameSpeed = GameSpeed.Normal;
+			game.SetSpeed(GameSpeed.Normal);
 			var days = timer.DaysFromStart;
 			EngineLoop.RunFrame(100);
 			Assert.Equal(days + 1, timer.DaysFromStart);
 
 			// The parts' NextDay ran for each day: buffs count down, the schedule asks for its first
 			// stream on its day, the events start theirs.
-			timer.GameSpeed = GameSpeed.VeryFast;
+			game.SetSpeed(GameSpeed.VeryFast);
 			game.RunDays(Rules.Get.StartingStreamScheduleDay);
 			Assert.Equal(5 - (timer.DaysFromStart - days), played.Buffs.GetDuration("acting_fail"));
 			Assert.Equal(1, rescheduling);

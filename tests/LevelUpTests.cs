@@ -1,7 +1,9 @@
 using System.Linq;
 using StreamGame.Base;
 using StreamGame.GameRules;
+using StreamGame.Gui.StreamerInfo;
 using StreamGame.Items;
+using UnityEngine.UI;
 using Xunit;
 
 namespace StreamGame.Tests
@@ -24,14 +26,18 @@ namespace StreamGame.Tests
 			Assert.Contains(game.Game.Perks.AvailablePerks, perk => perk.Id == "trait_3_10tech");
 			Assert.DoesNotContain(game.Game.Perks.AvailablePerks, perk => perk.Id == "bookworm");
 
-			helper.IncreaseStatLevel(Stat.Luck);
-			helper.IncreaseStatLevel(Stat.Luck);
-			helper.IncreaseSkillLevel(Skill.Technology);
-			helper.AddTemporaryPerk(Rules.Get.GetPerk("trait_3_10tech"));
-			Assert.True(helper.CanApplyLevelUp);
+			// Staged in the info window the room's button opens: a perk in its selector and OK, the
+			// rows' buttons, then Apply.
+			var tab = OpenInfoTab(game);
+			PerkToggle(tab, "trait_3_10tech").isOn = true;
+			tab.GetComponentInChildren<PerkSelector>().OkButton.onClick.Invoke();
+			TestGame.Row(tab, "stat_Luck").IncreaseButton.onClick.Invoke();
+			TestGame.Row(tab, "stat_Luck").IncreaseButton.onClick.Invoke();
+			TestGame.Row(tab, "skill_Technology").IncreaseButton.onClick.Invoke();
+			Assert.True(tab.ApplyLevelUpButton.interactable);
 			Assert.Equal(8, streamer.GetStat(Stat.Luck).Total);
 			Assert.Equal(6, streamer.GetStat(Stat.Luck).Base);
-			helper.ApplyLevelUp(false);
+			tab.ApplyLevelUpButton.onClick.Invoke();
 
 			Assert.False(helper.CanApplyLevelUp);
 			Assert.Empty(helper.TemporaryPerks);
@@ -53,35 +59,36 @@ namespace StreamGame.Tests
 			Assert.Equal(6, streamer.StatPoints);
 			Assert.Equal(1, streamer.PerkPoints);
 
-			// Nothing staged: a decrease refunds nothing, an apply changes nothing.
-			helper.DecreaseStatLevel(Stat.Voice);
-			helper.ApplyLevelUp(false);
-			Assert.Equal(6, streamer.StatPoints);
-			Assert.Equal(6, streamer.GetStat(Stat.Voice).Base);
+			// In the info window, nothing staged: no decrease to refund, no apply.
+			var tab = OpenInfoTab(game);
+			Assert.False(TestGame.Row(tab, "stat_Voice").DecreaseButton.gameObject.activeSelf);
+			Assert.False(tab.ApplyLevelUpButton.interactable);
 
 			// A perk taken back returns its point and its modifier.
-			helper.AddTemporaryPerk(Rules.Get.GetPerk("chorus"));
+			PerkToggle(tab, "chorus").isOn = true;
 			Assert.Equal(8, streamer.GetStat(Stat.Voice).Total);
-			helper.RemoveTemporaryPerk(Rules.Get.GetPerk("chorus"));
+			PerkToggle(tab, "chorus").isOn = false;
 			Assert.Equal(6, streamer.GetStat(Stat.Voice).Total);
 			Assert.Equal(1, streamer.PerkPoints);
 
 			// One perk point buys one perk; six stat points buy six steps.
-			helper.AddTemporaryPerk(Rules.Get.GetPerk("handsome"));
-			helper.AddTemporaryPerk(Rules.Get.GetPerk("chorus"));
-			for (var i = 0; i < 7; i++)
+			PerkToggle(tab, "handsome").isOn = true;
+			Assert.False(PerkToggle(tab, "chorus").interactable);
+			tab.GetComponentInChildren<PerkSelector>().OkButton.onClick.Invoke();
+			for (var i = 0; i < 6; i++)
 			{
-				helper.IncreaseStatLevel(Stat.Reflexes);
+				TestGame.Row(tab, "stat_Reflexes").IncreaseButton.onClick.Invoke();
 			}
 			Assert.Equal(new[] { "handsome" }, helper.TemporaryPerks.Select(perk => perk.Id));
 			Assert.Equal(6, streamer.GetStat(Stat.Voice).Total);
 			Assert.Equal(8, streamer.GetStat(Stat.Appearance).Total);
 			Assert.Equal(12, streamer.GetStat(Stat.Reflexes).Total);
 			Assert.Equal(0, streamer.StatPoints);
-			Assert.False(helper.GetStat(Stat.Luck).CanIncrease);
+			Assert.False(TestGame.Row(tab, "stat_Reflexes").IncreaseButton.gameObject.activeSelf);
+			Assert.False(TestGame.Row(tab, "stat_Luck").IncreaseButton.gameObject.activeSelf);
 
-			// Leaving the info tab discards the staged level-up.
-			helper.DiscardLevelUp(false);
+			// Closing the window discards the staged level-up.
+			((StreamerInfoWindow) game.TopWindow).CloseButton.onClick.Invoke();
 			Assert.False(helper.CanApplyLevelUp);
 			Assert.Empty(helper.TemporaryPerks);
 			Assert.Equal(6, streamer.StatPoints);
@@ -96,11 +103,11 @@ namespace StreamGame.Tests
 		{
 			using var game = new TestGame();
 			var started = StartGame(game);
-			var helper = started.Streamer.LevelUpHelper;
-
-			helper.AddTemporaryPerk(Rules.Get.GetPerk("rich"));
+			var tab = OpenInfoTab(game);
+			PerkToggle(tab, "rich").isOn = true;
+			tab.GetComponentInChildren<PerkSelector>().OkButton.onClick.Invoke();
 			Assert.Equal(0f, started.Streamer.Cash);
-			helper.ApplyLevelUp(false);
+			tab.ApplyLevelUpButton.onClick.Invoke();
 
 			Assert.Equal(250f, started.Streamer.Cash);
 			Assert.Equal("pc_2", started.Inventory.GetItemInSlot(EquipmentSlotType.PC).Item.Id);
@@ -117,6 +124,20 @@ namespace StreamGame.Tests
 		{
 			game.Run(7);
 			return game.StartNewGame();
+		}
+
+		/// <summary>Opens the streamer info window with the room's button, on its info tab.</summary>
+		private static StreamerInfoTab OpenInfoTab(TestGame game)
+		{
+			game.RoomPanel.StreamerInfoButton.onClick.Invoke();
+			return game.TopWindow.GetComponentInChildren<StreamerInfoTab>();
+		}
+
+		/// <summary>The toggle of the perk's row in the info tab's perk selector.</summary>
+		private static Toggle PerkToggle(StreamerInfoTab tab, string perkId)
+		{
+			return tab.GetComponentInChildren<PerkSelector>().PerksContainer.GetComponentsInChildren<PerkRow>()
+				.Single(row => row.PerkNameText.TextId == "perk_" + perkId).SelectPerkToggle;
 		}
 	}
 }

@@ -7,8 +7,11 @@ using StreamGame.Gui.MainMenu;
 using StreamGame.Gui.StreamerCreation;
 using StreamGame.Gui.StreamerRoom;
 using StreamGame.Gui.StreamSchedule;
+using StreamGame.Gui.Util;
 using TMPro;
 using StreamGame.Items;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 namespace StreamGame.Tests
@@ -41,10 +44,19 @@ namespace StreamGame.Tests
 			Assert.Equal(new[] { "gender", "hairstyle", "hairstyle", "hairstyle" }, changes);
 			var gender = streamer.Gender;
 
-			// Stats step: entering it resets the streamer to the starting values. Its stat, skill
-			// and perk rows are prefab content, so their calls on the helper are made here.
+			// A colour picked in each picker, which the figure follows.
+			var figure = creation.StreamerAppearanceContainer.GetComponentInChildren<StreamerAppearance>();
+			foreach (var picker in appearance.GetComponentsInChildren<AppearanceColorPicker>())
+			{
+				picker.ColorToggleContainer.GetComponentsInChildren<Toggle>().Last().isOn = true;
+				Assert.Equal(Rules.Get.GetColors(picker.ColorType).Count - 1, streamer.GetColor(picker.ColorType));
+				Assert.Equal(streamer.GetColor(picker.ColorType), figure.GetColor(picker.ColorType));
+			}
+			Assert.Equal(gender, figure.Gender);
+
+			// Stats step: it starts from the starting values; its rows' buttons and a starting
+			// perk's toggle spend the points.
 			var helper = streamer.LevelUpHelper;
-			helper.IncreaseStatLevel(Stat.Luck);
 			creation.NextButton.onClick.Invoke();
 			Assert.Equal(Rules.Get.StartingStatPoints, streamer.StatPoints);
 			Assert.Equal(Rules.Get.StartingSkillPoints, streamer.SkillPoints);
@@ -53,12 +65,14 @@ namespace StreamGame.Tests
 			var voice = streamer.GetStat(Stat.Voice).Total;
 			var intelligence = streamer.GetStat(Stat.Intelligence).Total;
 			var acting = streamer.GetSkill(Skill.Acting).Total;
-			helper.IncreaseStatLevel(Stat.Luck);
-			helper.IncreaseStatLevel(Stat.Luck);
-			helper.DecreaseStatLevel(Stat.Voice);
-			helper.IncreaseSkillLevel(Skill.Acting);
-			var perk = Rules.Get.Perks.First(p => p.AvailableFromStart && p.Id == "bookworm");
-			helper.AddTemporaryPerk(perk);
+			TestGame.Row(creation, "stat_Luck").IncreaseButton.onClick.Invoke();
+			TestGame.Row(creation, "stat_Luck").IncreaseButton.onClick.Invoke();
+			TestGame.Row(creation, "stat_Voice").DecreaseButton.onClick.Invoke();
+			TestGame.Row(creation, "skill_Acting").IncreaseButton.onClick.Invoke();
+			var perkRow = creation.GetComponentsInChildren<StreamerCreationPerkRow>().Single(row => row.PerkNameText.TextId == "perk_bookworm");
+			perkRow.SelectPerkToggle.isOn = true;
+			perkRow.GetComponent<HintSource>().OnPointerEnter(new PointerEventData(EventSystem.current));
+			Assert.Equal("perk_text_bookworm", creation.HintText.TextId);
 			Assert.Equal(Rules.Get.StartingStatPoints - 1, streamer.StatPoints);
 			Assert.Equal(Rules.Get.StartingSkillPoints - 1, streamer.SkillPoints);
 			Assert.Equal(0, streamer.PerkPoints);
@@ -102,82 +116,70 @@ namespace StreamGame.Tests
 		public void LevelUpHelperKeepsItsLimitsAndRefunds()
 		{
 			using var game = new TestGame();
-			game.Run(7);
-			game.Controller.CurrentGame = new Game();
+			var creation = game.OpenCreationScreen();
+			creation.NextButton.onClick.Invoke();
 			var streamer = game.Game.Streamer;
 			var helper = streamer.LevelUpHelper;
-			helper.DiscardLevelUp(true);
 
 			// Stats: the pre-spent starting points are refundable down to the stat's base, no
 			// further; with points to spare a stat stops at its maximum.
 			var start = Rules.Get.GetStartingStat(streamer.Gender, Stat.Voice);
-			for (var i = 0; i < start.PointsSpent + 3; i++)
+			var voice = TestGame.Row(creation, "stat_Voice");
+			for (var i = 0; i < start.PointsSpent; i++)
 			{
-				helper.DecreaseStatLevel(Stat.Voice);
+				voice.DecreaseButton.onClick.Invoke();
 			}
 			Assert.Equal(start.Base, streamer.GetStat(Stat.Voice).Total);
 			Assert.Equal(Rules.Get.StartingStatPoints + start.PointsSpent, streamer.StatPoints);
-			Assert.False(helper.GetStat(Stat.Voice).CanDecrease);
+			Assert.False(voice.DecreaseButton.gameObject.activeSelf);
 
 			streamer.StatPoints = 40;
-			for (var i = 0; i < 40; i++)
+			var luck = TestGame.Row(creation, "stat_Luck");
+			while (luck.IncreaseButton.gameObject.activeSelf)
 			{
-				helper.IncreaseStatLevel(Stat.Luck);
+				luck.IncreaseButton.onClick.Invoke();
 			}
 			Assert.Equal(Rules.Get.StatMax, streamer.GetStat(Stat.Luck).Total);
 			Assert.True(helper.GetStat(Stat.Luck).IsMaxed);
-			Assert.False(helper.GetStat(Stat.Luck).CanIncrease);
 			Assert.True(streamer.StatPoints > 0);
 
 			// Without points nothing is bought.
 			streamer.StatPoints = 0;
-			var intelligence = streamer.GetStat(Stat.Intelligence).Total;
-			helper.IncreaseStatLevel(Stat.Intelligence);
-			Assert.Equal(intelligence, streamer.GetStat(Stat.Intelligence).Total);
-			Assert.False(helper.GetStat(Stat.Intelligence).CanIncrease);
+			Assert.False(TestGame.Row(creation, "stat_Intelligence").IncreaseButton.gameObject.activeSelf);
 
 			// Skills: stress resistance's pre-spent points only lift it to its floor and stay.
 			var skillPoints = streamer.SkillPoints;
-			helper.DecreaseSkillLevel(Skill.StressResist);
-			Assert.Equal(skillPoints, streamer.SkillPoints);
+			Assert.False(TestGame.Row(creation, "skill_StressResist").DecreaseButton.gameObject.activeSelf);
 			Assert.Equal(Rules.Get.StressResistMin, streamer.GetSkill(Skill.StressResist).Total);
-			helper.IncreaseSkillLevel(Skill.Commentary);
-			helper.DecreaseSkillLevel(Skill.Commentary);
+			TestGame.Row(creation, "skill_Commentary").IncreaseButton.onClick.Invoke();
+			TestGame.Row(creation, "skill_Commentary").DecreaseButton.onClick.Invoke();
 			Assert.Equal(skillPoints, streamer.SkillPoints);
 
-			// Perks: one per perk point, not twice, and a removed perk gives its point back.
+			// Perks: one perk point, one perk; switching to another gives the first one's back.
 			var perks = Rules.Get.Perks.Where(p => p.AvailableFromStart).Take(2).ToArray();
-			helper.AddTemporaryPerk(perks[0]);
-			helper.AddTemporaryPerk(perks[0]);
-			helper.AddTemporaryPerk(perks[1]);
-			Assert.Equal(new[] { perks[0] }, helper.TemporaryPerks);
-			helper.RemoveTemporaryPerk(perks[0]);
+			var toggles = perks.Select(perk => creation.GetComponentsInChildren<StreamerCreationPerkRow>()
+				.Single(row => row.PerkNameText.TextId == perk.Name).SelectPerkToggle).ToArray();
+			toggles[0].isOn = true;
+			toggles[1].isOn = true;
+			Assert.False(toggles[0].isOn);
+			Assert.Equal(new[] { perks[1] }, helper.TemporaryPerks);
+			Assert.Equal(Rules.Get.StartingPerkPoints - 1, streamer.PerkPoints);
+			toggles[1].isOn = false;
 			Assert.Equal(Rules.Get.StartingPerkPoints, streamer.PerkPoints);
-			helper.AddTemporaryPerk(perks[1]);
+			toggles[1].isOn = true;
 
-			// Going back to the stats step starts over from the starting values.
+			// Going back to the appearance step and on to the stats step starts over from the
+			// starting values.
 			var discarded = 0;
 			helper.LevelUpDiscarded += () => discarded++;
-			helper.DiscardLevelUp(true);
+			creation.PreviousButton.onClick.Invoke();
+			creation.NextButton.onClick.Invoke();
 			Assert.Equal(1, discarded);
 			Assert.Empty(helper.TemporaryPerks);
+			Assert.False(toggles[1].isOn);
 			Assert.Equal(Rules.Get.StartingStatPoints, streamer.StatPoints);
 			Assert.Equal(Rules.Get.StartingPerkPoints, streamer.PerkPoints);
 			Assert.Equal(start.Base + start.PointsSpent, streamer.GetStat(Stat.Luck).Total);
-
-			// A later level-up (the info tab) refunds what its discard drops.
-			game.Controller.StartNewGame();
-			streamer.SkillPoints = 3;
-			streamer.PerkPoints = 1;
-			var commentary = streamer.GetSkill(Skill.Commentary).Total;
-			helper.IncreaseSkillLevel(Skill.Commentary);
-			helper.IncreaseSkillLevel(Skill.Commentary);
-			helper.AddTemporaryPerk(perks[1]);
-			helper.DiscardLevelUp(false);
-			Assert.Equal(3, streamer.SkillPoints);
-			Assert.Equal(1, streamer.PerkPoints);
-			Assert.Equal(commentary, streamer.GetSkill(Skill.Commentary).Total);
-			Assert.False(helper.CanApplyLevelUp);
 		}
 	}
 }

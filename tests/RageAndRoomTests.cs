@@ -9,6 +9,7 @@ using StreamGame.Gui.MainMenu;
 using StreamGame.Gui.Shop;
 using StreamGame.Gui.StreamerInfo;
 using StreamGame.Gui.StreamerRoom;
+using StreamGame.Gui.StreamerRoom.Room;
 using StreamGame.Gui.Technologies;
 using UnityEngine.UI;
 using Xunit;
@@ -63,7 +64,7 @@ namespace StreamGame.Tests
 			var started = game.StartNewGame();
 			var streamer = started.Streamer;
 			var buffs = started.Buffs;
-			started.GameTimer.GameSpeed = GameSpeed.VeryFast;
+			game.SetSpeed(GameSpeed.VeryFast);
 
 			// Before the mechanic is on, rage stays.
 			game.RunDays(1);
@@ -109,31 +110,34 @@ namespace StreamGame.Tests
 			using var game = new TestGame();
 			game.Run(7);
 			var started = game.StartNewGame();
+			game.Answer();
 			var room = started.StreamerRoom;
 			var buffs = started.Buffs;
 			var streamer = started.Streamer;
-			started.GameTimer.GameSpeed = GameSpeed.VeryFast;
+			game.SetSpeed(GameSpeed.VeryFast);
 			streamer.SetMechanic(EnabledMechanic.Rage, true);
 			started.Channel.AddFollowersByPsychotype(Psychotype.Troll, 100f);
 			streamer.Rage = 20f;
 
-			// As the ventilator and the curtains in the room do on a click.
-			room.Ventillated = !room.Ventillated;
-			room.CurtainsClosed = !room.CurtainsClosed;
+			// The ventilator and the curtains clicked in the room.
+			ClickInRoom<Ventilator>();
+			ClickInRoom<Curtains>();
 			Assert.True(buffs.IsActive(Rules.Get.VentillatedBuffId));
 			Assert.True(buffs.IsActive(Rules.Get.CurtainsClosedBuffId));
 			var expected = 20f + DailyRage(started) * Rules.Get.RageVentillatedInfluence;
 			game.RunDays(1);
 			Assert.Equal(expected, streamer.Rage, 3);
 
-			// Setting the same state again changes nothing; turning it off takes the buff away.
+			// Setting the same state again changes nothing; clicked again once the day's event is
+			// answered, they take the buffs away.
 			var added = 0;
 			buffs.BuffAdded += _ => added++;
 			room.Ventillated = true;
 			room.CurtainsClosed = true;
 			Assert.Equal(0, added);
-			room.Ventillated = false;
-			room.CurtainsClosed = false;
+			game.Answer();
+			ClickInRoom<Ventilator>();
+			ClickInRoom<Curtains>();
 			Assert.False(buffs.IsActive(Rules.Get.VentillatedBuffId));
 			Assert.False(buffs.IsActive(Rules.Get.CurtainsClosedBuffId));
 			expected = streamer.Rage + DailyRage(started);
@@ -162,6 +166,12 @@ namespace StreamGame.Tests
 			Assert.Equal(3, changes);
 			Assert.True(room.GetFeature(StreamerRoomFeature.SecondMonitor));
 			Assert.False(room.GetFeature(StreamerRoomFeature.Chromakey));
+		}
+
+		/// <summary>A click on the room's object, which the engine sends to its collider.</summary>
+		private static void ClickInRoom<T>() where T : RoomInteractable
+		{
+			UnityEngine.Object.FindObjectOfType<T>().gameObject.SendMessage("OnMouseDown");
 		}
 
 		/// <summary>

@@ -37,7 +37,7 @@ namespace StreamGame.Tests
 			saved.Streamer.TechnologyPoints = 5;
 			saved.Technologies.IncreaseTechnologyLevel(saved.Technologies.GetTechnology("stream_base"));
 			saved.Technologies.ApplyLevelUp();
-			saved.GameTimer.GameSpeed = GameSpeed.Fast;
+			game.SetSpeed(GameSpeed.Fast);
 			game.RunDays(2);
 			var before = JsonConvert.SerializeObject(new Game.State(saved));
 
@@ -158,7 +158,7 @@ namespace StreamGame.Tests
 			using var game = new TestGame();
 			game.Run(7);
 			var played = game.StartNewGame();
-			played.GameTimer.GameSpeed = GameSpeed.VeryFast;
+			game.SetSpeed(GameSpeed.VeryFast);
 
 			// 8 January 2012 is a Sunday; 1 February the first day of the next month.
 			RunUntilDayEnded(game, new DateTime(2012, 1, 10));

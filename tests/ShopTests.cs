@@ -3,10 +3,13 @@ using System.Linq;
 using Newtonsoft.Json;
 using StreamGame.Base;
 using StreamGame.GameRules;
+using StreamGame.Gui;
+using StreamGame.Gui.Inventory;
 using StreamGame.Gui.Shop;
 using StreamGame.Items;
 using StreamGame.Modifiers;
 using StreamGame.Util;
+using UnityEngine.UI;
 using Xunit;
 
 namespace StreamGame.Tests
@@ -44,20 +47,26 @@ namespace StreamGame.Tests
 			Assert.Equal(1000f - 105 - 35, streamer.Cash);
 			Assert.Equal(2, inventory.InventoryCount);
 
-			inventory.EquipItem(inventory.GetItemAt(0));
-			inventory.EquipItem(inventory.GetItemAt(0));
+			// Equipped, unequipped and sold by dragging between the slots of the inventory window.
+			var window = OpenInventory(game);
+			InventorySlot Bag(int index) => window.InventorySlotsContainer.GetComponentsInChildren<InventorySlot>()[index];
+			TestGame.Drag(Bag(0), Slot(window, EquipmentSlotType.Keyboard));
+			TestGame.Drag(Bag(0), Slot(window, EquipmentSlotType.Webcam));
 			Assert.Equal("keyboard_3", inventory.GetItemInSlot(EquipmentSlotType.Keyboard).Item.Id);
 			Assert.Equal("webcam_1", inventory.GetItemInSlot(EquipmentSlotType.Webcam).Item.Id);
 			Assert.Equal(0, inventory.InventoryCount);
 
 			// Unequipping puts the item back in the bag and the default item back in the slot.
-			inventory.UnequipItem(EquipmentSlotType.Keyboard);
+			TestGame.Drag(Slot(window, EquipmentSlotType.Keyboard), window.GetComponentInChildren<InventoryScrollView>());
 			Assert.Equal("keyboard_1", inventory.GetItemInSlot(EquipmentSlotType.Keyboard).Item.Id);
 			Assert.Equal("keyboard_3", inventory.GetItemAt(0).Item.Id);
 
-			// Sold for the sell price, from the bag or straight off the slot.
-			streamer.SellItem(inventory.GetItemAt(0));
-			streamer.SellItem(inventory.GetItemInSlot(EquipmentSlotType.Webcam));
+			// Sold for the sell price, from the bag or straight off the slot, once the box is answered.
+			foreach (var from in new ItemSlot[] { Bag(0), Slot(window, EquipmentSlotType.Webcam) })
+			{
+				TestGame.Drag(from, window.GetComponentInChildren<SellSlot>());
+				((MessageBox) game.TopWindow).ButtonsContainer.GetComponentInChildren<Button>().onClick.Invoke();
+			}
 			Assert.Equal(1000f - 105 - 35 + 75 + 25, streamer.Cash);
 			Assert.Equal(0, inventory.InventoryCount);
 			Assert.Null(inventory.GetItemInSlot(EquipmentSlotType.Webcam));
@@ -78,10 +87,11 @@ namespace StreamGame.Tests
 
 			started.Streamer.AddCash(100);
 			started.Streamer.BuyItem(Rules.Get.GetItem("webcam_1"));
-			started.Inventory.EquipItem(started.Inventory.GetItemAt(0));
+			var window = OpenInventory(game);
+			TestGame.Drag(window.GetComponentInChildren<InventorySlot>(), Slot(window, EquipmentSlotType.Webcam));
 			Assert.Equal(before + 2, appearance.Total);
 
-			started.Inventory.UnequipItem(EquipmentSlotType.Webcam);
+			TestGame.Drag(Slot(window, EquipmentSlotType.Webcam), window.GetComponentInChildren<InventoryScrollView>());
 			Assert.Equal(before, appearance.Total);
 		}
 
@@ -120,6 +130,18 @@ namespace StreamGame.Tests
 		private static string[] ShopIds(StreamerInventory inventory, EquipmentSlotType slot)
 		{
 			return inventory.GetShopitemsBySlot(slot).Select(item => item.Id).ToArray();
+		}
+
+		/// <summary>The inventory window, opened with the room's button.</summary>
+		private static InventoryWindow OpenInventory(TestGame game)
+		{
+			game.RoomPanel.InventoryButton.onClick.Invoke();
+			return (InventoryWindow) game.TopWindow;
+		}
+
+		private static EquipmentSlot Slot(InventoryWindow window, EquipmentSlotType type)
+		{
+			return window.GetComponentsInChildren<EquipmentSlot>().Single(slot => slot.Slot == type);
 		}
 
 		private static Game StartGame(TestGame game)

@@ -54,7 +54,7 @@ namespace StreamGame.Tests
 			Assert.True(started.Buffs.IsActive("preparation_cookies"));
 			Assert.Equal("acting_emotions_out", actions.CurrentActionId);
 
-			started.GameTimer.GameSpeed = GameSpeed.VeryFast;
+			game.SetSpeed(GameSpeed.VeryFast);
 			game.RunDays(6);
 			Assert.Equal(0, weekEnds);
 			Assert.Equal(2, starts);

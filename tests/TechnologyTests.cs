@@ -4,9 +4,11 @@ using System.Linq;
 using StreamGame.Base;
 using StreamGame.GameEvents;
 using StreamGame.GameRules;
+using StreamGame.Gui.StreamerRoom;
 using StreamGame.Gui.Technologies;
 using StreamGame.Technologies;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace StreamGame.Tests
@@ -35,10 +37,12 @@ namespace StreamGame.Tests
 			game.RunDays(3);
 			Assert.False(technologies.CanAddTechnologyPoints);
 
-			// Collected: intelligence 6 gives 3 and technology 13 gives 1.3, truncated to 4 points.
+			// Collected with the room's button, which hides: intelligence 6 gives 3 and technology 13
+			// gives 1.3, truncated to 4 points.
 			RunUntilOffered(game);
-			technologies.AddTechnologyPoints();
-			technologies.AddTechnologyPoints();
+			var button = game.OpenWindows.OfType<StreamerRoomScreen>().Single().GetComponentInChildren<AddTechnologyPointsButton>();
+			button.GetComponent<Button>().onClick.Invoke();
+			Assert.False(button.gameObject.activeSelf);
 			Assert.False(technologies.CanAddTechnologyPoints);
 			Assert.Equal(3 + 4, started.Streamer.TechnologyPoints);
 			Assert.Equal(2, offers);

@@ -54,6 +54,13 @@ namespace StreamGame.Tests
 		/// <summary>The room's bottom panel, with its buttons that open the game's windows.</summary>
 		public BottomPanel RoomPanel => OpenWindows.OfType<StreamerRoomScreen>().Single().BottomPanel;
 
+		/// <summary>Switches the room's toggle for the game speed on.</summary>
+		public void SetSpeed(GameSpeed speed)
+		{
+			OpenWindows.OfType<StreamerRoomScreen>().Last().GetComponentsInChildren<GameSpeedToggle>()
+				.Single(toggle => toggle.GameSpeed == speed).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+		}
+
 		public void Run(float seconds)
 		{
 			for (var frame = 0; frame < seconds * 60; frame++)
@@ -90,7 +97,7 @@ namespace StreamGame.Tests
 			Controller.CurrentGame = new Game(JsonConvert.DeserializeObject<Game.State>(json));
 			Controller.StartCoroutine(Controller.Windows.TransitionToWindow<StreamerRoomScreen>());
 			Run(1);
-			Game.GameTimer.GameSpeed = GameSpeed.VeryFast;
+			SetSpeed(GameSpeed.VeryFast);
 			return Game;
 		}
 
@@ -198,6 +205,12 @@ namespace StreamGame.Tests
 			}
 		}
 
+		/// <summary>The stat or skill row under the window whose name reads the text id, e.g. "stat_Luck".</summary>
+		public static StatSkillRow Row(Component window, string nameId)
+		{
+			return window.GetComponentsInChildren<StatSkillRow>().Single(row => row.NameText.TextId == nameId);
+		}
+
 		public static void Click(SimpleInteractable target)
 		{
 			target.OnPointerClick(new PointerEventData(EventSystem.current));
@@ -206,6 +219,17 @@ namespace StreamGame.Tests
 		public static void PointerDown(SimpleInteractable target)
 		{
 			target.OnPointerDown(new PointerEventData(EventSystem.current));
+		}
+
+		/// <summary>Drags from one object onto another as Unity's EventSystem does: begin, drag, enter, drop, end.</summary>
+		public static void Drag(SimpleInteractable from, SimpleInteractable onto)
+		{
+			var data = new PointerEventData(EventSystem.current) { pointerDrag = from.gameObject };
+			from.OnBeginDrag(data);
+			from.OnDrag(data);
+			onto.OnPointerEnter(data);
+			onto.OnDrop(data);
+			from.OnEndDrag(data);
 		}
 
 		public void Dispose()

@@ -15,7 +15,7 @@ namespace StreamGame.Tests
 			game.Run(7);
 			var started = game.StartNewGame();
 			var top = started.Top;
-			started.GameTimer.GameSpeed = GameSpeed.VeryFast;
+			game.SetSpeed(GameSpeed.VeryFast);
 			Assert.Equal(Rules.Get.StartingBestPlayerTopPosition, top.BestPlayerTopPosition);
 
 			// Just above the 13th rival's count for the start of 2012.

@@ -87,6 +87,12 @@ namespace DG.Tweening
             foreach (Tween t in Running.ToArray())
             {
                 if (!t.isActive || !t.isPlaying || t.isComplete || t.sequenceParent != null) continue;
+                // As in DOTween's safe mode, a tween whose target object was destroyed is killed.
+                if (t.target is Object destroyed && destroyed == null)
+                {
+                    t.KillInternal();
+                    continue;
+                }
                 float unused = t.Advance(dt);
                 if (unused >= 0f && t.isActive) t.KillInternal();
             }

@@ -11,7 +11,7 @@ namespace UnityEngine
     /// </summary>
     public static class EngineLoop
     {
-        private static readonly List<GameObject> Objects = new List<GameObject>();
+        internal static readonly List<GameObject> Objects = new List<GameObject>();
 
         /// <summary>Set by Application.Quit().</summary>
         public static bool QuitRequested { get; internal set; }
@@ -80,7 +80,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Destroys every live object and clears the engine's static state: time, quit flag,
-        /// coroutines, screen, cursor, quality settings, assertions and the PlayerPrefs cache
+        /// coroutines, screen, cursor, mouse, quality settings, assertions and the PlayerPrefs cache
         /// (read again from disk on next use).
         /// </summary>
         public static void Reset()
@@ -97,6 +97,8 @@ namespace UnityEngine
             QuitRequested = false;
             Screen.ResetState();
             Cursor.visible = true;
+            Input.mousePosition = Vector3.zero;
+            Input.LeftButtonHeld = false;
             QualitySettings.vSyncCount = 1;
             Assertions.Assert.raiseExceptions = true;
             Camera.ResetState();

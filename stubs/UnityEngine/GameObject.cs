@@ -273,6 +273,16 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Calls the parameterless method of that name on each script of the object, as the engine sends OnMouseDown on a click.</summary>
+        public void SendMessage(string methodName)
+        {
+            foreach (var component in m_Components.ToArray())
+            {
+                if (component is MonoBehaviour behaviour && !behaviour.m_Destroyed)
+                    behaviour.Messages.Call(MessageSet.Find(behaviour.GetType(), methodName), behaviour);
+            }
+        }
+
         #endregion
 
         #region Activation and destruction

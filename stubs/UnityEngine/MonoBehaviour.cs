@@ -187,7 +187,7 @@ namespace UnityEngine
         }
 
         /// <summary>The most derived parameterless instance method of that name below MonoBehaviour.</summary>
-        private static Func<MonoBehaviour, object> Find(Type type, string name)
+        internal static Func<MonoBehaviour, object> Find(Type type, string name)
         {
             const BindingFlags flags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             for (var t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)

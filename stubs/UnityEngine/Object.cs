@@ -1,5 +1,6 @@
 // Stand-in for part of the Unity engine: UnityEngine.Object, the base of every engine object, with Unity's null rules.
 using System;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -105,6 +106,12 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             return (T) Cloner.Instantiate(original, parent);
+        }
+
+        /// <summary>The first component of the type on an active object, in creation order.</summary>
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            return EngineLoop.Objects.Where(o => o.activeInHierarchy).Select(o => o.FindComponent<T>()).FirstOrDefault(found => found != null);
         }
     }
 }

@@ -68,14 +68,15 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>No input device: nothing is ever pressed and the mouse stays at zero.</summary>
+    /// <summary>No keyboard: no key is ever pressed. The mouse is where the program puts it, its left button held while it holds it.</summary>
     public static class Input
     {
         public static bool anyKey => false;
-        public static Vector3 mousePosition => Vector3.zero;
+        public static Vector3 mousePosition { get; set; }
+        public static bool LeftButtonHeld { get; set; }
         public static bool GetKeyDown(KeyCode key) => false;
         public static bool GetKeyDown(string name) => false;
-        public static bool GetMouseButton(int button) => false;
+        public static bool GetMouseButton(int button) => button == 0 && LeftButtonHeld;
         public static bool GetMouseButtonDown(int button) => false;
     }
 

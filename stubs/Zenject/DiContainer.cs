@@ -128,11 +128,17 @@ namespace Zenject
             if (prefab == null) throw new ArgumentNullException(nameof(prefab), "Zenject: InstantiatePrefab was given no prefab.");
             GameObject copy = UnityEngine.Object.Instantiate(prefab);
             copy.m_Injector = behaviour => Inject(behaviour, args);
-            foreach (MonoBehaviour behaviour in copy.GetComponentsInChildren<MonoBehaviour>(includeInactive))
+            // Deepest first, as Zenject does, so a parent's [PostInject] finds its children injected.
+            foreach (MonoBehaviour behaviour in copy.GetComponentsInChildren<MonoBehaviour>(includeInactive).OrderByDescending(b => Depth(b.transform)))
             {
                 if (behaviour != null) Inject(behaviour, args);
             }
             return copy;
+        }
+
+        private static int Depth(Transform transform)
+        {
+            return transform.parent == null ? 0 : 1 + Depth(transform.parent);
         }
 
         public T InstantiateComponent<T>(GameObject gameObject, params object[] args) where T : Component
