@@ -7,6 +7,7 @@ using StreamGame.GameRules;
 using StreamGame.Gui.GameEvents;
 using StreamGame.Minigame;
 using StreamGame.StreamerActions;
+using UnityEngine;
 using Xunit;
 
 namespace StreamGame.Tests
@@ -272,8 +273,21 @@ namespace StreamGame.Tests
 
 			TestGame.Click(Assert.Single(((GameEventWindow) game.TopWindow).GetComponentsInChildren<ChoiceRow>()));
 			var window = Assert.IsType<MinigameWindow>(game.TopWindow);
-			// Started and left alone, it plays its waves out; its result picks the event's next step.
+			// Started, its PlayGame ray is held on the first unit, which it hurts as it heats up; left
+			// alone then, it plays its waves out, and its result picks the event's next step.
 			window.StartGameButton.onClick.Invoke();
+			while (!window.Units.Any())
+			{
+				game.Run(0.1f);
+			}
+			var unit = window.Units.First();
+			var health = unit.Health;
+			Input.mousePosition = window.UnitsContainer.position + (Vector3) unit.RectTransform.anchoredPosition;
+			Input.LeftButtonHeld = true;
+			TestGame.PointerDown(window.MinigameField.GetComponent<MinigameField>());
+			game.Run(3);
+			Input.LeftButtonHeld = false;
+			Assert.True(unit.Health < health);
 			for (var second = 0; second < 300 && window; second++)
 			{
 				game.Run(1);
