@@ -136,7 +136,8 @@ namespace StreamGame.Example
 			shopTab.ShopItemPrefab = BlankPrefab(typeof(ShopItem)).gameObject;
 			windows.OfType<ShopWindow>().Single().ShopTabPrefab = shopTab.gameObject;
 			// The room's offline screens: a blank one of each kind.
-			windows.OfType<StreamerRoomScreen>().Single().StreamOfflinePrefabs = typeof(IStreamOffline).Assembly.GetTypes()
+			var roomScreen = windows.OfType<StreamerRoomScreen>().Single();
+			roomScreen.StreamOfflinePrefabs = typeof(IStreamOffline).Assembly.GetTypes()
 				.Where(type => typeof(IStreamOffline).IsAssignableFrom(type) && !type.IsInterface)
 				.Select(type => BlankPrefab(type).gameObject).ToArray();
 			// The streamer's figure: one that follows the streamer, and a portrait that its holder fills in.
@@ -170,7 +171,6 @@ namespace StreamGame.Example
 			statsSlot.FailureImage.SetActive(false);
 			windows.OfType<StreamStatsWindow>().Single().StatsScheduleSlotPrefab = statsSlot.gameObject;
 			// The room's HUD: a speed toggle for each speed, its panels and bars, the buff list with its item.
-			var roomScreen = windows.OfType<StreamerRoomScreen>().Single();
 			foreach (var speed in Enum.GetValues<GameSpeed>())
 			{
 				BlankChild<GameSpeedToggle>(roomScreen, "GameSpeed" + speed).GameSpeed = speed;
