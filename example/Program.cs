@@ -123,6 +123,23 @@ namespace StreamGame.Example
 			var daySlot = (ScheduleSlot) BlankPrefab(typeof(ScheduleSlot));
 			daySlot.MaxIcons = 3;
 			schedule.Calendar.ScheduleSlotPrefab = daySlot.gameObject;
+			// The settings' three sets of toggles, and the minigame's weapon toggles under the box it hides until the fight: each set is a group.
+			var weapons = new[] { minigame.BanhammerToggle, minigame.TalkChatToggle, minigame.PlayGameToggle };
+			foreach (var weapon in weapons)
+			{
+				weapon.transform.SetParent(minigame.WeaponToggles.transform, false);
+			}
+			foreach (var toggles in new[] {
+				new[] { settingsPage.IgnoreReactionToggle, settingsPage.StandardReactionToggle, settingsPage.EmotionalReactionToggle },
+				new[] { settingsPage.TrollViewersCommunicationToggle, settingsPage.NeutralViewersCommunicationToggle, settingsPage.SeriousViewersCommunicationToggle },
+				new[] { settingsPage.DisabledAddsToggle, settingsPage.RareAddsToggle, settingsPage.CommonAddsToggle }, weapons })
+			{
+				var group = BlankChild<ToggleGroup>(toggles[0].transform.parent, "ToggleGroup");
+				foreach (var toggle in toggles)
+				{
+					toggle.group = group;
+				}
+			}
 			// The genres window's resolution toggle; the settings' weight sliders run to 100.
 			var genresWindow = windows.OfType<GenresWindow>().Single();
 			genresWindow.ResolutionTogglePrefab = BlankPrefab(typeof(ResolutionToggle)).gameObject;
@@ -205,7 +222,10 @@ namespace StreamGame.Example
 			inventory.StreamerAppearancePrefab = appearance;
 			foreach (var slotType in Enum.GetValues<EquipmentSlotType>())
 			{
-				BlankChild<EquipmentSlot>(inventory, "EquipmentSlot" + slotType).Slot = slotType;
+				// Its default-item mark and item images hidden until an item is set.
+				var equipmentSlot = BlankChild<EquipmentSlot>(inventory, "EquipmentSlot" + slotType);
+				equipmentSlot.Slot = slotType;
+				equipmentSlot.DefaultItemIcon.enabled = equipmentSlot.ItemIcon.enabled = equipmentSlot.Flag.enabled = false;
 			}
 			BlankChild<SellSlot>(inventory, "SellSlot");
 			BlankChild<InventoryScrollView>(inventory, "InventoryScrollView");
@@ -218,6 +238,8 @@ namespace StreamGame.Example
 			selector.gameObject.SetActive(false);
 			selector.StatSkillRowPrefab = statSkillRow;
 			selector.StreamerCreationPerkRowPrefab = BlankPrefab(typeof(StreamerCreationPerkRow)).gameObject;
+			// The perks' group lets the chosen perk be switched off again.
+			BlankChild<ToggleGroup>(selector, "PerksToggleGroup").allowSwitchOff = true;
 			foreach (var pointsType in Enum.GetValues<PointsType>())
 			{
 				BlankChild<PointsRow>(selector, "PointsRow" + pointsType).PointsType = pointsType;

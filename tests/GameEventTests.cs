@@ -273,9 +273,15 @@ namespace StreamGame.Tests
 
 			TestGame.Click(Assert.Single(((GameEventWindow) game.TopWindow).GetComponentsInChildren<ChoiceRow>()));
 			var window = Assert.IsType<MinigameWindow>(game.TopWindow);
-			// Started, its PlayGame ray is held on the first unit, which it hurts as it heats up; left
+			// The weapons take clicks once it is started: a click picks TalkChat, one goes back to PlayGame.
+			// Its PlayGame ray is held on the first unit, which it hurts as it heats up; left
 			// alone then, it plays its waves out, and its result picks the event's next step.
+			TestGame.Click(window.TalkChatToggle);
+			Assert.False(window.TalkChatToggle.isOn);
 			window.StartGameButton.onClick.Invoke();
+			TestGame.Click(window.TalkChatToggle);
+			TestGame.Click(window.PlayGameToggle);
+			Assert.True(window.PlayGameToggle.isOn && !window.TalkChatToggle.isOn);
 			while (!window.Units.Any())
 			{
 				game.Run(0.1f);

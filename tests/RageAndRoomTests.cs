@@ -53,6 +53,9 @@ namespace StreamGame.Tests
 				Assert.IsType<StreamerRoomScreen>(game.TopWindow);
 			}
 			Assert.False(started.GameTimer.ForcePaused);
+			// The room, shown again after the menu, takes clicks.
+			ClickInRoom<Ventilator>();
+			Assert.True(started.Buffs.IsActive(Rules.Get.VentillatedBuffId));
 			Assert.Empty(game.Errors);
 		}
 

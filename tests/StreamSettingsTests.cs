@@ -24,11 +24,17 @@ namespace StreamGame.Tests
 			settings.VisualSettingValuesChanged += () => raised.Add("visual");
 			settings.AttentionSettingsValuesChanged += () => raised.Add("attention");
 
-			// The schedule window's first page: its toggles and sliders.
+			// The schedule window's first page: its toggles, where one click goes back to the first
+			// option of a set, and its sliders.
 			var page = ((StreamScheduleWindow) game.TopWindow).StreamSettings.GetComponent<ScheduleStreamSettings>();
-			page.EmotionalReactionToggle.isOn = true;
-			page.SeriousViewersCommunicationToggle.isOn = true;
-			page.RareAddsToggle.isOn = true;
+			foreach (var (first, other) in new[] { (page.StandardReactionToggle, page.EmotionalReactionToggle),
+				(page.NeutralViewersCommunicationToggle, page.SeriousViewersCommunicationToggle), (page.DisabledAddsToggle, page.RareAddsToggle) })
+			{
+				TestGame.Click(other);
+				TestGame.Click(first);
+				Assert.True(first.isOn && !other.isOn);
+				TestGame.Click(other);
+			}
 			page.GameAttentionSlider.value = 0f;
 			Assert.Equal(new[] { 0f, 50f, 50f }, AttentionValues(settings));
 			game.Answer();

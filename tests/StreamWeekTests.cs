@@ -94,6 +94,28 @@ namespace StreamGame.Tests
 		}
 
 		[Fact]
+		public void ActionSteppingUpToItsLastLevelInTheRoomLetsTheDayRollOver()
+		{
+			using var game = new TestGame();
+			game.Run(7);
+			var started = game.StartNewGame();
+			var actions = started.StreamerActions;
+			started.Genres.CurrentGenre = Genre.Horror;
+			var emotions = (StreamerActionInstance) actions.GetAction("acting_emotions_out");
+			var levelMax = emotions.StreamerAction.LevelMax;
+			emotions.Level = levelMax - 1;
+			emotions.Experience = emotions.StreamerAction.ExperiencePerLevel[levelMax - 2] - 1;
+			game.ScheduleWeek(new[] { emotions.StreamerAction.Id, emotions.StreamerAction.Id });
+
+			// The room's indicator plays the level-up; the day's turn goes on to start the next day's action.
+			game.SetSpeed(GameSpeed.VeryFast);
+			game.RunDays(1);
+			Assert.Equal(levelMax, emotions.Level);
+			Assert.Equal(emotions.StreamerAction.Id, actions.CurrentActionId);
+			Assert.Empty(game.Errors);
+		}
+
+		[Fact]
 		public void ActionScheduledWhileAnotherStillRunsIsSkipped()
 		{
 			using var game = new TestGame();

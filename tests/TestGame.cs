@@ -211,7 +211,7 @@ namespace StreamGame.Tests
 			return window.GetComponentsInChildren<StatSkillRow>().Single(row => row.NameText.TextId == nameId);
 		}
 
-		public static void Click(SimpleInteractable target)
+		public static void Click(IPointerClickHandler target)
 		{
 			target.OnPointerClick(new PointerEventData(EventSystem.current));
 		}

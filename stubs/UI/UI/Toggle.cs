@@ -17,7 +17,8 @@ namespace UnityEngine.UI
 
         /// <summary>
         /// Setting a new value raises onValueChanged; switching on a toggle of a group first
-        /// switches the group's other toggles off.
+        /// switches the group's other toggles off. While the toggle and its group are active and
+        /// enabled, the group's last toggle on stays on unless the group allows switching off.
         /// </summary>
         public bool isOn
         {
@@ -25,6 +26,8 @@ namespace UnityEngine.UI
             set
             {
                 if (m_IsOn == value)
+                    return;
+                if (!value && m_Group != null && IsActiveAndEnabled(this) && IsActiveAndEnabled(m_Group) && !m_Group.MaySwitchOff(this))
                     return;
                 m_IsOn = value;
                 if (m_IsOn && m_Group != null)
@@ -53,14 +56,26 @@ namespace UnityEngine.UI
             }
         }
 
-        /// <summary>A left click on an interactable toggle flips it.</summary>
+        /// <summary>A copied toggle joins its group when enabled.</summary>
+        private void OnEnable()
+        {
+            if (m_Group != null)
+                m_Group.RegisterToggle(this);
+        }
+
+        /// <summary>A left click on an active, enabled and interactable toggle flips it.</summary>
         public virtual void OnPointerClick(PointerEventData eventData)
         {
             if (eventData.button != PointerEventData.InputButton.Left)
                 return;
-            if (!IsInteractable())
+            if (!IsActiveAndEnabled(this) || !IsInteractable())
                 return;
             isOn = !isOn;
+        }
+
+        private static bool IsActiveAndEnabled(Behaviour behaviour)
+        {
+            return behaviour.enabled && behaviour.gameObject.activeInHierarchy;
         }
     }
 }

@@ -111,8 +111,9 @@ namespace StreamGame.Gui.StreamerRoom {
                 base.Interactable = value;
 
                 // Room objects take the same interactability so clicks in the room stop while
-                // another window is on top.
-                var roomInteractables = _room.GetComponentsInChildren<RoomInteractable>();
+                // another window is on top. The room may still be hidden under the closing main
+                // menu, so its inactive objects are included.
+                var roomInteractables = _room.GetComponentsInChildren<RoomInteractable>(true);
                 foreach (var roomInteractable in roomInteractables)
                 {
                     roomInteractable.Interactable = value;

@@ -100,7 +100,7 @@ namespace StreamGame.Gui.StreamerRoom.StreamerActions
                 // loop variable.
                 int level = CurrentAction.Level - levelDifference + i;
                 int expTarget = CurrentAction.StreamerAction.ExperiencePerLevel[level - 1];
-                int nextExpMax = level < CurrentAction.StreamerAction.LevelMax ?
+                int nextExpMax = level + 1 < CurrentAction.StreamerAction.LevelMax ?
                     CurrentAction.StreamerAction.ExperiencePerLevel[level] :
                     0;
                 var tween = ExperienceProgressBar.DOValue(expTarget, 0.5f).OnComplete(() =>
