@@ -16,9 +16,9 @@ namespace AchievementScripts {
             // A negative duration from GetDuration is read here as the buff being absent, so this
             // needs the good_parents buff to be gone after day 7.
             Achievement("ACHIEVEMENT_PARENTS", () => DayFromStart > 7 && Buffs.GetDuration("good_parents") < 0);
-            // Six or more base stars in any single genre is enough, and other genres are not
+            // Five or more base stars in any single genre is enough, and other genres are not
             // checked.
-            Achievement("ACHIEVEMENT_5STARS", () => EnumHelper<Genre>.All.Any(g => Genres.GetStar(g).Base >= 6));
+            Achievement("ACHIEVEMENT_5STARS", () => EnumHelper<Genre>.All.Any(g => Genres.GetStar(g).Base >= 5));
             Achievement("ACHIEVEMENT_3IN1", () => Inventory.GetItemInSlot(EquipmentSlotType.Mouse) == "mouse_31");
             Achievement("ACHIEVEMENT_BEST_PC", () => Inventory.HasItem("pc_4"));
             // MaxCash is a high-water mark, so spending the money afterwards does not block this
