@@ -11,8 +11,8 @@ namespace GameEventScripts
 		{
 			// Both genders share the same 21 threshold here, while OnEventStarting uses lower,
 			// gender-specific ones.
-			bool condMale = Streamer.Gender == Gender.Male && (StreamSettings.GetVisualSettingValue(VisualSettingsType.Chat) >= 21f || StreamSettings.GetVisualSettingValue(VisualSettingsType.Webcam) >= 21f);
-			bool condFemale = Streamer.Gender == Gender.Female && (StreamSettings.GetVisualSettingValue(VisualSettingsType.Chat) >= 21f || StreamSettings.GetVisualSettingValue(VisualSettingsType.Webcam) >= 21f);
+			bool condMale = Streamer.Gender == Gender.Male && (StreamSettings.GetVisualSettingValue(VisualSettingsType.Chat) >= 21f || (StreamSettings.GetVisualSettingValue(VisualSettingsType.Webcam) >= 21f && Inventory.GetItemInSlot(EquipmentSlotType.Webcam) != null));
+			bool condFemale = Streamer.Gender == Gender.Female && (StreamSettings.GetVisualSettingValue(VisualSettingsType.Chat) >= 21f || (StreamSettings.GetVisualSettingValue(VisualSettingsType.Webcam) >= 21f && Inventory.GetItemInSlot(EquipmentSlotType.Webcam) != null));
 			return DayFromStart >= 40 && (condMale || condFemale);
 		}
 
