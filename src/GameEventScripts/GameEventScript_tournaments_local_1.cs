@@ -20,7 +20,7 @@ namespace GameEventScripts
 		}
 		public override StreamGame.GameEvents.CheckChoiceResult CheckChoice(string step, int choice)
 		{
-			if (step == "step_13" && choice == 2 && Streamer.GetSkillProgress(StreamGame.Base.Skill.StressResist) < 35f)
+			if (step == "step_13" && choice == 2 && Streamer.GetSkillProgress(StreamGame.Base.Skill.StressResist) < 0.35f)
 			{
 				return StreamGame.GameEvents.CheckChoiceResult.Disable;
 			}
