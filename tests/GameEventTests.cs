@@ -306,6 +306,22 @@ namespace StreamGame.Tests
 		}
 
 		[Fact]
+		public void ChallengeBonusEventIsOfferedNoMoreAfterItsMiddleChoice()
+		{
+			using var game = new TestGame();
+			game.Run(7);
+			var g = game.StartNewGame();
+			var bonus = Rules.Get.GetGameEvent("challenge_1_extra").Script;
+			g.Globals.Set("no_death_1", 1);
+			((StreamerActionInstance) g.StreamerActions.GetAction("no_death_1")).Level = 3;
+			Assert.True(bonus.CheckConditions());
+
+			bonus.OnChoiceMade("step_1", 1);
+
+			Assert.False(bonus.CheckConditions());
+		}
+
+		[Fact]
 		public void EveryEventInTheRulesHasItsScriptAndItsInitialStep()
 		{
 			using var game = new TestGame();

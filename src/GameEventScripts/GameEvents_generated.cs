@@ -546,10 +546,10 @@ namespace GameEventScripts {
 				Globals.Set("no_death_1_extrapoints_1", Globals.Get<int>("no_death_1_extrapoints_1") + 15 + 5f * Streamer.GetStatProgress(StreamGame.Base.Stat.Intelligence));
 			} 
 			if (step == "step_1" && choice == 1) {
-				// Unlike choices 0 and 2, this sets no_death_1_extra instead of challenge_1_extra,
-				// so CheckConditions can pass again and the event can recur while the level stays
-				// between 3 and 4.
+				// Unlike choices 0 and 2, this also sets no_death_1_extra alongside
+				// challenge_1_extra.
 				Globals.Set("no_death_1_extra", 1);
+				Globals.Set("challenge_1_extra", 1);
 				
 				Globals.Set("no_death_1_extrapoints_1", Globals.Get<int>("no_death_1_extrapoints_1") + 5 + 5f * Streamer.GetStatProgress(StreamGame.Base.Stat.Reflexes));
 			} 
@@ -715,9 +715,10 @@ namespace GameEventScripts {
 				Globals.Set("no_death_2_extrapoints_1", Globals.Get<int>("no_death_2_extrapoints_1") + 15 + 5f * Streamer.GetStatProgress(StreamGame.Base.Stat.Intelligence));
 			} 
 			if (step == "step_1" && choice == 1) {
-				// Same pattern as challenge 1's choice 1: it sets no_death_2_extra rather than
-				// challenge_2_extra, so this event's guard stays open.
+				// Same pattern as challenge 1's choice 1: it sets no_death_2_extra alongside
+				// challenge_2_extra.
 				Globals.Set("no_death_2_extra", 1);
+				Globals.Set("challenge_2_extra", 1);
 				
 				Globals.Set("no_death_2_extrapoints_1", Globals.Get<int>("no_death_2_extrapoints_1") + 5 + 5f * Streamer.GetStatProgress(StreamGame.Base.Stat.Reflexes));
 			} 
@@ -863,9 +864,10 @@ namespace GameEventScripts {
 				Globals.Set("no_death_3_extrapoints_1", Globals.Get<int>("no_death_3_extrapoints_1") + 15 + 5f * Streamer.GetStatProgress(StreamGame.Base.Stat.Intelligence));
 			} 
 			if (step == "step_1" && choice == 1) {
-				// Same pattern as the earlier challenges: it sets no_death_3_extra rather than
-				// challenge_3_extra, so this event's guard stays open.
+				// Same pattern as the earlier challenges: it sets no_death_3_extra alongside
+				// challenge_3_extra.
 				Globals.Set("no_death_3_extra", 1);
+				Globals.Set("challenge_3_extra", 1);
 				
 				Globals.Set("no_death_3_extrapoints_1", Globals.Get<int>("no_death_3_extrapoints_1") + 5 + 5f * Streamer.GetStatProgress(StreamGame.Base.Stat.Reflexes));
 			} 
