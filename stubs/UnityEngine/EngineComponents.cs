@@ -90,7 +90,7 @@ namespace UnityEngine
             m_Playing = false;
         }
 
-        public void PlayOneShot(AudioClip clip, float volumeScale)
+        public void PlayOneShot(AudioClip clip)
         {
         }
 

@@ -81,9 +81,9 @@ namespace StreamGame.Audio
 
         public void PlaySound(AudioClip clip)
         {
-            // The volume scale is multiplied by the source volume, so the effective level is
-            // SoundVolume squared, e.g. 0.5 gives 0.25.
-            _oneShotAudioSource.PlayOneShot(clip, _soundVolume);
+            // The volume scale is multiplied by the source volume, which already holds
+            // SoundVolume, so the clip plays at full scale.
+            _oneShotAudioSource.PlayOneShot(clip);
         }
 
         public int PlaySoundLooped(AudioClip clip)
