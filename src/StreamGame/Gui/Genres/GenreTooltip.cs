@@ -39,7 +39,7 @@ namespace StreamGame.Gui.Genres
             {
                 Psychotype psychotype = psychotypePriority[i];
                 GameObject row = Instantiate(GenreTooltipRowPrefab);
-                row.transform.SetParent(transform);
+                row.transform.SetParent(transform, false);
                 GenreTooltipRow script = row.GetComponent<GenreTooltipRow>();
                 // The first PsychotypeDiscovery entries are revealed; once discovery reaches
                 // psychotype count minus one, all are shown. For example, with 5 psychotypes a
