@@ -86,7 +86,7 @@ namespace StreamGame.Gui.StreamStats
                 var canvasGroup = scoreRow.GetComponent<CanvasGroup>();
                 canvasGroup.alpha = 0;
                 _scoresSequence.Append(canvasGroup.DOFade(1f, RowAppearDelay).SetEase(Ease.OutSine));
-                scoreRow.transform.SetParent(PsychotypeScoreRowsContainer);
+                scoreRow.transform.SetParent(PsychotypeScoreRowsContainer, false);
                 var psychotypeScoreRow = scoreRow.GetComponent<PsychotypeScoreRow>();
                 // The row receives the shared sequence so it can append its own tweens after its
                 // fade-in.
