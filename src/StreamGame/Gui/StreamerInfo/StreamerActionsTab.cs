@@ -19,9 +19,9 @@ namespace StreamGame.Gui.StreamerInfo
             foreach (var action in streamerActionManager.AllActions.Where(a => !a.StreamerAction.Hidden))
             {
                 var behaviour = instantiator.InstantiatePrefab(true, StreamerActionsTabItemPrefab, new object[] { action });
-                // SetParent is called without worldPositionStays=false, so the item keeps its
-                // world position when reparented.
-                behaviour.transform.SetParent(StreamerActionsContainer);
+                // SetParent is called with worldPositionStays=false, so the item keeps its
+                // local position and scale when reparented.
+                behaviour.transform.SetParent(StreamerActionsContainer, false);
             }
         }
     }
