@@ -55,9 +55,9 @@ namespace StreamGame.Gui.Util.ProgressBars
 
         protected void UpdateProgress()
         {
-            // Value is not offset by ValueMin, so the fraction is only right while ValueMin is 0.
+            // Value is offset by ValueMin, so the fraction is measured from the start of the range.
             // With min 0, max 100 and value 25 the result is 0.25.
-            var progress = Value / (ValueMax - ValueMin);
+            var progress = (Value - ValueMin) / (ValueMax - ValueMin);
             // Clamping keeps out-of-range values and the infinity or NaN from a zero-width range
             // away from the fill.
             progress = Mathf.Clamp(progress, 0.0f, 1.0f);
