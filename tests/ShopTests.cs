@@ -93,6 +93,21 @@ namespace StreamGame.Tests
 
 			TestGame.Drag(Slot(window, EquipmentSlotType.Webcam), window.GetComponentInChildren<InventoryScrollView>());
 			Assert.Equal(before, appearance.Total);
+
+			// A default item's modifier comes off when another item takes its slot, and is on
+			// while the default is back.
+			var defaultModifiers = JsonConvert.DeserializeObject<IList<IModifier>>("[{\"type\": \"stat\", \"stat\": \"Voice\", \"value\": 1}]");
+			typeof(Item).GetProperty(nameof(Item.Modifiers)).SetValue(Rules.Get.GetItem("keyboard_1"), defaultModifiers);
+			var voice = started.Streamer.GetStat(Stat.Voice);
+			var voiceBefore = voice.Total;
+			started.Streamer.BuyItem(Rules.Get.GetItem("keyboard_2"));
+			InventorySlot Keyboard() => window.GetComponentsInChildren<InventorySlot>().Single(slot => slot.ItemInstance.Item.Id == "keyboard_2");
+			TestGame.Drag(Keyboard(), Slot(window, EquipmentSlotType.Keyboard));
+			Assert.Equal(voiceBefore, voice.Total);
+			TestGame.Drag(Slot(window, EquipmentSlotType.Keyboard), window.GetComponentInChildren<InventoryScrollView>());
+			Assert.Equal(voiceBefore + 1, voice.Total);
+			TestGame.Drag(Keyboard(), Slot(window, EquipmentSlotType.Keyboard));
+			Assert.Equal(voiceBefore, voice.Total);
 		}
 
 		[Fact]

@@ -226,6 +226,20 @@ namespace StreamGame.Items
             if (equippedItem != null)
             {
                 UnequipItemInternal(equippedItem, true, true);
+
+                // The default put back by the unequip is taken off again before this item goes in.
+                var refilledItem = _equipment[(int) itemInstance.Item.Slot];
+                if (refilledItem != null)
+                {
+                    _equipment[(int) itemInstance.Item.Slot] = null;
+                    foreach (var modifier in refilledItem.Item.Modifiers)
+                    {
+                        _game.Modify(modifier, false);
+                    }
+
+                    refilledItem.IsEquipped = false;
+                    ItemUnequipped(refilledItem, true);
+                }
             }
 
             if (!itemInstance.IsDefault)
