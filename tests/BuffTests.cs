@@ -62,6 +62,8 @@ namespace StreamGame.Tests
 			game.Run(7);
 			var g = game.StartNewGame();
 			var voice = g.Streamer.GetStat(Stat.Voice);
+			var commentary = g.Streamer.GetSkill(Skill.Commentary);
+			var commentaryTotal = commentary.Total;
 			var added = new List<string>();
 			var removed = new List<string>();
 			g.Buffs.BuffAdded += b => added.Add(b.Buff.Id);
@@ -79,6 +81,9 @@ namespace StreamGame.Tests
 			Assert.True(g.Buffs.Add("voice_gone_debuff", 2));
 			Assert.Equal(2, g.Buffs.GetDuration("voice_gone_debuff"));
 			Assert.Equal(-3, voice.Modifier);
+			// Commentary follows half the voice, so it takes half the debuff, and only once.
+			Assert.Equal(-1, commentary.Modifier);
+			Assert.Equal(commentaryTotal - 1, commentary.Total);
 			Assert.Equal(new[] { "voice_gone_debuff" }, added);
 			g.Buffs.Add("discount_black_friday", 0);
 

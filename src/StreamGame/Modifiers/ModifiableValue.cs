@@ -157,7 +157,7 @@ namespace StreamGame.Modifiers
 		protected virtual T CalculateTotal()
 		{
 			var total = GenericOperations<T>.Add(Base, Modifier);
-			return GenericOperations<T>.AddFloat(total, _dependenciesBase + _dependenciesModifier);
+			return GenericOperations<T>.AddFloat(total, _dependenciesBase);
 		}
 
 		protected virtual T CalculateModifier()
