@@ -31,7 +31,7 @@ namespace StreamGame.Serialization.Json
             var dict = (IDictionary) value;
             foreach (string key in dict.Keys)
             {
-                var j = JObject.FromObject(dict[key]);
+                var j = JObject.FromObject(dict[key], serializer);
                 j[ID] = key;
                 j.WriteTo(writer);
             }
