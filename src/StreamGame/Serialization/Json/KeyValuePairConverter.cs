@@ -32,13 +32,26 @@ namespace StreamGame.Serialization.Json {
 			object value = null;
 
 			if( json[ "valueType" ] != null ) {
-				// Type.GetType resolves the name only for types it can find; an unresolved name
+				// The type name is looked up in every loaded assembly; an unresolved name
 				// leaves valueType null when passed to ToObject.
-				var valueType = Type.GetType( json[ "valueType" ].ToString() );
+				var valueType = ResolveType( json[ "valueType" ].ToString() );
 				value = json[ "value" ].ToObject( valueType );
 			}
 
 			return new KeyValuePair<string, object>( key, value );
+		}
+
+		private static Type ResolveType( string typeName ) {
+			return Type.GetType( typeName, null, ( assembly, name, ignoreCase ) => {
+				if( assembly != null ) return assembly.GetType( name, false, ignoreCase );
+				var type = Type.GetType( name, false, ignoreCase );
+				if( type != null ) return type;
+				foreach( var loaded in AppDomain.CurrentDomain.GetAssemblies() ) {
+					type = loaded.GetType( name, false, ignoreCase );
+					if( type != null ) return type;
+				}
+				return null;
+			} );
 		}
 
 		public override bool CanConvert( Type objectType ) {
