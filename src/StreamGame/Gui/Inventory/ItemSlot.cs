@@ -75,7 +75,7 @@ namespace StreamGame.Gui.Inventory
             RectTransform cloneRectTransform = (RectTransform) _itemIconClone.transform;
             RectTransform itemRectTransform = (RectTransform) ItemIcon.transform;
             cloneRectTransform.sizeDelta = itemRectTransform.sizeDelta;
-            cloneRectTransform.SetParent(TooltipCanvas.Instance.transform);
+            cloneRectTransform.SetParent(TooltipCanvas.Instance.transform, false);
             CanvasGroup canvasGroup = _itemIconClone.AddComponent<CanvasGroup>();
             // Without this the clone would sit under the pointer and block the drop target below
             // it.

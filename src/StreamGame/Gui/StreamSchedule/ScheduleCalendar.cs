@@ -109,7 +109,7 @@ namespace StreamGame.Gui.StreamSchedule
             foreach (var option in Rules.Get.StreamPreparationOptions)
             {
                 var row = _instantiator.InstantiatePrefab(true, StreamPreparationOptionRowPrefab, option, this);
-                row.transform.SetParent(StreamPreparationOptionsContainer);
+                row.transform.SetParent(StreamPreparationOptionsContainer, false);
                 _streamPreparationOptionsRows.Add(row.GetComponent<StreamPreparationOptionsRow>());
             }
             // Runs before ActionPoints is set, so the cash flags are correct before any option is

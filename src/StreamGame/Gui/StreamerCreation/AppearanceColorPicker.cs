@@ -34,7 +34,7 @@ namespace StreamGame.Gui.StreamerCreation
                 int capturedI = i;
                 GameObject colorToggle = Instantiate(ColorToggleTemplate);
                 colorToggle.SetActive(true);
-                colorToggle.transform.SetParent(ColorToggleContainer);
+                colorToggle.transform.SetParent(ColorToggleContainer, false);
                 colorToggle.GetComponent<Image>().color = colors[capturedI];
                 Toggle toggle = colorToggle.GetComponent<Toggle>();
                 toggle.group = toggleGroup;

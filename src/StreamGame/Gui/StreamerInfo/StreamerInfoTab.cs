@@ -77,7 +77,7 @@ namespace StreamGame.Gui.StreamerInfo
             OnStreamerLevelChanged();
 
             var perkSelectorObj = instantiator.InstantiatePrefab(true, PerkSelectorPrefab);
-            perkSelectorObj.transform.SetParent(transform);
+            perkSelectorObj.transform.SetParent(transform, false);
             perkSelectorObj.gameObject.SetActive(false);
             _perkSelector = perkSelectorObj.GetComponent<PerkSelector>();
 
