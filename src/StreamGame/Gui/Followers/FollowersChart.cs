@@ -134,7 +134,7 @@ namespace StreamGame.Gui.Followers
             {
                 // Icon size grows with slice share, e.g. 90 segments, r 100, multiplier 1 gives
                 // 47.5, then clamped to at most 0.9 r.
-                var diameter = 1.9f * r * slice.Segments / 360 * SizeMultiplier;
+                var diameter = 1.9f * r * slice.Segments / SEGMENTS * SizeMultiplier;
                 diameter = Mathf.Clamp(diameter, SizeMin, 0.9f * r);
                 slice.Image.rectTransform.sizeDelta = new Vector2(diameter, diameter);
                 var angle = (offset + slice.Segments / 2f) * RPS;
