@@ -63,7 +63,7 @@ namespace GameEventScripts
 				{
 					Globals.Set("anonymous_rating", Globals.Get<int>("anonymous_rating") + 1);
 				}
-				bool removed = Globals.Get<List<string>>("qa_question_list").Remove(step);
+				Globals.Get<List<string>>("qa_question_list").Remove(step);
 				TryAskNextQuestion();
 			}
 		}

@@ -196,15 +196,15 @@ namespace GameEventScripts
 			{
 				// The multiplier rises with the band: 30 for good, 25 for normal and 20 for bad.
 				// For example, 14 points give 420 preparation.
-				Globals.Set("speedrun_preparation", Globals.Get<float>("speedrun_preparation") + (float)(Globals.Get<int>("speedrun_prepare_points") * 30));
+				Globals.Set("speedrun_preparation", Globals.Get<float>("speedrun_preparation") + (Globals.Get<int>("speedrun_prepare_points") * 30));
 			}
 			if (step == "step_normal" && choice == 0)
 			{
-				Globals.Set("speedrun_preparation", Globals.Get<float>("speedrun_preparation") + (float)(Globals.Get<int>("speedrun_prepare_points") * 25));
+				Globals.Set("speedrun_preparation", Globals.Get<float>("speedrun_preparation") + (Globals.Get<int>("speedrun_prepare_points") * 25));
 			}
 			if (step == "step_bad" && choice == 0)
 			{
-				Globals.Set("speedrun_preparation", Globals.Get<float>("speedrun_preparation") + (float)(Globals.Get<int>("speedrun_prepare_points") * 20));
+				Globals.Set("speedrun_preparation", Globals.Get<float>("speedrun_preparation") + (Globals.Get<int>("speedrun_prepare_points") * 20));
 			}
 		}
 		/// <summary>

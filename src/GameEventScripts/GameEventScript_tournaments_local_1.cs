@@ -86,7 +86,7 @@ namespace GameEventScripts
 				this.AddEnergy(-20);
 				// The Range upper bound is exclusive and grows with each stage (40, 50, 60, 70),
 				// so later rolls get harder.
-				if ((float)UnityEngine.Random.Range(0, 40) < num + 30f * Streamer.GetSkillProgress(StreamGame.Base.Skill.Acting))
+				if (UnityEngine.Random.Range(0, 40) < num + 30f * Streamer.GetSkillProgress(StreamGame.Base.Skill.Acting))
 				{
 					base.NextStep = "step_110_success";
 				}
@@ -98,7 +98,7 @@ namespace GameEventScripts
 			if (step == "step_11" && choice == 1)
 			{
 				this.AddEnergy(-30);
-				if ((float)UnityEngine.Random.Range(0, 40) < num * 1.5f)
+				if (UnityEngine.Random.Range(0, 40) < num * 1.5f)
 				{
 					base.NextStep = "step_111_success";
 				}
@@ -110,7 +110,7 @@ namespace GameEventScripts
 			if (step == "step_11" && choice == 2)
 			{
 				this.AddEnergy(-15);
-				if ((float)UnityEngine.Random.Range(0, 40) < num)
+				if (UnityEngine.Random.Range(0, 40) < num)
 				{
 					base.NextStep = "step_112_success";
 				}
@@ -122,7 +122,7 @@ namespace GameEventScripts
 			if (step == "step_12" && choice == 0)
 			{
 				this.AddEnergy(-30);
-				if ((float)UnityEngine.Random.Range(0, 50) < num * 1.5f)
+				if (UnityEngine.Random.Range(0, 50) < num * 1.5f)
 				{
 					base.NextStep = "step_120_success";
 				}
@@ -134,7 +134,7 @@ namespace GameEventScripts
 			if (step == "step_12" && choice == 1)
 			{
 				this.AddEnergy(-20);
-				if ((float)UnityEngine.Random.Range(0, 50) < num)
+				if (UnityEngine.Random.Range(0, 50) < num)
 				{
 					base.NextStep = "step_121_success";
 				}
@@ -146,7 +146,7 @@ namespace GameEventScripts
 			if (step == "step_12" && choice == 2)
 			{
 				this.AddEnergy(-20);
-				if ((float)UnityEngine.Random.Range(0, 50) < num + 30f * Streamer.GetSkillProgress(StreamGame.Base.Skill.Preparation))
+				if (UnityEngine.Random.Range(0, 50) < num + 30f * Streamer.GetSkillProgress(StreamGame.Base.Skill.Preparation))
 				{
 					base.NextStep = "step_122_success";
 				}
@@ -158,7 +158,7 @@ namespace GameEventScripts
 			if (step == "step_13" && choice == 0)
 			{
 				this.AddEnergy(-35);
-				if ((float)UnityEngine.Random.Range(0, 60) < num + 30f * Streamer.GetSkillProgress(StreamGame.Base.Skill.Commentary))
+				if (UnityEngine.Random.Range(0, 60) < num + 30f * Streamer.GetSkillProgress(StreamGame.Base.Skill.Commentary))
 				{
 					base.NextStep = "step_130_success";
 				}
@@ -170,7 +170,7 @@ namespace GameEventScripts
 			if (step == "step_13" && choice == 1)
 			{
 				this.AddEnergy(-25);
-				if ((float)UnityEngine.Random.Range(0, 60) < num * 1.5f)
+				if (UnityEngine.Random.Range(0, 60) < num * 1.5f)
 				{
 					base.NextStep = "step_131_success";
 				}
@@ -217,7 +217,7 @@ namespace GameEventScripts
 			// Choices 0 to 2 are gated by 30 energy, but only choice 3 spends energy here.
 			if (step == "step_15" && choice == 1)
 			{
-				if ((float)UnityEngine.Random.Range(0, 70) < num * 1.5f)
+				if (UnityEngine.Random.Range(0, 70) < num * 1.5f)
 				{
 					base.NextStep = "step_151_success";
 				}
@@ -228,7 +228,7 @@ namespace GameEventScripts
 			}
 			if (step == "step_15" && choice == 2)
 			{
-				if ((float)UnityEngine.Random.Range(0, 70) < num + 10f * Streamer.GetSkillProgress(StreamGame.Base.Skill.Commentary))
+				if (UnityEngine.Random.Range(0, 70) < num + 10f * Streamer.GetSkillProgress(StreamGame.Base.Skill.Commentary))
 				{
 					base.NextStep = "step_152_success";
 				}
@@ -240,7 +240,7 @@ namespace GameEventScripts
 			if (step == "step_15" && choice == 3)
 			{
 				this.AddEnergy(-15);
-				if ((float)UnityEngine.Random.Range(0, 70) < num)
+				if (UnityEngine.Random.Range(0, 70) < num)
 				{
 					base.NextStep = "step_153_success";
 				}

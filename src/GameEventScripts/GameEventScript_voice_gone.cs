@@ -50,36 +50,36 @@ namespace GameEventScripts
 			int num = Random.Range(0, 100);
 			if (Globals.Get<int>("worm_phase") >= 1)
 			{
-				if ((float)num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 25f)
+				if (num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 25f)
 				{
 					NextStep = "step_1";
 					return;
 				}
-				if ((float)num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 66f)
+				if (num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 66f)
 				{
 					NextStep = "step_2";
 					return;
 				}
-				if ((float)num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 100f)
+				if (num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 100f)
 				{
 					NextStep = "step_3";
 				}
 			}
 			else if (Globals.Get<int>("worm_phase") == 0)
 			{
-				if ((float)num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 20f)
+				if (num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 20f)
 				{
 					NextStep = "step_1";
 				}
-				else if ((float)num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 50f)
+				else if (num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 50f)
 				{
 					NextStep = "step_2";
 				}
-				else if ((float)num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 70f)
+				else if (num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 70f)
 				{
 					NextStep = "step_3";
 				}
-				else if ((float)num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 100f)
+				else if (num - 5f * Streamer.GetStatProgress(Stat.Luck) <= 100f)
 				{
 					NextStep = "step_4";
 				}

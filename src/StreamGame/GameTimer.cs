@@ -106,7 +106,7 @@ namespace StreamGame
 
             // Caps one frame to a whole day before scaling, so a long stall cannot skip several
             // days at once.
-            dt = Math.Min((float)Rules.Get.DayDuration, dt);
+            dt = Math.Min(Rules.Get.DayDuration, dt);
             var multiplier = _game.Channel.StreamOffline
                                ? Rules.Get.StreamOfflineSpeedMultiplier
                                : Rules.Get.GameSpeedMultiplier[(int)_gameSpeed - 1];

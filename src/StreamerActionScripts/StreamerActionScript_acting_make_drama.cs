@@ -22,7 +22,7 @@ namespace StreamerActionScripts
 			double num = (UnityEngine.Mathf.Sqrt(StreamSettings.GetAttentionSettingValue(AttentionSettingsType.Commentary)) * 2 + UnityEngine.Mathf.Sqrt(StreamSettings.GetAttentionSettingValue(AttentionSettingsType.ReadChat)) * 2 + UnityEngine.Mathf.Sqrt(StreamSettings.GetAttentionSettingValue(AttentionSettingsType.Game)) - 28.8) * 20;
 			// StressResist is subtracted, so higher stress resistance lowers this action's chance.
 			float num2 = 10 * Streamer.GetStatProgress(Stat.Appearance) + 20 * Streamer.GetStatProgress(Stat.Emotionality) + 15 * Streamer.GetStatProgress(Stat.Voice) + 20 * Streamer.GetSkillProgress(Skill.Acting) + 5 * Streamer.GetSkillProgress(Skill.Preparation) + (float)num + 2 * (float)StreamerActions.GetLevel("acting_make_drama") - 5 * Streamer.GetSkillProgress(Skill.StressResist);
-			if ((float)UnityEngine.Random.Range(1, 104) < num2)
+			if (UnityEngine.Random.Range(1, 104) < num2)
 			{
 				if (UnityEngine.Random.Range(1, 11) < 7)
 				{

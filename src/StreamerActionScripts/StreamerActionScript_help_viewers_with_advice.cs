@@ -26,7 +26,7 @@ namespace StreamerActionScripts
 			double num = (UnityEngine.Mathf.Sqrt(StreamSettings.GetAttentionSettingValue(AttentionSettingsType.Game)) * 2 + UnityEngine.Mathf.Sqrt(StreamSettings.GetAttentionSettingValue(AttentionSettingsType.ReadChat)) * 2 + UnityEngine.Mathf.Sqrt(StreamSettings.GetAttentionSettingValue(AttentionSettingsType.Commentary)) - 28.8) * 20;
 			float num2 = 10 * Genres.CurrentGenreStarProgress + 15 * Streamer.GetStatProgress(Stat.Intelligence) + 4 * Streamer.GetStatProgress(Stat.Voice) + 12 * Streamer.GetSkillProgress(Skill.StressResist) + 20 * Streamer.GetSkillProgress(Skill.Commentary) + 4 * Streamer.GetSkillProgress(Skill.Preparation) + (float)num + 2 * (float)StreamerActions.GetLevel("help_viewers_with_advice");
 			// Roll 1..103: a score above 103 always succeeds, and a score of 1 or less never does.
-			if ((float)UnityEngine.Random.Range(1, 104) < num2)
+			if (UnityEngine.Random.Range(1, 104) < num2)
 			{
 				if (UnityEngine.Random.Range(1, 11) < 7)
 				{

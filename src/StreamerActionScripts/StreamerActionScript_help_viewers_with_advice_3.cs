@@ -21,7 +21,7 @@ namespace StreamerActionScripts
 			double num = (UnityEngine.Mathf.Sqrt(StreamSettings.GetAttentionSettingValue(AttentionSettingsType.Game)) * 2 + UnityEngine.Mathf.Sqrt(StreamSettings.GetAttentionSettingValue(AttentionSettingsType.ReadChat)) * 2 + UnityEngine.Mathf.Sqrt(StreamSettings.GetAttentionSettingValue(AttentionSettingsType.Commentary)) - 28.8) * 20;
 			float num2 = 27 * Genres.CurrentGenreStarProgress + 15 * Streamer.GetStatProgress(Stat.Intelligence) + 4 * Streamer.GetStatProgress(Stat.Voice) + 5 * Streamer.GetSkillProgress(Skill.StressResist) + 10 * Streamer.GetSkillProgress(Skill.Commentary) + 4 * Streamer.GetSkillProgress(Skill.Preparation) + (float)num + 2 * (float)StreamerActions.GetLevel("help_viewers_with_advice_3");
 			// Roll 1..103. A score above 103 always succeeds.
-			if ((float)UnityEngine.Random.Range(1, 104) < num2)
+			if (UnityEngine.Random.Range(1, 104) < num2)
 			{
 				if (UnityEngine.Random.Range(1, 11) < 7)
 				{

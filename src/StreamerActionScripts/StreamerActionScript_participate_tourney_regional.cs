@@ -22,14 +22,14 @@ namespace StreamerActionScripts
 			// The score adds weighted genre-star, stat and skill progress, twenty times the
 			// attention term, and the action's own level. Each tier compares a random integer with
 			// this score.
-			double num2 = 22.5 * (double)Genres.CurrentGenreStarProgress + 16 * (double)Streamer.GetStatProgress(StreamGame.Base.Stat.Reflexes) + 12 * (double)Streamer.GetStatProgress(StreamGame.Base.Stat.Intelligence) + 8 * (double)Streamer.GetStatProgress(StreamGame.Base.Stat.Luck) + 8 * (double)Streamer.GetSkillProgress(StreamGame.Base.Skill.StressResist) + 10 * (double)Streamer.GetSkillProgress(StreamGame.Base.Skill.Preparation) + num * 20 + (double)StreamerActions.GetLevel("participate_tourney_regional");
+			double num2 = 22.5 * (double)Genres.CurrentGenreStarProgress + 16 * (double)Streamer.GetStatProgress(StreamGame.Base.Stat.Reflexes) + 12 * (double)Streamer.GetStatProgress(StreamGame.Base.Stat.Intelligence) + 8 * (double)Streamer.GetStatProgress(StreamGame.Base.Stat.Luck) + 8 * (double)Streamer.GetSkillProgress(StreamGame.Base.Skill.StressResist) + 10 * (double)Streamer.GetSkillProgress(StreamGame.Base.Skill.Preparation) + num * 20 + StreamerActions.GetLevel("participate_tourney_regional");
 			// This is applied before any roll, so every outcome, win or lose, blocks both
 			// tournament actions through CheckConditions for this duration.
 			Buffs.Add("participate_tourney_exhaust", 14);
 			// Random.Range with int arguments excludes the upper bound, so the roll is 70..102. A
 			// score above 102 always takes first place, and a score of 70 or less can never take
 			// it.
-			if ((double)(UnityEngine.Random.Range(70, 103)) < num2)
+			if (UnityEngine.Random.Range(70, 103) < num2)
 			{
 				Globals.Set("tourney_regional_points", Globals.Get<int>("tourney_regional_points") + 15);
 				Buffs.Add("regional_tourney_1st", 4);
@@ -45,7 +45,7 @@ namespace StreamerActionScripts
 			}
 			// The tiers are tried in order, and each lower tier has a lower floor, so failing a
 			// high tier still leaves a chance at the next one.
-			if ((double)(UnityEngine.Random.Range(70, 102)) < num2)
+			if (UnityEngine.Random.Range(70, 102) < num2)
 			{
 				Globals.Set("tourney_regional_points", Globals.Get<int>("tourney_regional_points") + 12);
 				Buffs.Add("regional_tourney_2nd", 4);
@@ -56,7 +56,7 @@ namespace StreamerActionScripts
 				Streamer.AddCash(150f);
 				return StreamerActionResult.Success;
 			}
-			if ((double)(UnityEngine.Random.Range(65, 101)) < num2)
+			if (UnityEngine.Random.Range(65, 101) < num2)
 			{
 				Globals.Set("tourney_regional_points", Globals.Get<int>("tourney_regional_points") + 9);
 				Buffs.Add("regional_tourney_3rd", 4);
@@ -67,7 +67,7 @@ namespace StreamerActionScripts
 				Streamer.AddCash(100f);
 				return StreamerActionResult.Success;
 			}
-			if ((double)(UnityEngine.Random.Range(60, 101)) < num2)
+			if (UnityEngine.Random.Range(60, 101) < num2)
 			{
 				Globals.Set("tourney_regional_points", Globals.Get<int>("tourney_regional_points") + 6);
 				Buffs.Add("regional_tourney_4th", 4);
@@ -78,7 +78,7 @@ namespace StreamerActionScripts
 				Streamer.AddCash(75f);
 				return StreamerActionResult.Success;
 			}
-			if ((double)(UnityEngine.Random.Range(55, 101)) < num2)
+			if (UnityEngine.Random.Range(55, 101) < num2)
 			{
 				Globals.Set("tourney_regional_points", Globals.Get<int>("tourney_regional_points") + 3);
 				Buffs.Add("regional_tourney_5_6", 4);
@@ -89,7 +89,7 @@ namespace StreamerActionScripts
 				Streamer.AddCash(50f);
 				return StreamerActionResult.Success;
 			}
-			if ((double)(UnityEngine.Random.Range(50, 101)) < num2)
+			if (UnityEngine.Random.Range(50, 101) < num2)
 			{
 				Globals.Set("tourney_regional_points", Globals.Get<int>("tourney_regional_points") + 2);
 				Buffs.Add("regional_tourney_7_8", 4);
@@ -101,7 +101,7 @@ namespace StreamerActionScripts
 				return StreamerActionResult.Success;
 			}
 			// From 9th place down the tiers give no points or cash and report Failure.
-			if ((double)(UnityEngine.Random.Range(40, 101)) < num2)
+			if (UnityEngine.Random.Range(40, 101) < num2)
 			{
 				Buffs.Add("regional_tourney_9_12", 4);
 				if ((double)(UnityEngine.Random.Range(1, 11)) < 7)
@@ -110,7 +110,7 @@ namespace StreamerActionScripts
 				}
 				return StreamerActionResult.Failure;
 			}
-			if ((double)(UnityEngine.Random.Range(35, 101)) < num2)
+			if (UnityEngine.Random.Range(35, 101) < num2)
 			{
 				Buffs.Add("regional_tourney_13_16", 4);
 				if ((double)(UnityEngine.Random.Range(1, 11)) < 7)
@@ -119,7 +119,7 @@ namespace StreamerActionScripts
 				}
 				return StreamerActionResult.Failure;
 			}
-			if ((double)(UnityEngine.Random.Range(25, 101)) < num2)
+			if (UnityEngine.Random.Range(25, 101) < num2)
 			{
 				Buffs.Add("regional_tourney_17_24", 4);
 				if ((double)(UnityEngine.Random.Range(1, 11)) < 7)
@@ -128,7 +128,7 @@ namespace StreamerActionScripts
 				}
 				return StreamerActionResult.Failure;
 			}
-			if ((double)(UnityEngine.Random.Range(20, 101)) < num2)
+			if (UnityEngine.Random.Range(20, 101) < num2)
 			{
 				Buffs.Add("regional_tourney_25_32", 4);
 				if ((double)(UnityEngine.Random.Range(1, 11)) < 7)

@@ -16,12 +16,12 @@ namespace StreamerActionScripts
 		public override StreamerActionResult OnComplete(int level)
 		{
 			double num = UnityEngine.Mathf.Sqrt(StreamSettings.GetAttentionSettingValue(StreamGame.Base.AttentionSettingsType.Game)) + UnityEngine.Mathf.Sqrt(StreamSettings.GetAttentionSettingValue(StreamGame.Base.AttentionSettingsType.Commentary)) / 5f + UnityEngine.Mathf.Sqrt(StreamSettings.GetAttentionSettingValue(StreamGame.Base.AttentionSettingsType.ReadChat)) / 5f - 9.25;
-			double num2 = 22.5 * (double)Genres.CurrentGenreStarProgress + 16 * (double)Streamer.GetStatProgress(StreamGame.Base.Stat.Reflexes) + 12 * (double)Streamer.GetStatProgress(StreamGame.Base.Stat.Intelligence) + 8 * (double)Streamer.GetStatProgress(StreamGame.Base.Stat.Luck) + 8 * (double)Streamer.GetSkillProgress(StreamGame.Base.Skill.StressResist) + 10 * (double)Streamer.GetSkillProgress(StreamGame.Base.Skill.Preparation) + num * 20 + (double)StreamerActions.GetLevel("participate_tourney_world");
+			double num2 = 22.5 * (double)Genres.CurrentGenreStarProgress + 16 * (double)Streamer.GetStatProgress(StreamGame.Base.Stat.Reflexes) + 12 * (double)Streamer.GetStatProgress(StreamGame.Base.Stat.Intelligence) + 8 * (double)Streamer.GetStatProgress(StreamGame.Base.Stat.Luck) + 8 * (double)Streamer.GetSkillProgress(StreamGame.Base.Skill.StressResist) + 10 * (double)Streamer.GetSkillProgress(StreamGame.Base.Skill.Preparation) + num * 20 + StreamerActions.GetLevel("participate_tourney_world");
 			// The world exhaust lasts 21 against 14 for regional. Both use the same key, so each
 			// blocks the other.
 			Buffs.Add("participate_tourney_exhaust", 21);
 			// Roll 90..102: first place needs a score above 90 and is certain only above 102.
-			if ((double)(UnityEngine.Random.Range(90, 103)) < num2)
+			if (UnityEngine.Random.Range(90, 103) < num2)
 			{
 				Globals.Set("tourney_world_points", Globals.Get<int>("tourney_world_points") + 25);
 				Buffs.Add("world_tourney_1st", 5);
@@ -35,7 +35,7 @@ namespace StreamerActionScripts
 				Streamer.AddCash(5000f);
 				return StreamerActionResult.Success;
 			}
-			if ((double)(UnityEngine.Random.Range(85, 102)) < num2)
+			if (UnityEngine.Random.Range(85, 102) < num2)
 			{
 				Globals.Set("tourney_world_points", Globals.Get<int>("tourney_world_points") + 20);
 				Buffs.Add("world_tourney_2nd", 5);
@@ -46,7 +46,7 @@ namespace StreamerActionScripts
 				Streamer.AddCash(2500f);
 				return StreamerActionResult.Success;
 			}
-			if ((double)(UnityEngine.Random.Range(80, 102)) < num2)
+			if (UnityEngine.Random.Range(80, 102) < num2)
 			{
 				Globals.Set("tourney_world_points", Globals.Get<int>("tourney_world_points") + 15);
 				Buffs.Add("world_tourney_3rd", 5);
@@ -57,7 +57,7 @@ namespace StreamerActionScripts
 				Streamer.AddCash(1000f);
 				return StreamerActionResult.Success;
 			}
-			if ((double)(UnityEngine.Random.Range(75, 102)) < num2)
+			if (UnityEngine.Random.Range(75, 102) < num2)
 			{
 				Globals.Set("tourney_world_points", Globals.Get<int>("tourney_world_points") + 12);
 				Buffs.Add("world_tourney_4th", 5);
@@ -68,7 +68,7 @@ namespace StreamerActionScripts
 				Streamer.AddCash(750f);
 				return StreamerActionResult.Success;
 			}
-			if ((double)(UnityEngine.Random.Range(70, 102)) < num2)
+			if (UnityEngine.Random.Range(70, 102) < num2)
 			{
 				Globals.Set("tourney_world_points", Globals.Get<int>("tourney_world_points") + 9);
 				Buffs.Add("world_tourney_5_6", 5);
@@ -79,7 +79,7 @@ namespace StreamerActionScripts
 				Streamer.AddCash(500f);
 				return StreamerActionResult.Success;
 			}
-			if ((double)(UnityEngine.Random.Range(65, 102)) < num2)
+			if (UnityEngine.Random.Range(65, 102) < num2)
 			{
 				Globals.Set("tourney_world_points", Globals.Get<int>("tourney_world_points") + 6);
 				Buffs.Add("world_tourney_7_8", 5);
@@ -90,7 +90,7 @@ namespace StreamerActionScripts
 				Streamer.AddCash(250f);
 				return StreamerActionResult.Success;
 			}
-			if ((double)(UnityEngine.Random.Range(60, 102)) < num2)
+			if (UnityEngine.Random.Range(60, 102) < num2)
 			{
 				Globals.Set("tourney_world_points", Globals.Get<int>("tourney_world_points") + 3);
 				Buffs.Add("world_tourney_9_12", 5);
@@ -102,7 +102,7 @@ namespace StreamerActionScripts
 				return StreamerActionResult.Success;
 			}
 			// 13th–16th still adds 2 points but reports Failure and pays no cash.
-			if ((double)(UnityEngine.Random.Range(55, 102)) < num2)
+			if (UnityEngine.Random.Range(55, 102) < num2)
 			{
 				Globals.Set("tourney_world_points", Globals.Get<int>("tourney_world_points") + 2);
 				Buffs.Add("world_tourney_13_16", 5);
@@ -112,7 +112,7 @@ namespace StreamerActionScripts
 				}
 				return StreamerActionResult.Failure;
 			}
-			if ((double)(UnityEngine.Random.Range(50, 102)) < num2)
+			if (UnityEngine.Random.Range(50, 102) < num2)
 			{
 				Buffs.Add("world_tourney_17_24", 5);
 				if ((double)(UnityEngine.Random.Range(1, 11)) < 7)
@@ -121,7 +121,7 @@ namespace StreamerActionScripts
 				}
 				return StreamerActionResult.Failure;
 			}
-			if ((double)(UnityEngine.Random.Range(45, 102)) < num2)
+			if (UnityEngine.Random.Range(45, 102) < num2)
 			{
 				Buffs.Add("world_tourney_25_32", 5);
 				if ((double)(UnityEngine.Random.Range(1, 11)) < 7)

@@ -180,7 +180,7 @@ namespace StreamGame.Gui
         private Canvas CreateCanvas(string canvasName, int sortingOrder)
         {
             GameObject canvasObject = new GameObject(canvasName);
-            RectTransform canvasTransform = canvasObject.AddComponent<RectTransform>();
+            canvasObject.AddComponent<RectTransform>();
             Canvas toReturn = canvasObject.AddComponent<Canvas>();
             toReturn.renderMode = RenderMode.ScreenSpaceCamera;
             // Camera.main is read when the canvas is created; a camera added later will not be

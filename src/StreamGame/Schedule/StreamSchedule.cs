@@ -76,7 +76,7 @@ namespace StreamGame.Schedule
 
 		public void RemoveStreamPreparationOption(StreamPreparationOption option)
 		{
-			var removed = _streamPreparationOptions.Remove(option);
+			_streamPreparationOptions.Remove(option);
 		}
 
 		public int FollowersAtWeekStart { get; private set; }

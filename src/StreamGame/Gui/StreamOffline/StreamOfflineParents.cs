@@ -34,7 +34,7 @@ namespace StreamGame.Gui.StreamOffline
             for (int i = 0; i < points.Length; i++)
             {
                 // Keys are spaced evenly from 0 to 1; with 14 keys each step is 1/13.
-                float time = (float)i / ((float)points.Length - 1);
+                float time = i / ((float)points.Length - 1);
                 XCurve.AddKey(time, points[i].x);
                 YCurve.AddKey(time, points[i].y);
             }
