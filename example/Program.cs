@@ -41,7 +41,7 @@ namespace StreamGame.Example
 		public static int Main(string[] args)
 		{
 			var seconds = args.Length > 0 ? float.Parse(args[0], CultureInfo.InvariantCulture) : 10f;
-			var controller = BuildScene();
+			BuildScene();
 			if (Rules.Get != null)
 			{
 				Console.WriteLine("Rules loaded: {0} events, {1} buffs, {2} items", Rules.Get.Events.Count(), Rules.Get.Buffs.Count(), Rules.Get.Items.Count());
