@@ -212,8 +212,8 @@ namespace StreamGame.Items
         }
 
         /// <summary>
-        /// Order matters. The old item is unequipped first, which also auto-equips the slot
-        /// default, and then that default is replaced by this item.
+        /// Order matters. The old item is unequipped first, as a swap that puts no default back,
+        /// and then this item takes the slot.
         /// </summary>
         private void EquipItemInternal(ItemInstance itemInstance)
         {
@@ -226,20 +226,6 @@ namespace StreamGame.Items
             if (equippedItem != null)
             {
                 UnequipItemInternal(equippedItem, true, true);
-
-                // The default put back by the unequip is taken off again before this item goes in.
-                var refilledItem = _equipment[(int) itemInstance.Item.Slot];
-                if (refilledItem != null)
-                {
-                    _equipment[(int) itemInstance.Item.Slot] = null;
-                    foreach (var modifier in refilledItem.Item.Modifiers)
-                    {
-                        _game.Modify(modifier, false);
-                    }
-
-                    refilledItem.IsEquipped = false;
-                    ItemUnequipped(refilledItem, true);
-                }
             }
 
             if (!itemInstance.IsDefault)
@@ -278,11 +264,10 @@ namespace StreamGame.Items
                 AddItemInternal(instance);
             }
 
-            // Every unequip, including one during a swap, refills the slot with a fresh default. A
-            // default replacing a default recurses once and stops because the new instance is
-            // already equipped.
+            // An unequip refills the slot with a fresh default, except in a swap, where the new
+            // item takes the slot.
             var item = Rules.Get.GetDefaultItem(instance.Item.Slot);
-            if (item == null)
+            if (item == null || swap)
             {
                 return;
             }
