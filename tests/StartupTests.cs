@@ -6,6 +6,7 @@ using StreamGame.GameRules;
 using StreamGame.Gui;
 using StreamGame.Gui.MainMenu;
 using StreamGame.Localization;
+using TMPro;
 using UnityEngine;
 using Xunit;
 
@@ -82,6 +83,28 @@ namespace StreamGame.Tests
 			menu.ContinueButton.onClick.Invoke();
 			Assert.Contains(menu, closed);
 			Assert.NotNull(game.Game);
+		}
+
+		[Fact]
+		public void MainMenuChatDropsItsOldestMessagesUntilTheRestFit()
+		{
+			using var game = new TestGame();
+			// The menu's chat, 90 high, and its message prefab, 40 high, as the scene holds them.
+			var menuPrefab = game.Controller.Windows.WindowPrefabs.Single(prefab => prefab.name == nameof(MainMenuScreen));
+			var chatObject = new GameObject("Chat");
+			chatObject.AddComponent<RectTransform>().sizeDelta = new Vector2(300, 90);
+			chatObject.transform.SetParent(menuPrefab.transform, false);
+			var template = new GameObject("Message");
+			template.AddComponent<RectTransform>().sizeDelta = new Vector2(300, 40);
+			template.AddComponent<TextMeshProUGUI>();
+			template.AddComponent<LocalizedText>();
+			template.transform.SetParent(menuPrefab.transform.parent, false);
+			chatObject.AddComponent<Chat>().MessageTemplate = template;
+
+			game.Run(30);
+			// Three messages are 120 high, so the oldest goes and two stay.
+			var chat = game.TopWindow.GetComponentInChildren<Chat>();
+			Assert.Equal(2, chat.GetComponentsInChildren<TextMeshProUGUI>().Length);
 		}
 	}
 }

@@ -106,10 +106,10 @@ namespace StreamGame.Gui.MainMenu
             while (true)
             {
                 messagesHeight -= _messages[firstMessage].sizeDelta.y;
-                if (messagesHeight <= chatHeight)
-                    break;
                 Destroy(_messages[firstMessage].gameObject);
                 firstMessage++;
+                if (messagesHeight <= chatHeight)
+                    break;
             }
 
             // Destroyed entries are removed from the list only here, after the loop.
