@@ -6,9 +6,11 @@ using StreamGame.GameRules;
 using StreamGame.Gui;
 using StreamGame.Gui.Inventory;
 using StreamGame.Gui.Shop;
+using StreamGame.Gui.Util.Tabs;
 using StreamGame.Items;
 using StreamGame.Modifiers;
 using StreamGame.Util;
+using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
@@ -108,6 +110,29 @@ namespace StreamGame.Tests
 			Assert.Equal(voiceBefore + 1, voice.Total);
 			TestGame.Drag(Keyboard(), Slot(window, EquipmentSlotType.Keyboard));
 			Assert.Equal(voiceBefore, voice.Total);
+		}
+
+		[Fact]
+		public void TabHeaderOpensItsTabUnlessAGroupAboveWasNotInteractableAtItsStart()
+		{
+			using var game = new TestGame();
+			StartGame(game);
+			bool[] OpenTabs(ShopWindow shop) => shop.GetComponentsInChildren<ShopTab>(true).Select(tab => tab.gameObject.activeSelf).ToArray();
+			TabHeader Header(ShopWindow shop, int index) => shop.GetComponentsInChildren<TabHeader>(true).Single(header => header.Index == index);
+
+			game.RoomPanel.ShopButton.onClick.Invoke();
+			var shop = (ShopWindow) game.TopWindow;
+			game.Run(0.1f);
+			TestGame.PointerDown(Header(shop, 1));
+			Assert.Equal(new[] { false, true }, OpenTabs(shop).Take(2));
+			shop.CloseButton.onClick.Invoke();
+
+			game.RoomPanel.ShopButton.onClick.Invoke();
+			shop = (ShopWindow) game.TopWindow;
+			shop.GetComponent<CanvasGroup>().interactable = false;
+			game.Run(0.1f);
+			TestGame.PointerDown(Header(shop, 1));
+			Assert.Equal(new[] { true, false }, OpenTabs(shop).Take(2));
 		}
 
 		[Fact]

@@ -177,7 +177,7 @@ namespace StreamGame.Gui.Util
         /// The CanvasGroup state is read once at Start. Later changes to group interactable flags
         /// are not picked up by anything here.
         /// </summary>
-        private void Start()
+        protected virtual void Start()
         {
             OnCanvasGroupChanged();
         }

@@ -17,8 +17,9 @@ namespace StreamGame.Gui.Util.Tabs
         public int Index { get; set; }
         public TabControl TabControl { get; set; }
 
-        private void Start()
+        protected override void Start()
         {
+            base.Start();
             // The control is looked up in the parents at Start; the TabControl property is not
             // used by the click path.
             _tabControl = GetComponentInParent<TabControl>();
