@@ -33,7 +33,7 @@ namespace GameEventScripts
         public int StepsCount { get; private set; }
 
         /// <summary>
-        /// Only leaves Summary; in Lost or Victory the game stays finished. StepsCount and Goal are
+        /// Only leaves Summary; in Lost or Won the game stays finished. StepsCount and Goal are
         /// kept so the secret and the limit carry over between guesses.
         /// </summary>
         public void ResetInput()
